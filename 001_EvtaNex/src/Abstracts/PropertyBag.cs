@@ -1,0 +1,4 @@
+namespace EvtaNex.Abstracts
+{
+    using EvtaNex.Shared;
+}

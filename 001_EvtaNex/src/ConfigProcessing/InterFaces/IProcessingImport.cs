@@ -1,0 +1,17 @@
+using EvtaNex.Attributes;
+using static EvtaNex.Common.Descriptor;
+
+namespace EvtaNex.ConfigProcessing.InterFaces
+{
+    public interface IProcessingImport
+    {
+        string Name { get; set; }
+        
+        bool Active { get; set; }
+        
+        /// <summary>
+        /// Same enum as IInstructions.InstructionType, so the two can be matched directly.
+        /// </summary>
+        EconnectImportTypes ImportType { get; set; }
+    }
+}

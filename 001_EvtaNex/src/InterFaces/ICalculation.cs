@@ -1,0 +1,17 @@
+using System.ComponentModel;
+using EvtaNex.Attributes;
+using static EvtaNex.Common.Descriptor;
+
+namespace EvtaNex.InterFaces
+{
+    /// <summary>
+    /// ILayout holds these in its Calculations list.
+    /// </summary>
+    public interface ICalculation
+    {
+        IFormula Formula { get; set; }
+        
+        [Description("Used to set the value of a field in the current data row")]
+        string MappingField { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvtaNex.CustomControls
+{
+    public partial class GPNumericField : GPStyleNumericField
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace EzBankRec.Common.Descriptor
+{
+    /// <summary>
+    /// PreProcessor is zero, so an unset value selects pre-processor strings rather than processor
+    /// strings.
+    /// </summary>
+    public enum SourceStringTypes
+    {
+        [Description("Records that are used for pre-processor.  Do not use for anything but the pre-processor operations.  PreProcessor strings are native strings.")]
+        PreProcessor = 0,
+        [Description("Records used for rules managment.  A pre-processed string should be saved as a processor string when used with rules management.  Should be in Cache after BankDataPopulation")]
+        Processor
+    }
+}

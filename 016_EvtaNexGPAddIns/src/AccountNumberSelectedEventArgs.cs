@@ -1,0 +1,27 @@
+using EvtaNex.AccountNumber;
+
+namespace EvtaNex.GPAddIns
+{
+    /// <summary>
+    /// Payload raised when an account number is picked. The property is a plain holder, so a
+    /// handler may receive null if the sender never set it.
+    /// </summary>
+    public class AccountNumberSelectedEventArgs : System.EventArgs
+    {
+
+        AccountNumber.AccountNumber accountNumber;
+
+        public EvtaNex.AccountNumber.AccountNumber AccountNumber 
+        {
+            get
+            {
+                return accountNumber;
+            }
+            set
+            {
+                accountNumber = value;
+            }
+        }
+       
+    }
+}
