@@ -12,6 +12,7 @@ using EvtaNex.InterFaces;
 using EvtaNex.Shared;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Sql;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.Abstracts
 {
@@ -445,6 +446,20 @@ namespace EvtaNex.Abstracts
         /// Gets or sets the ParentFormObject callback
         /// </summary>
         public ICallingForm ParentFormObject { get; set; }
+
+        /// <summary>
+        /// Frees this window's handle in the calling form's list of child window handles.
+        /// </summary>
+        public virtual void HandleClose()
+        {
+            var handles = ParentFormObject?.ChildFormWindowHandle;
+            if (handles == null || !IsHandleCreated) return;
+
+            for (var i = 0; i < handles.Length; i++)
+            {
+                if (handles[i] == Handle) handles[i] = IntPtr.Zero;
+            }
+        }
 
         /// <summary>CHANGED
         /// overridden to implement the database file classes.

@@ -6,6 +6,7 @@ using EvtaNex.InterFaces;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Serialization;
 using EvtaNex.Shared;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.Abstracts
 {

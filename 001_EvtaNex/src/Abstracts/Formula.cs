@@ -1,5 +1,6 @@
 using System;
 using EvtaNex.Common;
+using Descriptor = EvtaNex.Common.Descriptor;
 using EvtaNex.InterFaces;
 using EvtaNex.Shared;
 

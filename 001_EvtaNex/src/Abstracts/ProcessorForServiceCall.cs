@@ -6,6 +6,7 @@ using System.Threading;
 using System.Timers;
 using EvtaNex.Attributes;
 using EvtaNex.Common;
+using Descriptor = EvtaNex.Common.Descriptor;
 using EvtaNex.ConfigProcessing;
 using EvtaNex.EventArgz;
 using EvtaNex.InterFaces;
@@ -20,7 +21,7 @@ namespace EvtaNex.Abstracts
     /// handler calls CustomProcessorCall through Process, and uses Activity.Lck in the app data
     /// folder as a run lock.
     /// </summary>
-    public abstract class ProcessorForServiceCall : IProcessor
+    public abstract class ProcessorForServiceCall : IProcessor, IDravonixService
     {
         private readonly bool _useDataFolder;
         /// <summary>

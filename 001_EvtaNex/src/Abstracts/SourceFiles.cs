@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using EvtaNex.ConfigProcessing.InterFaces;
 using EvtaNex.InterFaces;
 using EvtaNex.Shared;
+using IInstructions = EvtaNex.InterFaces.IInstructions;
 
 namespace EvtaNex.Abstracts
 {

@@ -78,7 +78,7 @@ namespace EvtaNex.Attributes
             }
         }
 
-        public XDravonixSerialize(CollectionTypes collectionType, Type dataType, bool isAttribute = false,
+        public XDravonixSerialize(CollectionTypes collectionType, Type dataType, bool isAttribute,
             string xmlName = null) : this(xmlName)
         {
             _collectionType = collectionType;
@@ -90,7 +90,7 @@ namespace EvtaNex.Attributes
             }
         }
 
-        public XDravonixSerialize(CollectionTypes collectionType, Type dataType, bool isAttribute = false,
+        public XDravonixSerialize(CollectionTypes collectionType, Type dataType, bool isAttribute,
             string xmlName = null, bool useCustomSerialization = false) : this(xmlName)
         {
             _collectionType = collectionType;

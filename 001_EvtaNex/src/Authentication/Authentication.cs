@@ -69,5 +69,14 @@ namespace EvtaNex.Authentication
 
             return CryptoGP.Encryption(SiteName, DravonixKey);
         }
+
+        //*************************************************************************
+        //Function: DecriptRegKey
+        //The RegKey made by CreateRegKey is a one-way SHA256 hash, so it cannot be decrypted.
+        //**********************************************************************
+        public virtual string DecriptRegKey(string regKey)
+        {
+            throw new NotSupportedException("The RegKey is a one-way hash and cannot be decrypted.");
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace EvtaNex.Authentication
         {
             try
             {
-                return password.Decrypt(Seed);
+                return CryptoAES.Decrypt(password, Seed);
             }
             catch (Exception ex)
             {

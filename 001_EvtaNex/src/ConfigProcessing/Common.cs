@@ -7,7 +7,6 @@ using System.Xml.Linq;
 
 using EvtaNex.ConfigProcessing.InterFaces;
 using EvtaNex.Attributes;
-using EvtaNex.Crypto;
 
 #endregion Imports
 

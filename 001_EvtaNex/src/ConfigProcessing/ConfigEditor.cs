@@ -21,6 +21,7 @@ using static System.Reflection.MethodBase;
 using static System.IO.Path;
 using EvtaNex.Common;
 using EvtaNex.Models;
+using EvtaNex.Shared;
 
 #endregion
 
@@ -82,7 +83,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -118,7 +119,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -159,7 +160,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -245,7 +246,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -279,7 +280,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -307,7 +308,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -356,7 +357,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -428,7 +429,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -473,7 +474,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -533,7 +534,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -586,7 +587,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -606,7 +607,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -653,7 +654,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -688,7 +689,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -715,7 +716,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -750,7 +751,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -803,7 +804,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -854,7 +855,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -947,7 +948,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -967,7 +968,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -987,7 +988,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -1042,7 +1043,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -1073,7 +1074,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -1120,7 +1121,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -1148,7 +1149,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch (Exception ex)
       {
-        WriteLineException(ex);
+        ex.WriteLineException();
         StandardErrorMessage(ex, false);
       }
     }
@@ -1179,7 +1180,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         StandardErrorMessage( ex, false );
       }
     }
@@ -1215,7 +1216,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1244,7 +1245,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1282,8 +1283,46 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
+      }
+    }
+
+    /// <summary>
+    ///   Moves the node one place up among its siblings and renumbers the xpaths of its
+    ///   identically named siblings.
+    /// </summary>
+    public virtual void MoveUp( TreeNode node, bool select )
+    {
+      MoveNode( node, -1, select );
+    }
+
+    /// <summary>
+    ///   Moves the node one place down among its siblings and renumbers the xpaths of its
+    ///   identically named siblings.
+    /// </summary>
+    public virtual void MoveDown( TreeNode node, bool select )
+    {
+      MoveNode( node, 1, select );
+    }
+
+    private void MoveNode( TreeNode node, int offset, bool select )
+    {
+      var nodes    = node.Parent?.Nodes ?? node.TreeView.Nodes;
+      int oldIndex = nodes.IndexOf( node );
+      int newIndex = oldIndex + offset;
+      if( ( newIndex < 0 ) || ( newIndex >= nodes.Count ) )
+      {
+        return;
+      }
+
+      nodes.RemoveAt( oldIndex );
+      nodes.Insert( newIndex, node );
+      RenameXpath( nodes, node.Name, oldIndex, newIndex );
+
+      if( select )
+      {
+        node.TreeView.SelectedNode = node;
       }
     }
 
@@ -1303,7 +1342,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1324,7 +1363,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1370,7 +1409,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1427,7 +1466,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }
@@ -1558,7 +1597,7 @@ namespace EvtaNex.ConfigProcessing
       }
       catch( Exception ex )
       {
-        WriteLineException( ex );
+        ex.WriteLineException();
         throw;
       }
     }

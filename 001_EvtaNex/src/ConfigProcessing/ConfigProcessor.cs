@@ -41,7 +41,7 @@ namespace EvtaNex.ConfigProcessing
             // the saved value back.
             _loggerState = SeriLogLogging.Debug;
             SeriLogLogging.Debug = true;
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -63,7 +63,7 @@ namespace EvtaNex.ConfigProcessing
         protected ConfigProcessor(string configFileNameBase, string client, string version, bool gpAddIn = false)
             : this()
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -139,7 +139,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual void Delete(string xPath)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -170,7 +170,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual object Get(string xPath)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -196,7 +196,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual object Get(string xPath, string attributeName)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -226,7 +226,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual void Load(string configFileName = "")
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -283,7 +283,7 @@ namespace EvtaNex.ConfigProcessing
                 // Test for Configfilename passed in may not have been fully qualified.
                 if (!File.Exists(this._configFileNameFull))
                 {
-                    throw (new ApplicationException(string.Format(Common.Descriptor.Messages.ExceptionConfigFileMissing, this._configFileNameFull)));
+                    throw (new ApplicationException(string.Format(EvtaNex.Common.Descriptor.Messages.ExceptionConfigFileMissing, this._configFileNameFull)));
                 }
 
                 // Test to see if UMConfig.XML file is indicating that this is a redirect
@@ -297,7 +297,7 @@ namespace EvtaNex.ConfigProcessing
 
                 if (string.IsNullOrEmpty(this._configFileNameFull))
                 {
-                    throw (new ApplicationException(string.Format(Common.Descriptor.Messages.ExceptionConfigFileMissing, this._configFileNameFull)));
+                    throw (new ApplicationException(string.Format(EvtaNex.Common.Descriptor.Messages.ExceptionConfigFileMissing, this._configFileNameFull)));
                 }
 
                 try
@@ -313,7 +313,7 @@ namespace EvtaNex.ConfigProcessing
                         // By this point _configFileNameFull already points at the new file, even
                         // though the load fails. ConfigFileInfo, Xml and both flags keep their
                         // earlier values.
-                        throw (new ApplicationException(string.Format(Common.Descriptor.Messages.ExceptionConfigInvalid, this._configFileNameFull, config.Version, config.Client)));
+                        throw (new ApplicationException(string.Format(EvtaNex.Common.Descriptor.Messages.ExceptionConfigInvalid, this._configFileNameFull, config.Version, config.Client)));
                     }
 
                     // State is set only after verification passes, so IsLoded and IsConfigValidate
@@ -345,7 +345,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual string TestForRedirectedConfigFile(string configFileName)
         {
-            SeriLogLogging.WriteLine(string.Format(":::{0}, {1}, {2}", Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format(":::{0}, {1}, {2}", EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -362,11 +362,11 @@ namespace EvtaNex.ConfigProcessing
                         // Verify the config file is the correct one for client and version
                         if (!ConfigHelper.VerifyConfig(config))
                         {
-                            throw (new ApplicationException(string.Format(Common.Descriptor.Messages.ExceptionConfigInvalid, configFileName, config.Version, config.Client)));
+                            throw (new ApplicationException(string.Format(EvtaNex.Common.Descriptor.Messages.ExceptionConfigInvalid, configFileName, config.Version, config.Client)));
                         }
 
                         // Test to see if UMConfig.XML file is indicating that this is a redirect
-                        List<XElement> xPathList = new List<XElement>() { new XElement(Common.Descriptor.Messages.TagsRedirectedConfigFile) };
+                        List<XElement> xPathList = new List<XElement>() { new XElement(EvtaNex.Common.Descriptor.Messages.TagsRedirectedConfigFile) };
                         // The redirect element is looked up as a direct path from the root, so a
                         // redirect tag nested deeper is not found.
                         if (!EvtaNex.Xml.Common.IsNull(xmlDoc.Root, xPathList))
@@ -395,7 +395,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual void Write(List<XElement> xPathList, object value)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -426,7 +426,7 @@ namespace EvtaNex.ConfigProcessing
 
         public virtual void Write(string xPath, object value)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -472,7 +472,7 @@ namespace EvtaNex.ConfigProcessing
 
         public virtual void Write(string xPath, string attributeName, object value, int index = -1)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {
@@ -562,7 +562,7 @@ namespace EvtaNex.ConfigProcessing
         /// </summary>
         public virtual void Write(List<XElement> xPathList, string attributeName, object value, int index = -1)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}{1}, {2}, {3}", DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t"), EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
 
             try
             {

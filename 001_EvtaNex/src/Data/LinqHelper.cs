@@ -1,7 +1,6 @@
 using System;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Sql;
-using EvtaNex.Sql.Interfaces;
 
 namespace EvtaNex.Data
 {

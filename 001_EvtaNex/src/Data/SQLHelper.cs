@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using EvtaNex.Logging.SeriLog;
-using EvtaNex.Shared.IConfiguration;
 using EvtaNex.Sql;
-using EvtaNex.Sql.Exceptions;
-using EvtaNex.Sql.Interfaces;
 
 namespace EvtaNex.Data
 {

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using EvtaNex.InterFaces;
 
 
-namespace EvtaNex.DragNDropNS
+namespace EvtaNex.Models
 {
     
     public sealed class ColumnSort : IColumnSort

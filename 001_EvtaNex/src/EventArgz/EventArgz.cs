@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using EvtaNex.InterFaces;
 using EvtaNex.SMTP;
 using System.Windows.Forms;
+using IFolder = EvtaNex.TheMissingLink.InterFaces.IFolder;
 
 namespace EvtaNex.EventArgz
 {

@@ -11,9 +11,6 @@ using EvtaNex.Attributes;
 using EvtaNex.Common;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Common.Models;
-using EvtaNex.Constants;
-using EvtaNex.Constants.Sql;
-using EvtaNex.Constants.Tables;
 using EvtaNex.EventArgz;
 using EvtaNex.InterFaces;
 using EvtaNex.InterFaces.Forms;
@@ -108,6 +105,20 @@ namespace EvtaNex.Forms
 
        
         public ICallingForm ParentFormObject { get; set; }
+
+        /// <summary>
+        /// Frees this window's handle in the calling form's list of child window handles.
+        /// </summary>
+        public virtual void HandleClose()
+        {
+            var handles = ParentFormObject?.ChildFormWindowHandle;
+            if (handles == null || !IsHandleCreated) return;
+
+            for (var i = 0; i < handles.Length; i++)
+            {
+                if (handles[i] == Handle) handles[i] = IntPtr.Zero;
+            }
+        }
 
         #endregion
 

@@ -2,8 +2,7 @@ using System;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using EvtaNex.Attributes;
-using EvtaNex.Extensions;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

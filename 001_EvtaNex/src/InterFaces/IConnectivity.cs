@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using EvtaNex.Attributes;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using EvtaNex.Attributes;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

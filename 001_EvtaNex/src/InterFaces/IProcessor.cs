@@ -3,7 +3,7 @@ using System.Diagnostics;
 using EvtaNex.Common;
 using EvtaNex.ConfigProcessing;
 using EvtaNex.Timers;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

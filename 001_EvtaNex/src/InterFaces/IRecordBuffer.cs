@@ -1,5 +1,5 @@
 using System;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Linq;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 namespace EvtaNex.InterFaces
 {
     [Description("Make sure you decorate the Class with the [IXDravonixCustomSerialize] Attribute for refelection to know the class has custom Serialization methods.")]

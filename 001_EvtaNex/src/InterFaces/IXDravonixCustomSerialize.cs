@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

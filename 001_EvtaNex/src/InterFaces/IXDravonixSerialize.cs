@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.InterFaces
 {

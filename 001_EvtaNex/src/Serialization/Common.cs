@@ -23,10 +23,9 @@ using EvtaNex.Xml;
 namespace EvtaNex.Serialization
 {
     /// <summary>
-    /// Marked obsolete with error=true, so any call site compiled against this class fails to
-    /// build; the members stay only for reflection or binary callers.
+    /// Marked obsolete in favour of EvtaNex.Xml.Serialization; call sites still build (warning only).
     /// </summary>
-    [Obsolete("use EvtaNex.Xml.Serialization", true)]
+    [Obsolete("use EvtaNex.Xml.Serialization", false)]
     public static class Common
     {
         /// <summary>

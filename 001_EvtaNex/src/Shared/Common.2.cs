@@ -16,6 +16,8 @@ using EvtaNex.Logging;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.TheMissingLink.Models;
+using ILayout = EvtaNex.TheMissingLink.InterFaces.ILayout;
+using IImportType = EvtaNex.TheMissingLink.InterFaces.IImportType;
 
 namespace EvtaNex.Shared
 {
@@ -475,7 +477,7 @@ namespace EvtaNex.Shared
                 lastProcessTime = string.Empty;
                 bool bRetVal = false;
                 // true means another run holds the lock, and the service is told not to remove it.
-                if (File.Exists(activityLockFileName))
+                if (System.IO.File.Exists(activityLockFileName))
                 {
                     bRetVal = true;
                     service.RemoveActivityLock = false;

@@ -9,11 +9,11 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Exceptions;
 using EvtaNex.InterFaces;
 using EvtaNex.InterFaces.TheMissingLink;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.TheMissingLink.InterFaces;
+using ILayout = EvtaNex.InterFaces.ILayout;
 
 namespace EvtaNex.Shared
 {

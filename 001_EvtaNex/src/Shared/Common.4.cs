@@ -16,6 +16,7 @@ using EvtaNex.Exceptions;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Sql;
 using EvtaNex.Validations;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 
 

@@ -6,12 +6,12 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Descriptor.Stream;
 using EvtaNex.Common.Models;
 using EvtaNex.InterFaces;
 using EvtaNex.Exceptions;
 using EvtaNex.TheMissingLink.Models;
 using EvtaNex.TheMissingLink.InterFaces;
+using IImportType = EvtaNex.TheMissingLink.InterFaces.IImportType;
 
 
 namespace EvtaNex.Shared
@@ -145,7 +145,7 @@ namespace EvtaNex.Shared
         public static int IsDelimiter(this DelimiterTypes delimiterType)
         {
             // Xml has no delimiter character, so it cannot be turned into one and is rejected.
-            if (delimiterType == DelimiterTypes.Xml)
+            if (delimiterType == DelimiterTypes.XML)
             {
                 throw new DelimiterException(Messages.ExceptionDelimiterIsXml + ": Delimiter passed in:" + delimiterType);
             }

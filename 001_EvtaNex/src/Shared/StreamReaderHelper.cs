@@ -190,7 +190,7 @@ namespace EvtaNex.Shared
         /// </summary>
         private static Queue<char>[] LoadStandardTerminators(char[] overrideTerminiator = null)
         {
-            SeriLogLogging.WriteLine(string.Format("{0}, {1}, {2}", Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
+            SeriLogLogging.WriteLine(string.Format("{0}, {1}, {2}", EvtaNex.Common.Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType));
             try
             {
                 var list = new List<Queue<char>>();

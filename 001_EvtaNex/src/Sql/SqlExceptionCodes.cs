@@ -1,7 +1,6 @@
 using System.Security;
 using EvtaNex.Attributes;
 using EvtaNex.Common;
-using EvtaNex.Extensions;
 using EvtaNex.InterFaces;
 
 namespace EvtaNex.Sql

@@ -18,7 +18,6 @@ using EvtaNex.Authentication;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Common.Models;
 using EvtaNex.Data;
-using EvtaNex.Data.Properties;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging;
 using EvtaNex.Logging.SeriLog;
@@ -270,7 +269,7 @@ namespace EvtaNex.Sql
             // directly.
             if (builder.Authentication == SqlAuthenticationMethod.SqlPassword)
             {
-                connCls.Init(makeDecision:true, useSecureString: false);
+                connCls.Init(multipleActiveResultSets: true, useSecureString: false);
             }
             else
             {
@@ -303,7 +302,7 @@ namespace EvtaNex.Sql
                     Schema = schema
                 };
 
-                connCls.Init(makeDecision:true, useSecureString);
+                connCls.Init(multipleActiveResultSets: true, useSecureString);
             }
             else
             {
@@ -323,7 +322,7 @@ namespace EvtaNex.Sql
                     Schema = schema
                 };
 
-                connCls.Init(makeDecision: false, useSecureString: false);
+                connCls.Init(multipleActiveResultSets: false, useSecureString: false);
             }
 
             return connCls;

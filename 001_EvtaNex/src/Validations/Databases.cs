@@ -17,7 +17,11 @@ namespace EvtaNex.Validations {
         [Description("\r\nGO")] EndOfLineAndGO = 0x0002,
         [Description("\r\ngo")] EndOfLineAndgo = 0x0004,
         [Description("\r\ngO")] EndOfLineAndgO = 0x0008,
-        [Description(";")] SemiColon = 0x0010
+        [Description(";")] SemiColon = 0x0010,
+        /// <summary>
+        /// Every spelling of GO.
+        /// </summary>
+        Go = EndOfLineAndGo | EndOfLineAndGO | EndOfLineAndgo | EndOfLineAndgO
     }
 
     [Flags]
@@ -53,6 +57,8 @@ namespace EvtaNex.Validations {
         Create, // Insert
         Update, // Update
         Read, // Select
-        Delete // Delete
+        Delete, // Delete
+        Alter, // Alter
+        TableAvailability // Check the table exists
     }
 }

@@ -111,7 +111,7 @@ namespace EvtaNex.Validations
             }
             catch (Exception e)
             {
-                Common.DebugWriteLineException(e);
+                Shared.Common.DebugWriteLineException(e);
                 throw;
             }
         }
@@ -132,7 +132,7 @@ namespace EvtaNex.Validations
             }
             catch (Exception e)
             {
-                Common.DebugWriteLineException(e);
+                Shared.Common.DebugWriteLineException(e);
                 throw;
             }
         }
@@ -153,7 +153,7 @@ namespace EvtaNex.Validations
             }
             catch (Exception e)
             {
-                Common.DebugWriteLineException(e);
+                Shared.Common.DebugWriteLineException(e);
                 throw;
             }
         }

@@ -17,14 +17,10 @@ using EvtaNex.Common.Descriptor;
 
 using EvtaNex.Common;
 using EvtaNex.Exceptions;
-using EvtaNex.Logging.LOG4NET;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Models;
-using EvtaNex.Settings;
 using EvtaNex.Shared;
-using EvtaNex.Xml.Descriptor.DEFINES;
 
-using static EvtaNex.Xml.Descriptor.DEFINES.PATTERNS;
 
 namespace EvtaNex.Xml
 {
@@ -462,7 +458,7 @@ namespace EvtaNex.Xml
             try
             {
                 // The error handler is attached only after the validator has been constructed.
-                using var validator = new XMLValidator(xdoc, xsdSchemaFilename);
+                using var validator = new EvtaNex.TheMissingLink.Models.XMLValidator(xdoc, xsdSchemaFilename);
                 validator.OnErrorFound += Validator_OnErrorFound;
                 return validator.Valid;
             }

@@ -318,20 +318,20 @@ namespace EvtaNex.Common.Descriptor
         [Description("Allows you to run once every day at a set time of day.")]
         Daily = 0,
         [Description("Allows you to run once a week on a set day of the week.")]
-        [Category("Design"), NotYetImplementedAttribute]
+        [Category("Design"), NotYetImplemented]
         Weekly = 1,
         /// <summary>
         /// The description says that when the set day of month is past the end of a month, the run
         /// moves to that month's last day.
         /// </summary>
         [Description("Allows you to run once a month on a set day of month.  EOM will adjust if EOM is set day of month")]
-        [NotYetImplementedAttribute]
+        [NotYetImplemented]
         Monthly = 2,
         [Description("Allows you to run once and then destroys timer.")]
-        [NotYetImplementedAttribute]
+        [NotYetImplemented]
         OneTime = 3,
         [Description("Allows you to run every X milliseconds")]
-        [NotYetImplementedAttribute]
+        [NotYetImplemented]
         Interval = 4
     }
 

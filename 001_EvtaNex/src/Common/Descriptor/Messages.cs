@@ -1095,6 +1095,10 @@ namespace EvtaNex.Common.Descriptor
         /// The SMTP blind copy email addresses
         /// </summary>
         public static string TagsSmtpBlindCopyEmailAddresses = "BlindCopyEmailAddresses";
+        /// <summary>
+        /// The SMTP blind copy email address
+        /// </summary>
+        public static string TagsSmtpBlindCopyEmailAddress = "BCCAddress";
 
         /// <summary>
         /// The SMTP carbon copy email address

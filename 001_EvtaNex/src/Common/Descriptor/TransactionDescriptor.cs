@@ -152,6 +152,8 @@ namespace EvtaNex.Common.Descriptor
         [Description("Return")]
         Return = 8,
         [Description("Payment")]
-        Payment = 9
+        Payment = 9,
+        [Description("Invoice")]
+        Invoice = 1
     }
 }

@@ -2,7 +2,7 @@ using System;
 
 namespace EvtaNex.Common.Models
 {
-  using InterFaces;
+  using EvtaNex.InterFaces;
   public class XObject : IXObject
   {
     public string Name { get; set; }

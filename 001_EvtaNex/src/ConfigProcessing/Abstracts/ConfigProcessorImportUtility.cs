@@ -23,6 +23,7 @@ using EvtaNex.Xml;
 using EvtaNex.InterFaces;
 using Messages = EvtaNex.Common.Descriptor.Messages;
 using Common = EvtaNex.Xml.Common;
+using IDebugMode = EvtaNex.ConfigProcessing.InterFaces.IDebugMode;
 #endregion Using directives
 
 
@@ -279,7 +280,7 @@ namespace EvtaNex.ConfigProcessing.Abstracts
                 SeriLogLogging.WriteLine("CurrentDirectory - " + Directory.GetCurrentDirectory());
 				// The default empty name never exists, so calling Load() with no argument always
 				// searches for the file.
-				if (!File.Exists(configFileName))
+				if (!System.IO.File.Exists(configFileName))
 				{
 					string configLocation = string.Empty;
 					// The test is a case-insensitive substring match. A current directory of
@@ -315,7 +316,7 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 				SeriLogLogging.WriteLine($"ConfigFile to process: {configFileName}");
 				// This also covers the case where the search found no candidate and the name
 				// stayed null.
-				if (!File.Exists(_configFileNameFull))
+				if (!System.IO.File.Exists(_configFileNameFull))
 					throw new ApplicationException(string.Format(Messages.ExceptionConfigFileMissing, _configFileNameFull));
 
 				// Redirection is followed once only. The first file must itself pass the client

@@ -1,7 +1,7 @@
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using EvtaNex.Attributes;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.ConfigProcessing.InterFaces
 {

@@ -1,5 +1,5 @@
 using EvtaNex.Attributes;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.ConfigProcessing.InterFaces
 {

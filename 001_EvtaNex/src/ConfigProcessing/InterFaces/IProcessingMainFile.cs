@@ -1,4 +1,4 @@
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.ConfigProcessing.InterFaces
 {

@@ -199,7 +199,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 
 				// process data results of csharp/VB script.
 				//		Data keys: resultTypeName, Result.  result:  DataSet, DataTable, string, int, etc
-				if (scriptExecutionArgs.ScriptingResult.ScriptingErrorType == ErrorTypes.NoError)
+				if (scriptExecutionArgs.ScriptingResult.ScriptingErrorType == ScriptingErrorTypes.None)
 				{
 					if (scriptExecutionArgs.ScriptingResult.Data.TryGetValue(Messages.DataKeyResult, out var result))
 					{

@@ -7,8 +7,8 @@ using System.Xml.Serialization;
 using EvtaNex.Attributes;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.InterFaces;
-using EvtaNex.ReadWrite;
 using EvtaNex.TheMissingLink.InterFaces;
+using IImportType = EvtaNex.TheMissingLink.InterFaces.IImportType;
 using static System.Convert;
 using static System.Reflection.MethodBase;
 using static EvtaNex.Logging.SeriLog.SeriLogLogging;
@@ -64,7 +64,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
          try
          {
             // Fills this instance in place through the IProcessing contract, not a new object.
-            ReadXml<IProcessing>(this, reader);
+            EvtaNex.Serialization.Common.ReadXml<IProcessing>(this, reader);
          }
          catch (Exception ex)
          {
@@ -84,7 +84,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
          WriteLine($"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}");
          try
          {
-            var result = SerializeDravonixSerilizableObject(this);
+            var result = EvtaNex.Serialization.Common.SerializeDravonixSerilizableObject(this);
 
             // WriteRaw emits the serialized root unescaped inside the element the caller's writer
             // has opened.

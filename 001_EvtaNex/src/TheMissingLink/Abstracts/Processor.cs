@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using EvtaNex.Attributes;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.InterFaces;
-using EvtaNex.ReadWrite;
 using static System.Convert;
 using static System.Reflection.MethodBase;
 using static EvtaNex.Logging.SeriLog.SeriLogLogging;
@@ -56,7 +55,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
          WriteLine($"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}");
          try
          {
-            ReadXml<InterFaces.IProcessor>(this, reader);
+            EvtaNex.Serialization.Common.ReadXml<InterFaces.IProcessor>(this, reader);
          }
          catch (Exception ex)
          {
@@ -76,7 +75,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
          WriteLine($"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}");
          try
          {
-            var result = SerializeDravonixSerilizableObject(this);
+            var result = EvtaNex.Serialization.Common.SerializeDravonixSerilizableObject(this);
 
             // Writes the serialized root as raw text, so the writer does not escape or validate
             // it.

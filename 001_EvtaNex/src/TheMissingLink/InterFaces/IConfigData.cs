@@ -15,7 +15,7 @@ namespace EvtaNex.TheMissingLink.InterFaces
     /// Root settings object: schedule, import instructions and e-mail settings, also exposed
     /// through the shared config-processing contract.
     /// </summary>
-    public interface IConfigData : ConfigProcessing.IConfigData, EvtaNex.ConfigProcessing.InterFaces.IDebugMode, ICloneable, IXDravonixSerializable, IXmlSerializable
+    public interface IConfigData : EvtaNex.ConfigProcessing.IConfigData, EvtaNex.ConfigProcessing.InterFaces.IDebugMode, ICloneable, IXDravonixSerializable, IXmlSerializable
     {
         IProcessor Processor { get; set; }
 

@@ -13,6 +13,7 @@ using EvtaNex.Logging.SeriLog;
 using EvtaNex.Serialization;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.Shared;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.TheMissingLink.Models
 {

@@ -12,7 +12,6 @@ using EvtaNex.Common.Models.TheMissingLink;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Shared;
-using EvtaNex.TheMissingLink.Attributes;
 using EvtaNex.TheMissingLink.InterFaces;
 
 namespace EvtaNex.TheMissingLink.Models

@@ -13,6 +13,10 @@ using EvtaNex.Logging.SeriLog;
 using EvtaNex.Serialization;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.Shared;
+using IImportType = EvtaNex.TheMissingLink.InterFaces.IImportType;
+using ILayout = EvtaNex.TheMissingLink.InterFaces.ILayout;
+using ISmtp = EvtaNex.TheMissingLink.InterFaces.ISmtp;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.TheMissingLink.Models
 {

@@ -13,6 +13,8 @@ using EvtaNex.Logging.SeriLog;
 using EvtaNex.Serialization;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.Shared;
+using ILayout = EvtaNex.TheMissingLink.InterFaces.ILayout;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.TheMissingLink.Models
 {

@@ -154,6 +154,28 @@ namespace EvtaNex.TheMissingLink.Models
             }
         }
 
+        /// <summary>
+        /// Fills the file settings through the shared attribute-driven deserializer.
+        /// </summary>
+        public void DeSerialize(XElement xml, out bool invoked)
+        {
+            Logging.WriteLine(string.Format("{0}, {1}, {2}",
+                CommonDescriptor.Messages.LogStartMethod,
+                MethodBase.GetCurrentMethod().Name,
+                MethodBase.GetCurrentMethod().DeclaringType));
+
+            try
+            {
+                DravonixSerialization.Deserialize<InterFaces.IXDravonixSerializable>(this, xml, false, true);
+                invoked = true;
+            }
+            catch (Exception ex)
+            {
+                Logging.WriteLineException(ex, MethodBase.GetCurrentMethod().Name);
+                throw;
+            }
+        }
+
         public XElement Serialize()
         {
             Logging.WriteLine(string.Format("{0}, {1}, {2}",

@@ -121,6 +121,27 @@ namespace EvtaNex.TheMissingLink.Models
             }
         }
 
+        /// <summary>
+        /// Writes the marked properties through the shared attribute-driven serializer.
+        /// </summary>
+        public override XElement Serialize()
+        {
+            Logging.WriteLine(string.Format("{0}, {1}, {2}",
+                CommonDescriptor.Messages.LogStartMethod,
+                MethodBase.GetCurrentMethod().Name,
+                MethodBase.GetCurrentMethod().DeclaringType));
+
+            try
+            {
+                return DravonixSerialization.SerializeDravonixSerilizableObject(this).Root;
+            }
+            catch (Exception ex)
+            {
+                Logging.WriteLineException(ex, MethodBase.GetCurrentMethod().Name);
+                throw;
+            }
+        }
+
         public override string ToString()
         { return SharedCommon.PropertiesToString(this); }
         #endregion //Methods

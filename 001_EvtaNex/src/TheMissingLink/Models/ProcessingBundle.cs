@@ -87,7 +87,7 @@ namespace EvtaNex.TheMissingLink.Models
         [Description(@"Add any related data as an IProcessingBundle so the data can be transported as a single bundle of bundles.")]
         public IList<IProcessingBundle> RelatedBundles { get; set; }
 
-        [XDravonixSerializeAttribute("RelatedKeyFields")]
+        [XDravonixSerialize("RelatedKeyFields")]
         [Description("Store the releated KeyFields for the related fields between the parent and child layout")]
         public IList<IRelatedKeyField> RelatedKeyFields { get; set; }
 
@@ -95,17 +95,17 @@ namespace EvtaNex.TheMissingLink.Models
         [Description(@"Optionally, An import can contain it's own SMTP connection information")]
         public ISmtp SmtpConnectionType { get; set; }
 
-        [XDravonixSerializeAttribute("Status")]
+        [XDravonixSerialize("Status")]
         public ProcessingStatusTypes Status
         {
             get { return _processingStatusType; }
             set { _processingStatusType = value; }
         }
 
-        [XDravonixSerializeAttribute("User")]
+        [XDravonixSerialize("User")]
         public string User { get; set; }
 
-        [XDravonixSerializeAttribute("Layout")]
+        [XDravonixSerialize("Layout")]
         [Description("The Layout that this bundle is created from.  Used for Custom eConnect Types currently.")]
         public ILayout Layout { get; set; }
         #endregion IProcessingBundle Interface

@@ -34,16 +34,16 @@ namespace EvtaNex.TheMissingLink.Models
 
         #region IFolderBundle Interface
 
-        [XDravonixSerializeAttribute("ErrorLogFolder")]
+        [XDravonixSerialize("ErrorLogFolder")]
         public IFolder ErrorLogFolder { get; set; }
 
-        [XDravonixSerializeAttribute("FailedFolder")]
+        [XDravonixSerialize("FailedFolder")]
         public IFolder FailedFolder { get; set; }
 
-        [XDravonixSerializeAttribute("ProcessedFolder")]
+        [XDravonixSerialize("ProcessedFolder")]
         public IFolder ProcessedFolder { get; set; }
 
-        [XDravonixSerializeAttribute("SourceFolder")]
+        [XDravonixSerialize("SourceFolder")]
         public ISourceFolder SourceFolder { get; set; }
 
         #endregion IFolderBundle Interface

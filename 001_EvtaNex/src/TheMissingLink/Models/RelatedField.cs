@@ -30,10 +30,10 @@ namespace EvtaNex.TheMissingLink.Models
         #region IRelatedFile Interface
 
 
-        [XDravonixSerializeAttribute("RelatedFieldName")]
+        [XDravonixSerialize("RelatedFieldName")]
         public string RelatedFieldName { get; set; }
 
-        [XDravonixSerializeAttribute("ThisFieldName")]
+        [XDravonixSerialize("ThisFieldName")]
         public string ThisFieldName { get; set; }
         #endregion IRelatedFile Interface
 

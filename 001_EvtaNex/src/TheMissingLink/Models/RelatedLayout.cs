@@ -8,6 +8,7 @@ namespace EvtaNex.TheMissingLink.Models
     using System.Xml.Schema;
     using EvtaNex.Attributes;
     using Exceptions;
+    using EvtaNex.Exceptions;
 
     using Logging.SeriLog;
 

@@ -8,6 +8,7 @@ namespace EvtaNex.TheMissingLink.Models
 
     using EvtaNex.Attributes;
     using Exceptions;
+    using EvtaNex.Exceptions;
     using Shared;
     using InterFaces;
     using Xml;
@@ -195,6 +196,27 @@ namespace EvtaNex.TheMissingLink.Models
                 // invoked is set only after every step succeeds; on an exception the method
                 // rethrows and the caller gets no value.
                 invoked = true;
+            }
+            catch (Exception e)
+            {
+                SeriLogLogging.WriteLineException(e);
+
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Serialize the object to XML through the shared attribute-driven serializer.
+        /// </summary>
+        /// <returns>Type: System Xml Linq X element<br />
+        /// The XML.</returns>
+        public XElement Serialize()
+        {
+            SeriLogLogging.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
+
+            try
+            {
+                return Serialization.Common.SerializeDravonixSerilizableObject(this).Root;
             }
             catch (Exception e)
             {

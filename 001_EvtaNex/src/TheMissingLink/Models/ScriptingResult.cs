@@ -5,6 +5,7 @@ namespace EvtaNex.TheMissingLink.Models
     using System.ComponentModel;
 
     using Exceptions;
+    using EvtaNex.Exceptions;
 
     using Logging.SeriLog;
 

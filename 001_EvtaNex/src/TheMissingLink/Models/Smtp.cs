@@ -21,6 +21,7 @@ namespace EvtaNex.TheMissingLink.Models
     using TheMissingLink.InterFaces;
 
     using Common.Descriptor;
+    using Xml;
 
 
     /// <summary>

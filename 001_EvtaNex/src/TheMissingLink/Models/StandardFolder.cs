@@ -13,6 +13,7 @@ using EvtaNex.InterFaces;
 using EvtaNex.TheMissingLink.EventArgz;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.Serialization;
+using IFolder = EvtaNex.TheMissingLink.InterFaces.IFolder;
 
 namespace EvtaNex.TheMissingLink.Models
 {

@@ -102,6 +102,25 @@ namespace EvtaNex.TheMissingLink.Models
                 throw;
             }
         }
+
+        /// <summary>
+        /// The element text is the new value and the original value is an attribute, as DeSerialize reads them.
+        /// </summary>
+        public XElement Serialize()
+        {
+            SeriLogLogging.WriteLine($"{Common.Descriptor.Messages.LogStartMethod}, {MethodInfo.GetCurrentMethod().Name}, {MethodInfo.GetCurrentMethod().DeclaringType}");
+
+            try
+            {
+                return new XElement(GetType().Name, NewValue ?? string.Empty,
+                    new XAttribute(Common.Descriptor.Messages.TagsOriginal, Original ?? string.Empty));
+            }
+            catch (Exception exception)
+            {
+                SeriLogLogging.WriteLineException(exception);
+                throw;
+            }
+        }
         #endregion
 
         #region ** ITranslation **

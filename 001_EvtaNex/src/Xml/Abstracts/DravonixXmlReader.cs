@@ -8,7 +8,7 @@ using System.Xml.Linq;
 namespace EvtaNex.Xml.Abstracts
 {
     using Logging.SeriLog;
-    using static Common.Descriptor;
+    using EvtaNex.Common.Descriptor;
     using System.Text;
     using System.Collections.Generic;
     using static Shared.Common;

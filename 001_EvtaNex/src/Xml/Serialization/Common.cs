@@ -16,6 +16,7 @@ using EvtaNex.Common;
 using EvtaNex.Exceptions;
 using EvtaNex.InterFaces;
 using EvtaNex.Logging.SeriLog;
+using Descriptor = EvtaNex.Common.Descriptor;
 
 namespace EvtaNex.Xml.Serialization
 {

@@ -152,7 +152,7 @@ namespace EvtaNex.Common.Models.TheMissingLink
             SeriLogLogging.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                XDocument serializedObject = SerializeDravonixSerilizableObject(this);
+                XDocument serializedObject = EvtaNex.Serialization.Common.SerializeDravonixSerilizableObject(this);
                 writer.WriteRaw(serializedObject.Root.ToString());
             }
             catch (Exception ex)

@@ -8,7 +8,6 @@ using EvtaNex.Attributes;
 using EvtaNex.Authentication;
 using EvtaNex.Logging;
 using EvtaNex.Logging.SeriLog;
-using EvtaNex.Section;
 using EvtaNex.Serialization;
 using EvtaNex.Shared;
 using EvtaNex.Sql;

@@ -6,7 +6,6 @@ using EvtaNex.Attributes;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.ConfigProcessing;
 using EvtaNex.InterFaces;
-using EvtaNex.ReadWrite;
 using EvtaNex.Shared;
 using static System.Convert;
 using static System.Reflection.MethodBase;
@@ -98,7 +97,7 @@ namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
          {
             // Fills this instance in place through the IConfigData contract, so nested objects are
             // built by that reader.
-            ReadXml<TheMissingLink.InterFaces.IConfigData>(this, reader);
+            EvtaNex.Serialization.Common.ReadXml<TheMissingLink.InterFaces.IConfigData>(this, reader);
          }
          catch (Exception ex)
          {
@@ -118,7 +117,7 @@ namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
          WriteLine($"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}");
          try
          {
-            var result = SerializeDravonixSerilizableObject(this);
+            var result = EvtaNex.Serialization.Common.SerializeDravonixSerilizableObject(this);
 
             // Root.ToString() gives indented text, and WriteRaw passes it through without
             // escaping.

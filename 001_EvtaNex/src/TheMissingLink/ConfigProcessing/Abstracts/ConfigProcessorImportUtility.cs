@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using System.Diagnostics;
 using System.Xml.XPath;
-using ValidationException = EvtaNex.Exceptions.ValidationException;
 using System.ComponentModel;
 
 namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
