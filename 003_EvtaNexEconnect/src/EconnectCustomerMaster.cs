@@ -550,7 +550,7 @@ namespace EvtaNex.Econnect
             {
                 // Works on a copy so that the caller's object is not the one returned. The
                 // returned object takes only the five listed members of the copy.
-                var rmCustomerType = rmCustomerMasterType.CopyTo(new RMCustomerMasterType());
+                var rmCustomerType = rmCustomerMasterType.CopyTo(new RMCustomerMasterType(), true);
 
                 var rmCustomerTypeToReturn = new RMCustomerMasterType()
                 {
@@ -622,7 +622,7 @@ namespace EvtaNex.Econnect
             try
             {
                 // Only the address and internet-address lists of the copy are passed on.
-                var customerAddress = customerAddressType.CopyTo(new RMCustomerAddressType());
+                var customerAddress = customerAddressType.CopyTo(new RMCustomerAddressType(), true);
 
                 var customerAddressToReturn = new RMCustomerAddressType()
                 {

@@ -15,7 +15,6 @@ using EvtaNex.InterFaces;
 using EvtaNex.Shared;
 using EvtaNex.Logging;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Server;
 
 namespace EvtaNex.Econnect
 {
@@ -68,7 +67,7 @@ namespace EvtaNex.Econnect
         {
             // Only the distribution items and the account record are taken from the CopyTo result
             // into the new type. Other members of the input are dropped.
-            GLFixedAllocationAccountType localGLFixedAllocationAccountType =  EvtaNex.Data.Common.CopyTo(gLFixedAllocationAccountType, new GLFixedAllocationAccountType());
+            GLFixedAllocationAccountType localGLFixedAllocationAccountType =  EvtaNex.Data.Common.CopyTo(gLFixedAllocationAccountType, new GLFixedAllocationAccountType(), true);
             GLFixedAllocationAccountType fixedAllocationAccountType = new()
             {
                 taCreateFixedAllocationAccountRcd_Items = localGLFixedAllocationAccountType.taCreateFixedAllocationAccountRcd_Items,

@@ -106,10 +106,8 @@ namespace EvtaNex.Econnect
 
                     //Post Message
                     EconnectProcess.EconnectObject = RecordsSent;
-                    // This reuses the static serializer, which this class never assigns and
-                    // Dispose sets to null; the single-transaction overload builds its own
-                    // instead.
-                    EconnectProcess.Serializer = serializer;
+                    // The static serializer is built on first use (Dispose sets it to null).
+                    EconnectProcess.Serializer = serializer ??= new XmlSerializer(typeof(eConnectType));
                     EconnectProcess.XmlDocument = EconnClassHelper.SerializeObject(EconnectProcess.XmlTempFile, EconnectProcess.EconnectObject, EconnectProcess.Serializer);
 
                     // All records go out in one call, so success or failure applies to the whole

@@ -57,7 +57,7 @@ namespace EvtaNex.Econnect
             {
                 // The new transaction only carries the sections listed below. Any other section
                 // set on the input is left out of the batch.
-                var purchaseOrder = Data.Common.CopyTo(popTransactionType, new POPTransactionType());
+                var purchaseOrder = Data.Common.CopyTo(popTransactionType, new POPTransactionType(), true);
                 var xPurchase = new POPTransactionType
                 {
                     taPoHdr = purchaseOrder.taPoHdr,

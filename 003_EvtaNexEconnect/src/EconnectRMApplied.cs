@@ -54,7 +54,7 @@ namespace EvtaNex.Econnect
             Logger.WriteLine($"{Common.Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod()?.DeclaringType}");
             try
             {
-                var rmApplyTypeValue = Data.Common.CopyTo(rmApplyType, new RMApplyType());
+                var rmApplyTypeValue = Data.Common.CopyTo(rmApplyType, new RMApplyType(), true);
                 // Only taRMApply and the analytics distributions are carried into the batch.
                 var xRMApply = new RMApplyType
                 {

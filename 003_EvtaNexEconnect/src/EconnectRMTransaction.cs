@@ -286,7 +286,7 @@ namespace EvtaNex.Econnect
 
         #region - Fields of the class EconnectRMTransaction instance -
 
-        private GetNextDocNumbers _getNextDocNumbers;
+        private GetNextDocNumbers _getNextDocNumbers = new GetNextDocNumbers();
 
         private static XmlSerializer _xmlSerializer;
 

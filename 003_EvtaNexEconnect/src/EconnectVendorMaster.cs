@@ -57,7 +57,7 @@ namespace EvtaNex.Econnect
             try
             {
                 // Changes below are made to the result of CopyTo, not to the argument object.
-                var pmType = pmVendorMasterType.CopyTo(new PMVendorMasterType());
+                var pmType = pmVendorMasterType.CopyTo(new PMVendorMasterType(), true);
 
                 PMVendorMasterType tmpClass = new()
                 {
@@ -119,7 +119,7 @@ namespace EvtaNex.Econnect
             Logger.WriteLine(String.Format(TextTables.ResultText20, Messages.LogStartMethod, System.Reflection.MethodBase.GetCurrentMethod()!.Name, System.Reflection.MethodBase.GetCurrentMethod()!.DeclaringType));
             try
             {
-                var pmVendorType = vendorMasterAddressType.CopyTo(new PMVendorAddressType());
+                var pmVendorType = vendorMasterAddressType.CopyTo(new PMVendorAddressType(), true);
 
                 PMVendorAddressType tmpClass = new()
                 {

@@ -16,7 +16,6 @@ using EvtaNex.InterFaces;
 using EvtaNex.Shared;
 using EvtaNex.Logging;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Server;
 
 namespace EvtaNex.Econnect
 {
@@ -68,7 +67,7 @@ namespace EvtaNex.Econnect
         /// <remarks>20211217.2206 Adapted from EconnectIVPosTransactionImport</remarks>
         public virtual GLFixedAllocationAccountType CreateFixedAllocationType(GLFixedAllocationAccountType gLFixedAllocationAccountType)
         {
-            GLFixedAllocationAccountType localGLFixedAllocationAccountType =  EvtaNex.Data.Common.CopyTo(gLFixedAllocationAccountType, new GLFixedAllocationAccountType());
+            GLFixedAllocationAccountType localGLFixedAllocationAccountType =  EvtaNex.Data.Common.CopyTo(gLFixedAllocationAccountType, new GLFixedAllocationAccountType(), true);
             GLFixedAllocationAccountType fixedAllocationAccountType = new()
             {
                 taCreateFixedAllocationAccountRcd_Items = localGLFixedAllocationAccountType.taCreateFixedAllocationAccountRcd_Items,

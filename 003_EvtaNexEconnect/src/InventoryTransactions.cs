@@ -15,7 +15,6 @@ using EvtaNex.InterFaces;
 using EvtaNex.Shared;
 using EvtaNex.Logging;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Server;
 
 namespace EvtaNex.Econnect
 {
@@ -76,7 +75,7 @@ namespace EvtaNex.Econnect
             {
                 // The members listed below are taken from the CopyTo result into a new type. Any
                 // other member of the input is not sent.
-                IVInventoryTransactionType localPOSCash = EvtaNex.Data.Common.CopyTo(ivTransactionType, new IVInventoryTransactionType());
+                IVInventoryTransactionType localPOSCash = EvtaNex.Data.Common.CopyTo(ivTransactionType, new IVInventoryTransactionType(), true);
                 IVInventoryTransactionType ivTransaction = new()
                 {
                     taIVTransactionHeaderInsert = localPOSCash.taIVTransactionHeaderInsert,

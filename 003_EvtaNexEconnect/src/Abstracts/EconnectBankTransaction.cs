@@ -5,6 +5,7 @@ using Microsoft.Dynamics.GP.eConnect;
 using Microsoft.Dynamics.GP.eConnect.Serialization;
 using EvtaNex.Authentication;
 using EvtaNex.Common;
+using Descriptor = EvtaNex.Common.Descriptor;
 using EvtaNex.Data;
 using EvtaNex.Econnect.Models;
 using EvtaNex.Exceptions;

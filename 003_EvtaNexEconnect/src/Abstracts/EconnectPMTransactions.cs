@@ -9,7 +9,6 @@ using System.Xml.Serialization;
 using Microsoft.Dynamics.GP.eConnect;
 using Microsoft.Dynamics.GP.eConnect.Serialization;
 using EvtaNex.Authentication;
-using EvtaNex.Contracts.Econnect;
 using EvtaNex.Data;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging;
@@ -80,7 +79,7 @@ namespace EvtaNex.Econnect.Abstracts
             Logger.WriteLine($@"{Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                var newPmTransactionType = Data.Common.CopyTo(pmTrxType, new PMTransactionType());
+                var newPmTransactionType = Data.Common.CopyTo(pmTrxType, new PMTransactionType(), true);
 
                 // The voucher number is fetched through _econnectPmTransaction's connection, so
                 // that field must be set before this runs. A number is requested on every call,
@@ -292,9 +291,9 @@ namespace EvtaNex.Econnect.Abstracts
 
         public virtual void EconnectProcessor(IConnection connClass, PMTransactionType pmTrxType)
         {
-            // This overload builds its own Econnect settings locally and leaves
-            // _econnectPmTransaction unchanged.
-            var econnClassVariable =
+            // The settings are also kept in _econnectPmTransaction, whose connection
+            // CreatePMTransactionType uses to draw the voucher number.
+            var econnClassVariable = _econnectPmTransaction =
                 new Econnect
                 {
                     EconnectConnString = EconnClassHelper.MakeEconnConnection(Security.ConvertToUnsecureString(connClass.SecuredConnectionString), connClass.Database),

@@ -5,12 +5,11 @@ using System.Xml.Serialization;
 using Microsoft.Dynamics.GP.eConnect;
 using Microsoft.Dynamics.GP.eConnect.Serialization;
 using EvtaNex.Authentication;
-using EvtaNex.Authentication.Abstracts;
 using EvtaNex.Data;
 using EvtaNex.Econnect.Models;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging;
-using static EvtaNex.Common.Descriptor;
+using EvtaNex.Common.Descriptor;
 using static EvtaNex.Shared.Common;
 
 namespace EvtaNex.Econnect.Abstracts

@@ -52,7 +52,7 @@ namespace EvtaNex.Econnect.Models
 
         public override string ToString()
         {
-            return Common.PropertiesToString(this);
+            return Shared.Common.PropertiesToString(this);
         }
     }
 }

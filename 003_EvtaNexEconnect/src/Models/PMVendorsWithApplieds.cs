@@ -21,7 +21,7 @@ namespace EvtaNex.Econnect.Models
 
         public override string ToString()
         {
-            return Common.PropertiesToString(this);
+            return Shared.Common.PropertiesToString(this);
         }
     }
 }
