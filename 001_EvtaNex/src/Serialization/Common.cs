@@ -634,7 +634,9 @@ namespace EvtaNex.Serialization
         {
             // Only XDravonixSerialize is checked; other attributes implementing
             // IXDravonixSerialize do not count.
-            attr = pi.GetCustomAttribute<XDravonixSerialize>();
+            // Mono lists an inherited property's attribute once more when asked with inheritance,
+            // so the first is taken.
+            attr = pi.GetCustomAttributes<XDravonixSerialize>().FirstOrDefault();
 
             if (attr != null)
             {

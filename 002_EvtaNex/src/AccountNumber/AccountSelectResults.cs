@@ -45,7 +45,7 @@ namespace EvtaNex.AccountNumber
             {
                 // The text form comes from Common.PropertiesToString, so new properties may change
                 // the output.
-                return Common.PropertiesToString(this);
+                return Shared.Common.PropertiesToString(this);
             }
 
         #endregion Methods

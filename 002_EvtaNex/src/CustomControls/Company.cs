@@ -120,13 +120,10 @@ namespace EvtaNex.CustomControls
                                     var reader = command.ExecuteReader();
                                     while (reader.Read())
                                     {
-                                        // The query casts CMPANYID to int, yet GetInt16 is read
-                                        // here, so the column type and this call must be changed
-                                        // together.
-                                        companylist.Add(new Company { CompanyID = reader.GetInt16(0), CompanyName = reader.GetString(1), InterID = reader.GetString(2) });
+                                        companylist.Add(new Company { CompanyID = reader.GetInt32(0), CompanyName = reader.GetString(1), InterID = reader.GetString(2) });
                                         // A separate instance is built for the form so the
                                         // returned list and frm.Companies never share objects.
-                                        frm.Companies.Add(new Company { CompanyID = reader.GetInt16(0), CompanyName = reader.GetString(1), InterID = reader.GetString(2) });
+                                        frm.Companies.Add(new Company { CompanyID = reader.GetInt32(0), CompanyName = reader.GetString(1), InterID = reader.GetString(2) });
                                     }
                                 }
 

@@ -172,6 +172,19 @@ namespace EvtaNex.CustomControls
         }
         #endregion
 
+        #region Constructors
+
+        /// <summary>
+        /// Builds the child controls, then lays them out and loads the data source list.
+        /// </summary>
+        public DravonixLogin()
+        {
+            InitializeComponent();
+            InitComponent();
+        }
+
+        #endregion
+
         /// <summary>
         /// Lays out the control, then loads the data source list; the first entry is selected
         /// before the remembered one so a source is still chosen when LastDsn is empty or not

@@ -29,6 +29,11 @@ namespace EvtaNex.CustomControls
                 this.dateTimePicker.Value = value;
             }
         }
+        public GPDateTimePicker()
+        {
+            InitializeComponent();
+            InitControl();
+        }
         public void InitControl()
         {
             this.dateTimePicker = new DPDateTimePicker();

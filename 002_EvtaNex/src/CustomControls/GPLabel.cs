@@ -74,6 +74,12 @@ namespace EvtaNex.CustomControls
                 this.cBorderColor = value;
             }
         }
+        public GPLabel()
+        {
+            InitializeComponent();
+            label = new System.Windows.Forms.Label();
+            InitComponent();
+        }
         /// <summary>
         /// The properties are copied into the label only when this runs, so set them first; later
         /// changes are not passed on. The label field must already be assigned.

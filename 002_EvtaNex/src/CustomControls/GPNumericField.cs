@@ -2,5 +2,9 @@ namespace EvtaNex.CustomControls
 {
     public partial class GPNumericField : GPStyleNumericField
     {
+        public GPNumericField()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -29,6 +29,19 @@ namespace EvtaNex.CustomControls
 		public event PropertyChangedEventHandler PropertyChanged;
 		public event EventHandler<ValueChangedEventArgs> ValueChanged;
 
+		/// <summary>
+		/// Builds the inner box, then subscribes to its events and to this control's own
+		/// PropertyChanged, which pushes the stored values into the box.
+		/// </summary>
+		public GPStyleNumericField()
+		{
+			InitializeComponent();
+			PropertyChanged += NumericField_PropertyChanged;
+			NumericTextBox1.Enter += NumericTextBox_Enter;
+			NumericTextBox1.Validated += NumericTextBox_Validated;
+			NumericTextBox1.TextChanged += NumericTextBox_TextChanged;
+		}
+
 		#region Public Properties
 
 		/// <summary>

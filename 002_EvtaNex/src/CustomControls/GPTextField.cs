@@ -100,6 +100,10 @@ namespace EvtaNex.CustomControls
                 validated(this, eventArgs);
             }
         }
+        public GPTextField()
+        {
+            InitComponent();
+        }
         internal void InitComponent()
         {
             try
@@ -195,7 +199,7 @@ namespace EvtaNex.CustomControls
             // "." matches any single character except a newline, so typing is limited only by
             // length and case.
             Regex validator = new Regex(".");
-            Common.HandleTextField(sender, e, MaxNumberOfChars, UpperCase, validator);
+            Shared.Common.HandleGPTextField(sender, e, MaxNumberOfChars, validator, UpperCase);
         }
         private void xTextField_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -204,14 +208,14 @@ namespace EvtaNex.CustomControls
                 Regex validator = new Regex(".");
                 // Paste and select-all are handled separately from KeyPress because those keys
                 // arrive on KeyDown.
-                Common.HandleCopyPaste(sender, e, validator, UpperCase, MaxNumberOfChars);
-                Common.HandleSelectAll(sender, e);
+                Shared.Common.HandleCopyPaste(sender, e, validator, UpperCase, MaxNumberOfChars);
+                Shared.Common.HandleSelectAll(sender, e);
             }
             catch (Exception x)
             {
                 // Errors here are reported rather than thrown so a bad paste does not end the key
                 // event.
-                Common.StandardErrorMessage(x, false);
+                Shared.Common.StandardErrorMessage(x, false);
             }
         }
 

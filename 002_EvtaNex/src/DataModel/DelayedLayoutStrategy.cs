@@ -26,6 +26,10 @@ namespace EvtaNex.DataModel
         /// </summary>
         private bool _inDelayedLayout;
 
+        public DelayedLayoutStrategy(Control owner, System.Action<LayoutEventArgs> doLayout) : base(owner, doLayout)
+        {
+        }
+
         /// <summary>
         /// Contains the <see cref="LayoutEventArgs"/> to be forwarded after DelayedLayout().
         /// </summary>

@@ -20,6 +20,15 @@ namespace EvtaNex.DataModel
         private Action<LayoutEventArgs> doLayout;
 
         /// <summary>
+        /// Strategy for the owner control, laying it out through doLayout.
+        /// </summary>
+        protected LayoutStrategyBase(Control owner, Action<LayoutEventArgs> doLayout)
+        {
+            this.Owner = owner;
+            this.doLayout = doLayout;
+        }
+
+        /// <summary>
         /// Gets or sets the owner control.
         /// </summary>
         public Control Owner { get; set; }

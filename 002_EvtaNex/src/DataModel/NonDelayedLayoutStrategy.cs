@@ -7,6 +7,10 @@ namespace EvtaNex.DataModel
     /// </summary>
     public class NonDelayedLayoutStrategy : LayoutStrategyBase
     {
+        public NonDelayedLayoutStrategy(Control owner, System.Action<LayoutEventArgs> doLayout) : base(owner, doLayout)
+        {
+        }
+
         /// <summary>
         /// Lays out immediately on every layout event instead of deferring.
         /// </summary>

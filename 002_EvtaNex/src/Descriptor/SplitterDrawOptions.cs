@@ -23,6 +23,10 @@ namespace EvtaNex.Descriptor
         /// <summary>
         /// The draw border
         /// </summary>
-        DrawBorder = 0x04
+        DrawBorder = 0x04,
+        /// <summary>
+        /// Gripper, background and border
+        /// </summary>
+        All = DrawGripper | DrawBackground | DrawBorder
     }
 }

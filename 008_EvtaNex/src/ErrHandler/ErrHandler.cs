@@ -122,7 +122,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPInit");
+                Logger.WriteLineException(ex, memberName: "GPInit");
                 Common.StandardErrorMessage(ex);
                 // Rethrows after logging and showing the message, so COM callers still receive the
                 // failure.
@@ -140,7 +140,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPInit");
+                Logger.WriteLineException(ex, memberName: "GPInit");
                 Common.StandardErrorMessage(ex);
                 throw;
             }
@@ -157,7 +157,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPHandleError");
+                Logger.WriteLineException(ex, memberName: "GPHandleError");
                 Common.StandardErrorMessage(ex);
                 throw;
             }
@@ -173,7 +173,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPAppendError");
+                Logger.WriteLineException(ex, memberName: "GPAppendError");
                 Common.StandardErrorMessage(ex);
                 throw;
             }
@@ -190,7 +190,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPAppendError");
+                Logger.WriteLineException(ex, memberName: "GPAppendError");
                 Common.StandardErrorMessage(ex);
                 throw;
             }
@@ -203,7 +203,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPWrriteError");
+                Logger.WriteLineException(ex, memberName: "GPWrriteError");
                 Common.StandardErrorMessage(ex);
                 throw;
             }
@@ -234,7 +234,7 @@ namespace EvtaNex.ErrHandler
             }
             catch (Exception ex)
             {
-                Logger.WriteLineException(ex, order_name: "GPShowErrorReport");
+                Logger.WriteLineException(ex, memberName: "GPShowErrorReport");
                 Common.StandardErrorMessage(ex);
                 throw;
             }

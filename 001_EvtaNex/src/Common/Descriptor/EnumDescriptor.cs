@@ -111,6 +111,8 @@ namespace EvtaNex.Common.Descriptor
     {
         [Description("EzBankRecLastDSN")]
         EzBankRecLastDsn,
+        [Description("SYSDB")]
+        SYSDB,
     }
 
     /// <summary>
@@ -269,7 +271,27 @@ namespace EvtaNex.Common.Descriptor
         UPRDeleteEmployeeAddressType,
         UPRDeleteEmployeePayCodeType,
         UPRDeleteEmployeeType,
-        UPRManualTrxType
+        UPRManualTrxType,
+
+        // Short names of the import kinds the eConnect processor switches on; each names the
+        // document class it builds, so ToString gives that class's name.
+        GL = GLTransactionType,
+        PM = PMTransactionType,
+        IV = IVInventoryTransactionType,
+        POPPO = POPTransactionType,
+        POPReceipt = POPReceivingsType,
+        RMApply = RMApplyType,
+        RMOpenCashReceipt = RMCashReceiptsType,
+        RMCreditMemo = RMTransactionType,
+        SOPInvoice = SOPTransactionType,
+        CustomerMaster = RMCustomerMasterType,
+        VendorMaster = PMVendorMasterType,
+        VendorAddressMaster = PMVendorAddressType,
+        InventoryItemMSTR = IVItemMasterType,
+        // These share their document class with one above, so they get values of their own.
+        RMDebitMemo = 1000,
+        SOPOrder = 1001,
+        BMATrans = 1002
     }
 
     /// <summary>
@@ -437,6 +459,11 @@ namespace EvtaNex.Common.Descriptor
         YYYYMMDDDashSeparated = 24,
         [Description("YYYY/MM/DD")]
         YYYYMMDDSlashSeparated = 25,
+        // Names the report callers use for the same tokens.
+        [Description("DOCID")]
+        DocumentID = DOCID,
+        [Description("ID")]
+        ControlID = ID,
     }
 
     [Description("Used to quickly identify a collecion during custom serialization using the EvtaNex.Attributes.XDravonixSerialize Attribute")]
@@ -460,7 +487,11 @@ namespace EvtaNex.Common.Descriptor
     {
         NothingToProcess = 0,
         Success = 1,
-        Failure = -1
+        Failure = -1,
+        ProcessingSuccess = Success,
+        ProcessingFailure = Failure,
+        SubmittedToSql = 2,
+        FailedToSubmitToSql = -2
     }
 
     public enum XmlControlTagTypes
@@ -484,7 +515,10 @@ namespace EvtaNex.Common.Descriptor
     {
         IncrementFilename = 0,
         OverwriteExisting = 1,
-        ThrowErrorIfExists = 2
+        ThrowErrorIfExists = 2,
+        Rename = IncrementFilename,
+        Overwrite = OverwriteExisting,
+        NoCopy = ThrowErrorIfExists
     }
 
     /// <summary>

@@ -22,7 +22,8 @@ namespace EvtaNex.Common.Descriptor
     {
         None = 0,
         BatchMode,
-        NonBatchMode
+        NonBatchMode,
+        Batch = BatchMode
     }
 
     public enum CashReceiptTypes
