@@ -43,7 +43,7 @@ namespace ECR.Helper
             return v.Key;
         }
 
-        public void SetParmValue(Viewer2018 viewer, string parmName, string value)
+        public void SetParmValue(CRViewer2018 viewer, string parmName, string value)
         {
             Logger.WriteLine(LogLine.Method, MethodBase.GetCurrentMethod().Name,MethodBase.GetCurrentMethod().DeclaringType );
 
@@ -58,7 +58,7 @@ namespace ECR.Helper
             }
         }
 
-        public string LoadReport(Viewer2018 viewer)
+        public string LoadReport(CRViewer2018 viewer)
         {
             string errorMessage;
             try

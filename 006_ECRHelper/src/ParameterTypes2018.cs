@@ -44,7 +44,7 @@ namespace ECR.Helper
             return v.Key;
         }
 
-        public string LoadReport(Viewer2018 viewer)
+        public string LoadReport(CRViewer2018 viewer)
         {
             Logger.WriteLine(LogLine.Method, MethodBase.GetCurrentMethod().Name,
                  MethodBase.GetCurrentMethod().DeclaringType);

@@ -41,6 +41,7 @@ namespace ECR.Common.Descriptor {
     public static string ExceptionSameAccount = "You have indicated the same account for copy from and copy to.  Process aborted.";
     public static string ExceptionInvalidCheckbookIDValue = "Invalid Checkbook ID";
     public static string ExceptionOutputTypeInvalidParm1 = "File output type is invalid: {0}";
+    public static string CommandLineInvalidAccess = "The report source is set but the report document is not loaded.";
     public static string ExceptionOutOfRangeInParm2 = "Out of Range in switch statment: {0} in {1}";
     public static string ExceptionCrViewerParm2 = "Error printing report {0} with error: {1}";
     public static string ExceptionLog = "Error: {0}\r\nStack Trace: {1} \r\nInnerException {2}";

@@ -34,7 +34,17 @@ namespace ECR.Common.Descriptor {
     Word = 7,
     XML = 8,
     Tab = 9,
-    Comma = 10
+    Comma = 10,
+    // Names the callers use for the same codes.
+    CrystalReport = Crystal,
+    ExcelRecords = ExcelData,
+    Pdf = PDF,
+    Rtf = RTF,
+    Xml = XML,
+    Text_Tab_Separated = Tab,
+    CSV = Comma,
+    OutputTypeTIFF = Crystal,
+    OutputTypeCSV = Comma
   }
 
   public enum CrystalReportTypes {
@@ -50,18 +60,28 @@ namespace ECR.Common.Descriptor {
     LinkedTransactions = 9,
     BankTransactions = 10,
     BankMiscReport1 = 11,
-    BankMiscReport2 = 12
+    BankMiscReport2 = 12,
+    ReconciliationReport = BankReconciliation,
+    LinkedItemsReport = LinkedTransactions
   }
 
   public enum DestinationTypes {
     Screen = 0,
     eMail = 1,
-    File = 2
+    File = 2,
+    Printer = 3,
+    Preview = Screen,
+    Email = eMail,
+    DestinationEmail = eMail,
+    DestinationFile = File
   }
 
   public enum EmailClientTypes {
     SMTP = 0,
-    Outlook = 1
+    Outlook = 1,
+    Smtp = SMTP,
+    UseSMTP = SMTP,
+    SmtpClient = SMTP
   }
 
   /// <summary>
@@ -87,11 +107,18 @@ namespace ECR.Common.Descriptor {
     None = 0,
     View = 1,
     Export = 2,
-    Email = 4
+    Email = 4,
+    Preview = 8,
+    SelectPrinter = 16,
+    ParameterizedStringData = 32,
+    DontRunViewerMode = None,
+    RunViewerMode = View,
+    ExportEmail = Export | Email
   }
 
   public enum ProductNameTypes {
-    ezBankReconcilation = 7096 
+    ezBankReconcilation = 7096,
+    EzBankRec = ezBankReconcilation
   }
 
 

@@ -8,6 +8,7 @@ namespace ECR.DataModel.Models
     using EvtaNex.Common.Descriptor;
     using EvtaNex.Logging;
     using EvtaNex.Shared;
+    using Messages = EvtaNex.Common.Descriptor.Messages;
 
     /// <summary>
     /// Options for one send run. Text fields are set to empty rather than null so later string

@@ -18,6 +18,7 @@ using EvtaNex.Exceptions;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 using ErrHandler = EvtaNex.ErrHandler;
+using Messages = EvtaNex.Common.Descriptor.Messages;
 
 namespace ECRViewer2018.BAL
 {
@@ -679,7 +680,7 @@ namespace ECRViewer2018.BAL
                 // share this object's instance.
                 viewer.ConnClass = ConnClass.Clone() as Connection;
                 viewer.ConnClass.Init();
-                viewer.SMTP = new EvtaNex.SMTP.Smtp();
+                viewer.SMTP = SMTP ?? new EvtaNex.SMTP.Smtp();
                 viewer.DisableEmailFeatures = DisableEmailFeatures;
                 viewer.DeleteDestinationFile = EmailOptions.DeleteFileOnExit;
                 viewer.SendMailOptions = new SendMailOptions

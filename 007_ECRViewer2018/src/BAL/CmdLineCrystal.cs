@@ -15,7 +15,6 @@ using EvtaNex.Authentication;
 using ECR.Common.Descriptor;
 using ECR.DataModel;
 using ECR.DataModel.Models;
-using ECR.DataModel.Viewer;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.ErrHandler;
 using EvtaNex.Shared;
@@ -515,7 +514,7 @@ namespace ECRViewer2018.BAL
                 $"Starting - {MethodBase.GetCurrentMethod().Name} Class {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                        var Obj_Outlook = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+                        var Obj_Outlook = new Microsoft.Office.Interop.Outlook.Application();
                         var oItem = (MailItem)Obj_Outlook.CreateItem(OlItemType.olMailItem);
 
                 oItem.Subject = sendMailOptions.Subject;

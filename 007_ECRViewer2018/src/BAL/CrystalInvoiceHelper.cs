@@ -14,6 +14,7 @@ using ECR.DataModel;
 using ECR.DataModel.Controllers;
 using ECR.DataModel.Models;
 using ECR.Common.Descriptor;
+using Messages = ECR.Common.Descriptor.Messages;
 
 
 namespace ECRViewer2018.BAL
@@ -21,9 +22,9 @@ namespace ECRViewer2018.BAL
     public class CrystalInvoiceHelper : CRViewer2018
     {
         public string BatchNumber                       { get; set; }
-		public string BatchSource { get; private set; }        
-        public int DictID { get; private set; }      	
-		public CrystalReportTypes ReportType { get; private set; }
+		public string BatchSource { get; set; }        
+        public int DictID { get; set; }      	
+		public CrystalReportTypes ReportType { get; set; }
         public string TableName { get; set; }
         
         private string[] _sopTypesArray;
@@ -397,7 +398,7 @@ namespace ECRViewer2018.BAL
 
 				using (var rpt = new CRViewer2018(this.EmailOptions, this.CompanyData))
 				{
-                    rpt.LoadReport(ConnClass, this.CrystalReportSource);
+                    rpt.LoadReport(ConnClass, reportName);
                     rpt.SelectionFormula = selection;
                     rpt.ReportTitle = this.ReportTitle.Trim();
                     rpt.DiscardSavedData = rpt.HasSavedData ? true : false;
@@ -539,7 +540,7 @@ namespace ECRViewer2018.BAL
                             "WHERE 1=1",
                             string.Format("{0}.{1} = '{2}'", sqlAlias[0], Messages.TableFieldNamesBatchNumber, BatchNumber.Trim().Replace("'", "''")),
                             string.Format("{0}.{1} = '{2}'", sqlAlias[0], Messages.TableFieldNamesBatchSource, BatchSource.Trim().Replace("'", "''")),
-                            string.Format("{0}.{1} = {2}", sqlAlias[1], Messages.TableFieldNamesDefaultReport, (short)ReportType),
+                            string.Format("{0}.{1} = {2}", sqlAlias[1], Messages.TableFieldNamesCrystalReportType, (short)ReportType),
                             string.Format("{0}.{1} = '{2}'", sqlAlias[1],Messages.TableFieldNamesReportName, ReportTitle.Trim().Replace("'", "''")),
                             string.Format("{0}.{1} = {2}", sqlAlias[1],Messages.TableFieldNamesEmailDictID, DictID.ToString())
                             });

@@ -606,7 +606,7 @@ namespace ECRViewer2018.PAL
             {
                 // The exporter is given the report's file name, not the loaded ReportDocument.
                 // DateTime.Now.Date passes today's date at midnight, with no time part.
-                using (var crep = new CmdLineCrystal(ConnClass, ReportSource.FileName, outputType.ToString(),
+                using (var crep = new CmdLineCrystal(ConnClass, ReportSource.FileName, ((int) outputType).ToString(),
                     (int) destinationType, SendMailOptions.DiskOptions.DiskFileName, string.Empty, string.Empty,
                     DateTime.Now.Date))
                 {
