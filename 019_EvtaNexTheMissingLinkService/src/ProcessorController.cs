@@ -11,11 +11,9 @@ using System.Security.Cryptography;
 namespace EvtaNex.TheMissingLink.Service
 {
     using Common;
-    using DataModel.TraceLog;
     using global::EvtaNex.ConfigProcessing;
     using global::EvtaNex.Logging.SeriLog;
     using Core;
-    using ErrorLevel = DataModel.TraceLog.ErrorLevel;
     /// <summary>
     /// Runs the import on each timer tick and records run times and failures in the given event
     /// log.

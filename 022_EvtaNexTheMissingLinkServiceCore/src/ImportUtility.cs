@@ -17,8 +17,8 @@ using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.TheMissingLink.Models;
 using EvtaNex.TheMissingLink.Service.Core.BAL;
 using EvtaNex.TheMissingLink.Service.DataModel.Models;
-using EvtaNex.TheMissingLink.Service.DataModel.Models.Contracts;
 
+using File = System.IO.File;
 using ISmtp = EvtaNex.TheMissingLink.InterFaces.ISmtp;
 
 using static System.String;
@@ -82,7 +82,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
 
                 var runOnLoad = true;
 
-                runOnLoad = ToBool(GetArgsParm(args, "/E") ?? "false");
+                runOnLoad = Shared.Common.ToBool(GetArgsParm(args, "/E") ?? "false");
 
                 var path = GetArgsParm(args, "/C") ?? Empty;
 
@@ -97,7 +97,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
                     WriteLine("/D Arg =" + arg);
                     if (!string.IsNullOrEmpty(arg))
                     {
-                        debug = ToBool(arg);
+                        debug = Shared.Common.ToBool(arg);
                     }
                 }
                 catch (Exception ex)
@@ -142,7 +142,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
                             // throws, the lock is not removed here, although the using block still
                             // disposes the processor.
                             processor.RemoveActivityLock = true;
-                            RemoveActivityLock(processor, processor.ActivityLockFile);
+                            Shared.Common.RemoveActivityLock(processor, processor.ActivityLockFile);
                         }
                     }
                 }
@@ -154,7 +154,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
                     // that length. Math.Min keeps short messages whole. After logging as 1010 the
                     // exception is rethrown, and the outer catch logs it again as 1011, so one
                     // failure here gives two entries.
-                    LogMessage(EventLog, SubString(message, 0, Math.Min(32766, message.Length)), EventLogEntryType.Error, 1010);
+                    SeriLogLogging.LogMessage(EventLog, SubString(message, 0, Math.Min(32766, message.Length)), EventLogEntryType.Error, 1010);
                     throw;
                 }
 
@@ -162,7 +162,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
             catch (Exception ex)
             {
                 WriteLineException(ex, "MainEntryPoint");
-                LogMessage(EventLog, ex.Message, EventLogEntryType.Error, 1011);
+                SeriLogLogging.LogMessage(EventLog, ex.Message, EventLogEntryType.Error, 1011);
                 throw;
             }
         }
@@ -206,7 +206,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
                     bundles = (IList<IProcessingBundle>)oBundle;
                 }
  
-                ErrorHandler.SendFile((IProcessingFolders)oProcessFolders, files, msg, bundles);
+                ErrorHandler.SendFile((IProcessingFolders)oProcessFolders, files, msg, bundles, null);
             }
 
             // On failure the bundle's SMTP is used when it is active and sends negative
@@ -354,7 +354,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
             WriteLine($"{ DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss\t")}{LogStartMethod}, { MethodBase.GetCurrentMethod().Name}, { MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                LogMessage(EventLog, e.ErrorMessage, e.EntryType, e.ErrorID);
+                SeriLogLogging.LogMessage(EventLog, e.ErrorMessage, e.EntryType, e.ErrorID);
             }
             catch (Exception ex)
             {

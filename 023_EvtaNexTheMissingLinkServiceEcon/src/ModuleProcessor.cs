@@ -17,7 +17,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect.Modules
     {
         public static void CopyPMTransactionParentToChild(object parentNodeType, object nodeType)
         {
-            SeriLogLogging.WriteLine($"{Common.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
+            SeriLogLogging.WriteLine($"{Common.Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
                 // The voucher number is read from the parent's EconnVoucherWork property and
@@ -103,7 +103,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect.Modules
         [ExtendedDebug(true, false)]
         public static void PopulateControlTypeByModule(object nodeType, string connectionString, string controlFieldName, string controlFieldIDName, string docTypeFieldName, Func<bool, int, string, string, string> funcCall)
         {
-            SeriLogLogging.WriteLine($"{Common.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
+            SeriLogLogging.WriteLine($"{Common.Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
                 SeriLogLogging.WriteLine($"ControlFieldIDName: {controlFieldIDName}, ControlFieldName: {controlFieldName}, DocTypeFieldName: {docTypeFieldName}");

@@ -4,7 +4,7 @@ using System.Reflection;
 
 using EvtaNex.Common.Descriptor;
 using EvtaNex.EventArgz;
-using EvtaNex.Extensions;
+using EvtaNex.TheMissingLink.Extensions;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Shared;
 using EvtaNex.TheMissingLink.InterFaces;
@@ -16,7 +16,7 @@ namespace EvtaNex.TheMissingLink.Service.DataModel.Models
     /// Marked obsolete as an error, so any code that references this type does not compile.
     /// </summary>
     [Obsolete("Use the reader in the Utility module", true)]
-    public class Reader : EvtaNex.Abstracts.LayoutReader
+    public class Reader : EvtaNex.TheMissingLink.Abstracts.LayoutReader
     {
         #region members
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using EvtaNex.TheMissingLink.Service.Common;
 using EvtaNex.TheMissingLink.Service.CustomCode;
 using EvtaNex.TheMissingLink.Service.DataModel.Models;
 using EvtaNex.TheMissingLink.Service.Econnect;

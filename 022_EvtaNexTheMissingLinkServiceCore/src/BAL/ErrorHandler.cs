@@ -13,6 +13,7 @@ using EvtaNex.SMTP;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.TheMissingLink.Service.DataModel.Models;
 using EvtaNex.Xml;
+using ISmtp = EvtaNex.InterFaces.ISmtp;
 
 namespace EvtaNex.TheMissingLink.Service.Core.BAL
 {

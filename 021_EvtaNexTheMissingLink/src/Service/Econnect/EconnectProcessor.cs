@@ -1162,7 +1162,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                     }
                 }
 
-                return tempDoc.ToXmlDocument();
+                return tempDoc.ToXmlDocument(LoadOptions.None);
             }
             catch (Exception ex)
             {
@@ -1251,7 +1251,11 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 for (int i = 0, j = ndTypeArray.Length; i < j; i++)
                 {
                     var objType = ndTypeArray.GetValue(i);
-                    EconnClass.EconnectObject = objType as eConnectType;
+                    // Each document is sent in an eConnect envelope of its own.
+                    var single = Array.CreateInstance(objType.GetType(), 1);
+                    single.SetValue(objType, 0);
+                    EconnClass.EconnectObject = new eConnectType();
+                    SetProperty(EconnClass.EconnectObject, objType.GetType().Name, single, M.ExceptionEconnectDocType, ProcessingErrorTypes.Validation);
                     EconnClass.Serializer = new XmlSerializer(EconnClass.EconnectObject.GetType());
                     //Serialize and .NET XmlDocument it...
                     EconnClass.XmlDocument = EconnClassHelper.SerializeObject(EconnClass.XmlTempFile,
@@ -1588,10 +1592,9 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 bool lol = true;
                 string path = string.Empty;
 
-                // Path.Combine resolves ".\Libraries" relative to the directory of the executing
-                // assembly.
+                // The Libraries folder sits beside the executing assembly.
                 string directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-                path = Path.Combine(directory, @".\Libraries");
+                path = Path.Combine(directory, "Libraries");
 
                 if (lol) //FOrces the use of a non gp_internal build of the dll
                 {
