@@ -43,8 +43,12 @@ sealed class Session : ISink
     NetworkStream net;
     Engine engine;
     readonly MemoryStream o = new();
-    bool inProc;
+    bool inProc, mars, wantMars;
     long tranId;
+    /// <summary>MARS: the SMP session ([MC-SMP]) of the request being answered, and each session's state.</summary>
+    int sid;
+    readonly Dictionary<int, Smp> smp = new();
+    sealed class Smp { public MemoryStream Body; public int First; public uint Sent, Recv; }
 
     public Session(TcpClient c) { client = c; }
 
@@ -64,7 +68,7 @@ sealed class Session : ISink
                     {
                         switch (type)
                         {
-                            case 0x12: PreLogin(); break;
+                            case 0x12: PreLogin(data); break;
                             case 0x10: Login(data); break;
                             case 0x01: Batch(data); break;
                             case 0x03: Rpc(data); break;
@@ -75,6 +79,7 @@ sealed class Session : ISink
                     }
                     catch (SqlErr e) when (type == 0x10) { Error(e.Number, e.Message); DoneToken(0xFD, 2, 0, 0); }
                     Flush();
+                    if (type == 0x10) mars = wantMars; // the client starts SMP after the login answer
                 }
             }
         }
@@ -87,6 +92,7 @@ sealed class Session : ISink
 
     (int, int, byte[]) ReadMessage()
     {
+        if (mars) return ReadSmp();
         var body = new MemoryStream(); var h = new byte[8]; int type = 0, first = -1;
         while (true)
         {
@@ -97,6 +103,46 @@ sealed class Session : ISink
             body.Write(p);
             if ((h[1] & 1) != 0) return (type, first, body.ToArray());
         }
+    }
+
+    /// <summary>MARS: reads SMP frames until a session holds a whole TDS message (one TDS packet per DATA frame);
+    /// SYN opens a session, FIN closes it, the client's ACKs need no answer.</summary>
+    (int, int, byte[]) ReadSmp()
+    {
+        var h = new byte[16];
+        while (true)
+        {
+            if (!Fill(h)) return (0, 0, null);
+            int flags = h[1], id = BinaryPrimitives.ReadUInt16LittleEndian(h.AsSpan(2));
+            var p = new byte[BinaryPrimitives.ReadUInt32LittleEndian(h.AsSpan(4)) - 16];
+            if (!Fill(p)) return (0, 0, null);
+            if (flags == 1) smp[id] = new Smp();
+            else if (flags == 4) smp.Remove(id);
+            if (flags != 8) continue;
+            if (!smp.TryGetValue(id, out var s)) smp[id] = s = new Smp();
+            s.Recv = BinaryPrimitives.ReadUInt32LittleEndian(h.AsSpan(8));
+            if (s.Body == null) { s.Body = new MemoryStream(); s.First = p[1]; }
+            s.Body.Write(p, 8, p.Length - 8);
+            sid = id;
+            if ((p[1] & 1) != 0) { var b = s.Body.ToArray(); s.Body = null; return (p[0], s.First, b); }
+            Send(null, null, 0, 0); // ACK: widens the client's window for the rest of the message
+        }
+    }
+
+    /// <summary>Sends a TDS packet (header h, then n bytes of all from pos); under MARS inside an SMP DATA frame
+    /// of the current session, or an SMP ACK frame when h is null.</summary>
+    void Send(byte[] h, byte[] all, int pos, int n)
+    {
+        if (!mars) { net.Write(h); net.Write(all, pos, n); return; }
+        var s = smp[sid]; int len = h == null ? 16 : 24 + n;
+        var f = new byte[len]; var fs = f.AsSpan();
+        f[0] = 0x53; f[1] = (byte)(h == null ? 2 : 8);
+        BinaryPrimitives.WriteUInt16LittleEndian(fs[2..], (ushort)sid);
+        BinaryPrimitives.WriteUInt32LittleEndian(fs[4..], (uint)len);
+        BinaryPrimitives.WriteUInt32LittleEndian(fs[8..], h == null ? s.Sent : ++s.Sent);
+        BinaryPrimitives.WriteUInt32LittleEndian(fs[12..], s.Recv + 0x10000);
+        if (h != null) { h.CopyTo(f, 16); Array.Copy(all, pos, f, 24, n); }
+        net.Write(f);
     }
 
     bool Fill(byte[] b)
@@ -114,7 +160,7 @@ sealed class Session : ISink
             int n = Math.Min(PacketSize - 8, all.Length - pos);
             var h = new byte[8] { 0x04, (byte)(pos + n >= all.Length ? 1 : 0), 0, 0, 0, 0, id++, 0 };
             BinaryPrimitives.WriteUInt16BigEndian(h.AsSpan(2), (ushort)(n + 8));
-            net.Write(h); net.Write(all, pos, n); pos += n;
+            Send(h, all, pos, n); pos += n;
         } while (pos < all.Length);
     }
 
@@ -247,9 +293,11 @@ sealed class Session : ISink
 
     #region Requests
 
-    void PreLogin()
+    void PreLogin(byte[] req)
     {
-        var opts = new (byte, byte[])[] { (0, new byte[] { 12, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, new byte[4]), (4, new byte[] { 0 }) };
+        for (int i = 0; i + 4 < req.Length && req[i] != 0xFF; i += 5)
+            if (req[i] == 4) wantMars = req[BinaryPrimitives.ReadUInt16BigEndian(req.AsSpan(i + 1))] == 1;
+        var opts = new (byte, byte[])[] { (0, new byte[] { 12, 0, 0x07, 0xD0, 0, 0 }), (1, new byte[] { 2 }), (2, new byte[] { 0 }), (3, new byte[4]), (4, new byte[] { (byte)(wantMars ? 1 : 0) }) };
         int off = opts.Length * 5 + 1;
         foreach (var (t, d) in opts) { B(t); B((off >> 8)); B(off); B(0); B(d.Length); off += d.Length; }
         B(0xFF);

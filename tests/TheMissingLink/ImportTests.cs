@@ -91,6 +91,7 @@ namespace Tests.TheMissingLink
             var errorLog = XElement.Load(Files("ErrorLog").Single(f => Path.GetFileName(f).StartsWith("ErrorLog_je")));
             Assert.Contains("ACTNUMST", errorLog.ToString());
             Assert.Contains("ACTNUMST", _smtp.Messages.Single());
+            Assert.Contains("To: accounting@localhost", _smtp.Messages.Single());
         }
 
         [Fact]
@@ -131,6 +132,16 @@ namespace Tests.TheMissingLink
             var document = Documents().Single();
             Assert.Equal(new[] { "000-6100-00", "000-1100-00" }, document.Descendants("ACTNUMST").Select(a => a.Value));
             Assert.Equal("Imported", (string)document.Descendants("REFRENCE").Single());
+        }
+
+        [Fact]
+        public void SummaryCalculationSumsTheEntry()
+        {
+            Run(TwoEntries, c => Layout(c, "GLLines").Element("Field").Add(XElement.Parse(
+                "<Field><FieldName>Total</FieldName><DataType>Decimal</DataType><FieldType>Summary</FieldType>"
+                + "<Calculations><Calculation><Formula Type=\"LINQ\"><Text>SUM($Debit$)</Text></Formula></Calculation></Calculations></Field>")));
+
+            Assert.Equal(new[] { 100m, 100m, 5m, 5m }, Documents().Single().Descendants("DEBITAMT").Select(d => (decimal)d));
         }
 
         [Fact]

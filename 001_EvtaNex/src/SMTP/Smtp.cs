@@ -239,13 +239,13 @@ namespace EvtaNex.SMTP
                         case Common.Descriptor.EmailAddressTypes.SendTo:
                             // A child without an Address element is skipped rather than treated as
                             // an error.
-                            if (!xmlElement.IsNull(Messages.TagsAddress)) SendToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
+                            if (!xmlElement.IsNull(Messages.TagsAddress, TagTypes.Element)) SendToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
                             break;
                         case Common.Descriptor.EmailAddressTypes.CarbonCopy:
-                            if (!xmlElement.IsNull(Messages.TagsAddress)) CCToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
+                            if (!xmlElement.IsNull(Messages.TagsAddress, TagTypes.Element)) CCToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
                             break;
                         case Common.Descriptor.EmailAddressTypes.BlindCopy:
-                            if (!xmlElement.IsNull(Messages.TagsAddress)) BCToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
+                            if (!xmlElement.IsNull(Messages.TagsAddress, TagTypes.Element)) BCToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
                             break;
                         // SentFrom is read as a plain element in DeSerialize, so entries under
                         // this type are ignored.
@@ -253,7 +253,7 @@ namespace EvtaNex.SMTP
                             break;
                         default:
                             // Any type not listed above is treated as a send-to address.
-                            if (!xmlElement.IsNull(Messages.TagsAddress)) SendToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
+                            if (!xmlElement.IsNull(Messages.TagsAddress, TagTypes.Element)) SendToAddresses.Add(xmlElement.Element(Messages.TagsAddress).Value);
                             break;
                     }
                 }

@@ -18,6 +18,7 @@ using EvtaNex.Authentication;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Common.Models;
 using EvtaNex.Data;
+using Connectivity = EvtaNex.Data.Connectivity;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging;
 using EvtaNex.Logging.SeriLog;

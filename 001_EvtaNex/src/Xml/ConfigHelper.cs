@@ -549,7 +549,7 @@ namespace EvtaNex.Xml
         /// </summary>
         public static string GetDSN(string connStr)
         {
-            return EvtaNex.Common.Models.Connectivity.GetDSNFromConnectionString(connStr);
+            return Connectivity.GetDSNFromConnectionString(connStr);
         }
 
         #region GetElementValue

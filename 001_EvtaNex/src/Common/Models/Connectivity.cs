@@ -16,7 +16,7 @@ namespace EvtaNex.Common.Models
     /// Holds the names of the system and company databases together with the sign-in method. The
     /// database names carry no defaults and stay null until they are set or read from XML.
     /// </summary>
-    public partial class Connectivity : IConnectivity, ICloneable, IXDravonixSerializable, IXmlSerializable
+    public class Connectivity : IConnectivity, ICloneable, IXDravonixSerializable, IXmlSerializable
     {
         [XDravonixSerialize("AuthenticationMethod")]
         public IAuthenticationMethod AuthenticationMethod { get; set; }

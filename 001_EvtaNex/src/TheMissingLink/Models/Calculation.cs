@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
+using EvtaNex.Attributes;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.TheMissingLink.InterFaces;
@@ -20,8 +21,10 @@ namespace EvtaNex.TheMissingLink.Models
             Formula = new Formula();
         }
 
+        [XDravonixSerialize("Formula")]
         public IFormula Formula { get; set; }
 
+        [XDravonixSerialize("MappingField")]
         public string MappingField { get; set; }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
+using EvtaNex.Attributes;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Shared;
@@ -13,13 +14,16 @@ using FormulaTypes = EvtaNex.Common.Descriptor.FormulaTypes;
 namespace EvtaNex.TheMissingLink.Models
 {
     /// <summary>
-    /// A formula as the configuration writes it: &lt;Formula Type="..."&gt;text&lt;/Formula&gt;,
+    /// A formula as the configuration writes it: &lt;Formula Type="..."&gt;&lt;Text&gt;text&lt;/Text&gt;&lt;/Formula&gt;,
     /// the type given by its description.
     /// </summary>
+    [XDravonixCustomSerialize("")]
     public class Formula : IFormula
     {
+        [XDravonixSerialize("Type", true, "FormulaType")]
         public FormulaTypes FormulaType { get; set; }
 
+        [XDravonixSerialize("Text")]
         public string Value { get; set; }
 
         public object Clone()
@@ -59,13 +63,13 @@ namespace EvtaNex.TheMissingLink.Models
             SeriLogLogging.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             var type = xml.Attribute(Messages.TagsType);
             if (type != null) FormulaType = type.Value.GetEnumFromDescription<FormulaTypes>();
-            Value = xml.Value;
+            Value = (xml.Element(Messages.TagsText) ?? xml).Value.Trim();
             invoked = true;
         }
 
         public XElement Serialize()
         {
-            return new XElement(Messages.TagsFormula, new XAttribute(Messages.TagsType, FormulaType.GetEnumDescription()), Value ?? string.Empty);
+            return new XElement(Messages.TagsFormula, new XAttribute(Messages.TagsType, FormulaType.GetEnumDescription()), new XElement(Messages.TagsText, Value ?? string.Empty));
         }
 
         public XmlSchema GetSchema()
@@ -82,7 +86,7 @@ namespace EvtaNex.TheMissingLink.Models
         {
             var xml = Serialize();
             writer.WriteAttributeString(Messages.TagsType, xml.Attribute(Messages.TagsType).Value);
-            writer.WriteString(Value ?? string.Empty);
+            writer.WriteElementString(Messages.TagsText, Value ?? string.Empty);
         }
 
         public override string ToString()

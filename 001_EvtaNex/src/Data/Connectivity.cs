@@ -2,12 +2,12 @@ using System.Data.SqlClient;
 using System.Security;
 using EvtaNex.Authentication;
 
-namespace EvtaNex.Common.Models
+namespace EvtaNex.Data
 {
     /// <summary>
     /// SqlClient connection string helpers.
     /// </summary>
-    public partial class Connectivity
+    public static partial class Connectivity
     {
         /// <summary>
         /// Server, database and user (integrated security when there is no user); the password is
