@@ -79,7 +79,8 @@ sealed partial class Engine : IDisposable
         Batteries_V2.Init();
     }
 
-    public Engine(string database) { Open(database); }
+    public Engine(string database) { login = database; Open(database); }
+    readonly string login;
 
     static string FileOf(string name) => Path.Combine(dir, name.ToUpperInvariant() + ".db");
 
@@ -371,6 +372,7 @@ sealed partial class Engine : IDisposable
     public void Reset()
     {
         if (InTran) { try { Exec("ROLLBACK"); } catch (SqlErr) { } InTran = false; }
+        if (!Database.Eq(login)) Use(login);
     }
 
     public void Use(string name)

@@ -83,7 +83,7 @@ namespace QuasaVia.BAL
             set;
         }
 
-        public OutputData OutputDS
+        public DAL.OutputData OutputDS
         {
             get;
             set;
@@ -113,7 +113,7 @@ namespace QuasaVia.BAL
         {
             if (OutputDS == null)
             {
-                OutputDS = new OutputData();
+                OutputDS = new DAL.OutputData();
             }
 
 
