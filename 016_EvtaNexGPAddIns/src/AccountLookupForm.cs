@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 
 using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Shell;
 
 using EvtaNex.AccountNumber;
@@ -17,9 +16,11 @@ using EvtaNex.CustomControls;
 using EvtaNex.GPAddIns.Properties;
 using EvtaNex.Logging;
 using EvtaNex.Common;
+using EvtaNex.Common.Descriptor;
 using EvtaNex.Exceptions;
 using EvtaNex.Shared;
 using EvtaNex.Sql;
+using EzBankRec.DataModel.Models;
 
 namespace EvtaNex.GPAddIns
 {
@@ -57,8 +58,8 @@ namespace EvtaNex.GPAddIns
             }
         }
 
-        private EvtaNex.AccountNumber.AccountNumber accountIndex;
-        private EvtaNex.GPAddIns.ICallingForm parentFormObject;
+        private EvtaNex.Models.AccountNumber accountIndex;
+        private ICallingForm parentFormObject;
 
         public ICallingForm ParentFormObject
         {
@@ -80,7 +81,7 @@ namespace EvtaNex.GPAddIns
             // shared slot.
             fieldLocation = new Point(157, 2);
 
-            accountIndex = new EvtaNex.AccountNumber.AccountNumber();
+            accountIndex = new EvtaNex.Models.AccountNumber();
             SetDefaults();
             sourceRecords = new Common.SortableBindingList<AccountNumberDataGridViewRecord>();
             this.sourceRecords.ListChanged += new ListChangedEventHandler(this.Lines_ListChanged);
@@ -201,7 +202,8 @@ namespace EvtaNex.GPAddIns
                 }
                 // The last visible column is set to Fill after the per-column modes, so it takes
                 // the leftover width and overrides its own AutoSizeMode.
-                DataGridViewColumn LastColumn = dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                DataGridViewColumn LastColumn = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
                 dgv.Columns[LastColumn.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             catch (Exception ex)
@@ -300,18 +302,19 @@ namespace EvtaNex.GPAddIns
                     firstMatch = dataGridView1.Rows.Cast<DataGridViewRow>().Where(
                         r => r.Cells[EvtaNex.Shared.Common.GetEnumDescription(searchColumnField)].Value.ToString().ToUpper().CompareTo(fieldSearchString.ToUpper().Trim()) <= 0).FirstOrDefault();
 
+                // The row found is made current, which selects it: OK takes the current row.
                 // No row passed the test (the text sorts beyond every value), so the view falls
                 // back to the top row instead of leaving the selection where it was.
                 if (firstMatch == null)
                 {
                     dataGridView1.FirstDisplayedScrollingRowIndex = 0;
-                    dataGridView1.Rows[0].Selected = true;
+                    dataGridView1.CurrentCell = dataGridView1.Rows[0].Cells[0];
                 }
 
                 else if (firstMatch.Index != -1)
                 {
                     dataGridView1.FirstDisplayedScrollingRowIndex = firstMatch.Index;
-                    dataGridView1.Rows[firstMatch.Index].Selected = true;
+                    dataGridView1.CurrentCell = firstMatch.Cells[0];
 
                 }
             }
@@ -383,7 +386,7 @@ namespace EvtaNex.GPAddIns
                     // DataSetEmptyException.
                     if (acctResult.ACTINDX == -1)
                         throw new DataSetEmptyException(EvtaNex.Common.Descriptor.Messages.SQLTableAccountIndexMaster, accountIndexVal.ToString());
-                    AccountNumber.AccountNumber accountNumber = new EvtaNex.AccountNumber.AccountNumber
+                    EvtaNex.Models.AccountNumber accountNumber = new EvtaNex.Models.AccountNumber
                     {
                         AccountNumberString = acctResult.ACTNUMST.Trim(),
                         AccountIndex = acctResult.ACTINDX,

@@ -9,9 +9,9 @@ namespace EvtaNex.GPAddIns
     public class AccountNumberSelectedEventArgs : System.EventArgs
     {
 
-        AccountNumber.AccountNumber accountNumber;
+        EvtaNex.Models.AccountNumber accountNumber;
 
-        public EvtaNex.AccountNumber.AccountNumber AccountNumber 
+        public EvtaNex.Models.AccountNumber AccountNumber 
         {
             get
             {

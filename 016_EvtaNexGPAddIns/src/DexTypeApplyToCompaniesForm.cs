@@ -1,4 +1,3 @@
-using Microsoft.Dexterity.Bridge;
 using Microsoft.Dexterity.Shell;
 
 using System;
@@ -162,7 +161,7 @@ namespace EvtaNex.GPAddIns
                 DatabaseLvSortState = ListViewHelper.ClearSortStates(lvDatabases, DatabaseLvSortState);
                 // Population runs after the view settings above. Clear() also removes the columns,
                 // so the list needs Details view and checkboxes set before the rows are loaded.
-                PopulateDatabaseListView(lvDatabases, cbMarkAllDatabases.Checked, databaseListView.ListViewColumnProperties);
+                PopulateDatabaseListView(lvDatabases, cbMarkAllDatabases.Checked, (IEnumerable<ListViewColumnProperties>)databaseListView.ListViewColumnProperties);
                 lvDatabases.Show();
 
                 // Initialize List View
@@ -176,7 +175,7 @@ namespace EvtaNex.GPAddIns
                 customDataListView = new WindowListViewTemplates(lvTemplates, listViewInfo.TemplateListViewProperties);
                 CustomLvSortState = new ColumnSort[0];
                 CustomLvSortState = ListViewHelper.ClearSortStates(lvTemplates, CustomLvSortState);
-                PopulateCustomDataListView(lvTemplates, cbMarkAllTemplates.Checked, customDataListView.ListViewColumnProperties);
+                PopulateCustomDataListView(lvTemplates, cbMarkAllTemplates.Checked, (IEnumerable<ListViewColumnProperties>)customDataListView.ListViewColumnProperties);
                 lvTemplates.Show();
             }
             catch (Exception ex)

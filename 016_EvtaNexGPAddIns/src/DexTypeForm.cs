@@ -11,7 +11,6 @@ using EvtaNex.Common.Descriptor;
 using EvtaNex.Common.Models;
 using EvtaNex.CustomControls;
 using EvtaNex.EventArgz;
-using EvtaNex.GPAddIn;
 using EvtaNex.GPAddIns.Properties;
 using EvtaNex.InterFaces;
 using EvtaNex.Logging;
@@ -19,6 +18,7 @@ using EvtaNex.Shared;
 using EvtaNex.Validations;
 using Abs = EvtaNex.Abstracts;
 using RequiredProperties = EvtaNex.Validations.RequiredProperties;
+using Keys = System.Windows.Forms.Keys;
 
 namespace EvtaNex.GPAddIns
 {
@@ -1481,7 +1481,7 @@ namespace EvtaNex.GPAddIns
             Logger.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                DisplayExistingRecord(e.ControlCode, e.ControlType);
+                DisplayExistingRecord((string)e.ControlCode, e.ControlType.ToInt());
             }
             catch (Exception ex)
             {

@@ -18,15 +18,11 @@ using EvtaNex.Logging;
 using EvtaNex.Shared;
 using EvtaNex.Validations;
 using static EvtaNex.Interfacez.Functions;
-using EvtaNex.Wrappers;
 using System.Text.RegularExpressions;
 using Microsoft.Dexterity.Shell;
 using Button = System.Windows.Forms.Button;
-using GroupBox = EvtaNex.CustomControls.GroupBox;
-using Label = EvtaNex.CustomControls.Label;
 using TextBox = System.Windows.Forms.TextBox;
-using NumberTextBox = EvtaNex.CustomControls.NumberTextBox;
-using EvtaNex.Boxes;
+using Keys = System.Windows.Forms.Keys;
 
 #region DexTypeFormBase
 namespace EvtaNex.GPAddIns
@@ -470,7 +466,7 @@ namespace EvtaNex.GPAddIns
             try
             {
                 object tableObject = Common.GetInstance(_tableType);
-                Common.CopyTo(RecordBuffer, tableObject);
+                Data.Common.CopyTo(RecordBuffer, tableObject);
                 GetTableRecord?.Invoke(tableObject, new EventArgs());
                 return _tableRecord;
             }
@@ -854,7 +850,7 @@ namespace EvtaNex.GPAddIns
             Logger.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                DisplayExistingRecord(e.ControlCode, e.ControlType);
+                DisplayExistingRecord((string)e.ControlCode, e.ControlType.ToInt());
             }
             catch (Exception ex)
             {

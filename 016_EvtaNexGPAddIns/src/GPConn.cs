@@ -41,7 +41,7 @@ namespace EvtaNex.GPAddIns
         private System.Security.SecureString pPassword;
         private string pConnectionString;
         private Int32 pErrorCode;
-        private Microsoft.Dexterity.GPConnection connDex;
+        private Microsoft.Dexterity.GPConnection connDex = new Microsoft.Dexterity.GPConnection();
         private Microsoft.Dexterity.GPConnection.ReturnCodeFlags pRetCode;
         private bool disposed;
 

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Reflection;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Logging;
-using Microsoft.Dexterity.GPConnection;
+using static Microsoft.Dexterity.GPConnection;
 using EvtaNex.Attributes;
 
 namespace EvtaNex.GPAddIns

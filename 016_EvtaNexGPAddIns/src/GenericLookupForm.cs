@@ -16,6 +16,7 @@ using EvtaNex.Exceptions;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 using EvtaNex.Sql;
+using EzBankRec.DataModel.Models;
 
 namespace EvtaNex.GPAddIns
 {
@@ -637,7 +638,8 @@ namespace EvtaNex.GPAddIns
                 // The last visible column is set to Fill after the per-column settings, so it
                 // overrides that column's own AutoSizeMode and the grid has no empty space on the
                 // right.
-                DataGridViewColumn lastCol = dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                DataGridViewColumn lastCol = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
 
                 if (lastCol != null)
                 {

@@ -1,6 +1,5 @@
 using System;
 using Microsoft.Dexterity.Applications;
-using Microsoft.Dexterity.Bridge;
 
 namespace EvtaNex.GPAddIns
 {

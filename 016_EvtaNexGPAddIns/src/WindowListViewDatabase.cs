@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvtaNex.Abstracts;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Enums;
 using EvtaNex.InterFaces;
 using EvtaNex.ListViews.Models;
 using EvtaNex.Logging;

@@ -748,7 +748,7 @@ namespace EvtaNex.Sql
                 T objectItem = new T();
 
                 // Create an array of objects
-                object[] dataArray = new object[Math.Max(objectItem.GetType().GetProperties().Count(), 1)];
+                object[] dataArray = new object[Math.Max(Math.Max(objectItem.GetType().GetProperties().Count(), 1), dr.VisibleFieldCount)];
 
                 for (int i = 0; i < dr.VisibleFieldCount; i++)
                 {
@@ -772,8 +772,10 @@ namespace EvtaNex.Sql
                             continue;
                         }
 
-                        // Setting the instanciated object of type T with the value in the columns retieved in the result command
-                        propertyInfo.SetValue(objectItem, Convert.ChangeType(dataArray[counter], propertyInfo.PropertyType));
+                        // Setting the instanciated object of type T with the value in the columns retieved in the result command:
+                        // the column named like the property when there is one (SELECT *), else the column at its position.
+                        int ordinal = Enumerable.Range(0, dr.VisibleFieldCount).Where(i => string.Equals(dr.GetName(i), propertyInfo.Name, StringComparison.OrdinalIgnoreCase)).DefaultIfEmpty(counter).First();
+                        propertyInfo.SetValue(objectItem, Convert.ChangeType(dataArray[ordinal], propertyInfo.PropertyType));
 
                         counter++;
                     }

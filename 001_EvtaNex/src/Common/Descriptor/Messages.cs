@@ -3,7 +3,7 @@ namespace EvtaNex.Common.Descriptor
     /// <summary>
     /// Shared message texts, tags and constants.
     /// </summary>
-    public static class Messages
+    public static partial class Messages
     {
         #region EVENT_IDS
 

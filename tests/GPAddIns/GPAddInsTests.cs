@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Security;
+using System.Windows.Forms;
+using EvtaNex;
+using EvtaNex.Authentication;
+using EvtaNex.GPAddIns;
+using Tests.Common;
+using Xunit;
+
+namespace Tests.GPAddIns
+{
+    [Collection("WinForms")]
+    public class GPAddInsTests
+    {
+        class Parent : ICallingForm
+        {
+            public IntPtr[] ChildFormWindowHandle { get; set; } = new IntPtr[3];
+            public void SetupChildrenWindowHandles() { }
+        }
+
+        enum Slot { Other, AccountLookup }
+
+        // The same pass-through window the bank program opens from its account lookup button.
+        class Lookup : AccountLookupForm
+        {
+            public Lookup(IConnection c, ICallingForm p) : base(c, p, "###-####-##", Slot.AccountLookup) { }
+            public T Get<T>(string name) where T : Control => (T)Controls.Find(name, true).Single();
+            // The row OK takes (the current one); it is also the only one highlighted.
+            public string Selected
+            {
+                get
+                {
+                    var g = Get<DataGridView>("dataGridView1");
+                    Assert.Equal(new[] { g.CurrentRow }, g.SelectedRows.Cast<DataGridViewRow>());
+                    return (string)g.CurrentRow.Cells["ACTNUMST"].Value;
+                }
+            }
+        }
+
+        static string db;
+
+        static Connection Conn()
+        {
+            if (db == null)
+            {
+                db = "GPA" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                // Only the columns the lookup reads; its SELECT * joins both tables.
+                SqlStandIn.Execute(db, "drop table GL00100");
+                SqlStandIn.Execute(db, "drop table GL00105");
+                SqlStandIn.Execute(db, "create table GL00100 (ACTINDX int, ACTDESCR char(51))");
+                SqlStandIn.Execute(db, "create table GL00105 (ACTINDX int, ACTNUMST char(129))");
+                SqlStandIn.Execute(db, "insert into GL00100 values (1, @a), (2, @b), (3, @c)", "@a", "Accounts Payable", "@b", "Cash", "@c", "Sales");
+                SqlStandIn.Execute(db, "insert into GL00105 values (1, @a), (2, @b), (3, @c)", "@a", "200-1000-00", "@b", "100-1100-00", "@c", "400-1000-00");
+            }
+            return new Connection { Server = SqlStandIn.Server, Database = db, SysDatabase = db, User = "sa", Password = "sa".ConvertToSecureString() };
+        }
+
+        [Fact]
+        public void AccountLookup_SearchByDescriptionThenOkRaisesTheFoundAccount()
+        {
+            var parent = new Parent();
+            using (var form = new Lookup(Conn(), parent))
+            {
+                form.Show();
+                Assert.Equal(3, form.Get<DataGridView>("dataGridView1").Rows.Count);
+                parent.ChildFormWindowHandle[(int)Slot.AccountLookup] = form.Handle;
+                EvtaNex.Models.AccountNumber got = null;
+                form.AccountSelected += (s, e) => got = e.AccountNumber;
+
+                form.SetSearchCriteria(AccountLookupFindByTypes.Description);
+                var search = form.Get<TextBox>("txtDescription");
+                search.Text = "sa";
+                form.txtDescription_Validated(search, EventArgs.Empty);
+                Assert.Equal("400-1000-00", form.Selected);
+                form.Get<Button>("pbSelect").PerformClick();
+
+                Assert.Equal(3, got.AccountIndex);
+                Assert.Equal("400-1000-00", got.AccountNumberString);
+                Assert.Equal("Sales", got.AccountDescription.Trim());
+                // Closing frees the caller's slot, so the lookup can be opened again.
+                Assert.Equal(IntPtr.Zero, parent.ChildFormWindowHandle[(int)Slot.AccountLookup]);
+            }
+        }
+
+        [Fact]
+        public void AccountLookup_AccountNumberJumpsToTheClosestAndPastTheEndToTheTop()
+        {
+            using (var form = new Lookup(Conn(), new Parent()))
+            {
+                form.Show();
+                form.AccountNumberString = "3000000";
+                Assert.Equal("400-1000-00", form.Selected);
+                form.AccountNumberString = "9000000";
+                Assert.Equal("100-1100-00", form.Selected);
+            }
+        }
+
+        [Fact]
+        public void GPConnection_StopsAtTheRefusedLicenceCheck()
+        {
+            var ex = Assert.Throws<SecurityException>(() => GPConnHelper.BuildGPAddInSqlConnection(Conn()));
+            Assert.Equal("Incorrect Password Attempt", ex.Message);
+        }
+    }
+}
