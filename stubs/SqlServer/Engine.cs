@@ -94,6 +94,7 @@ sealed partial class Engine : IDisposable
         Functions(conn);
         Exec("PRAGMA busy_timeout=15000");
         Exec("PRAGMA journal_mode=WAL");
+        Exec(MetaDdl);
         Database = name; attached.Clear();
         lock (gate)
         {
@@ -153,10 +154,13 @@ sealed partial class Engine : IDisposable
         var parts = name.Split('.').Select(p => p.Trim().Trim('[', ']', '"')).ToArray();
         string obj = parts[^1], schema = obj.StartsWith("#") ? "temp" : "main";
         if (parts.Length == 3 && parts[0].Length > 0 && IsDatabase(parts[0])) { var s = SchemaOf(parts[0]); schema = s.K == K.Id ? "\"" + s.T + "\"" : s.T; }
-        string kind = (type ?? "").Trim().ToUpperInvariant() switch { "U" => "table", "V" => "view", "TR" => "trigger", "" => null, _ => "none" };
+        string ty = (type ?? "").Trim().ToUpperInvariant(), kind = ty switch { "U" => "table", "V" => "view", "TR" => "trigger", "" => null, _ => "none" };
         var rows = Query($"SELECT type FROM {schema}.sqlite_master WHERE name = @n COLLATE NOCASE", new() { ["@n"] = obj });
-        var hit = rows.FirstOrDefault(r => kind == null ? (string)r[0] != "index" : (string)r[0] == kind);
-        return hit == null ? Tok.W("NULL") : new Tok(K.Num, ((obj.ToUpperInvariant().GetHashCode() & 0x3FFFFFFF) + 1).ToString());
+        bool hit = rows.Any(r => kind == null ? (string)r[0] != "index" : (string)r[0] == kind);
+        // Functions are kept in their inline form only, so a check for a multi-statement one ('TF') finds the inline one.
+        if (!hit && schema != "temp" && ty is "" or "FN" or "IF" or "TF" or "P")
+            hit = Query($"SELECT type FROM {schema}.__func WHERE name = @n", new() { ["@n"] = obj }).Any(r => ty == "" || (string)r[0] == (ty == "TF" ? "IF" : ty));
+        return hit ? new Tok(K.Num, Oid(obj).ToString()) : Tok.W("NULL");
     }
 
     #endregion
@@ -297,7 +301,7 @@ sealed partial class Engine : IDisposable
     /// <summary>Names of the text columns of the tables a statement names.</summary>
     public HashSet<string> TextColumns(List<Tok> t)
     {
-        var r = new HashSet<string>(TSql.IC);
+        HashSet<string> r; lock (fns) r = new(textParams, TSql.IC);
         for (int i = 0; t != null && i + 1 < t.Count; i++)
         {
             if (!(t[i].Is("FROM") || t[i].Is("JOIN") || t[i].Is("UPDATE") || t[i].Is("INTO")) || !t[i + 1].IsName) continue;
@@ -323,7 +327,7 @@ sealed partial class Engine : IDisposable
     object Scalar(List<Tok> select)
     {
         var rw = new Rewriter(this);
-        var t = rw.Rewrite(select);
+        var t = rw.Rewrite(Inline(select));
         if (rw.Catalog) BuildCatalog();
         var r = RunSql(TSql.Join(t), false, quiet: true);
         return r?.Count > 0 ? r[0][0] : null;
@@ -367,11 +371,12 @@ sealed partial class Engine : IDisposable
         if (!InTran) throw new SqlErr(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
         if (!string.IsNullOrEmpty(savepoint)) { Exec($"ROLLBACK TO \"{savepoint}\""); return; }
         Exec("ROLLBACK"); InTran = false; sink?.Tran(3);
+        lock (fns) fns.Clear();
     }
 
     public void Reset()
     {
-        if (InTran) { try { Exec("ROLLBACK"); } catch (SqlErr) { } InTran = false; }
+        if (InTran) { try { Exec("ROLLBACK"); } catch (SqlErr) { } InTran = false; lock (fns) fns.Clear(); }
         if (!Database.Eq(login)) Use(login);
     }
 

@@ -19,10 +19,13 @@ sealed partial class Engine
         if (t.Count == 0) return;
         var rw = new Rewriter(this);
         string f = t[0].U, s1 = t.Count > 1 ? t[1].U : "";
+        if (f is "CREATE" or "ALTER" && t.Take(4).Any(x => x.Is("FUNCTION") || x.Is("PROCEDURE") || x.Is("PROC"))) { CreateRoutine(t); return; }
+        t = Inline(t);
         switch (f)
         {
             case "USE": Use(t[1].T); return;
-            case "GRANT" or "DENY" or "REVOKE" or "PRINT" or "RETURN" or "GO": return;
+            case "GRANT" or "DENY" or "REVOKE": Grant(t); return;
+            case "PRINT" or "RETURN" or "GO": return;
             case "SET": return;
             case "BEGIN": Begin(); return;
             case "COMMIT": Commit(); return;
@@ -32,7 +35,7 @@ sealed partial class Engine
             case "CREATE" or "ALTER" when t.Any(x => x.Is("VIEW")): View(t, rw); return;
             case "CREATE" when s1 == "TABLE": CreateTable(t, rw); return;
             case "CREATE" when s1 is "ROLE" or "USER" or "LOGIN" or "SCHEMA" || t.Take(4).Any(x => x.Is("INDEX")): return;
-            case "CREATE" or "ALTER" when s1 is "FUNCTION" or "PROCEDURE" or "PROC" or "TRIGGER":
+            case "CREATE" or "ALTER" when s1 == "TRIGGER":
                 throw new SqlErr(50000, $"{f} {s1} is not supported by the SQL Server stand-in.");
             case "ALTER" when s1 == "TABLE": AlterTable(t, rw); return;
             case "DROP": Drop(t, rw); return;
@@ -58,7 +61,17 @@ sealed partial class Engine
 
     void Proc(List<Tok> t)
     {
-        string name = t[t.Count > 3 && t[2].IsOp(".") ? 3 : 1].T;
+        if (t[1].IsOp("("))
+        {
+            string sql = string.Concat(t.GetRange(2, TSql.Close(t, 1) - 2).Where(x => x.K is K.Str or K.Var).Select(x => Value(x)));
+            foreach (var st in TSql.Parse(TSql.Tokenize(sql))) Run(st);
+            return;
+        }
+        int n = 1; while (n + 2 < t.Count && t[n + 1].IsOp(".")) n += t[n + 2].IsOp(".") ? 1 : 2;
+        string name = t[n].T;
+        var args = TSql.SplitCommas(t, n + 1, t.Count);
+        if (name.Eq("sp_helprotect")) { HelpProtect(args[0]); return; }
+        if (Func(Database, name) is { Type: "P" } fn) { CallProc(name, fn, args.Where(a => a.Count > 0).ToList()); return; }
         if (!NoOpProcs.Contains(name)) throw new SqlErr(2812, $"Could not find stored procedure '{name}'.");
     }
 
@@ -175,6 +188,7 @@ sealed partial class Engine
     void Drop(List<Tok> t, Rewriter rw)
     {
         string kind = t[1].U;
+        if (kind is "FUNCTION" or "PROCEDURE" or "PROC") { DropFunction(t); return; }
         if (kind is not ("TABLE" or "VIEW" or "INDEX")) return;
         int i = 2; string ifx = "";
         if (t[i].Is("IF")) { ifx = "IF EXISTS "; i += 2; }
@@ -188,6 +202,7 @@ sealed partial class Engine
                 RunSql($"DROP INDEX {ifx}\"{tbl}__{ix}\"", false); continue;
             }
             RunSql($"DROP {kind} {ifx}{TSql.Join(r)}", false);
+            if (r.Count == 1) Query("DELETE FROM main.__grant WHERE obj = @n", new() { ["@n"] = r[0].T });
         }
     }
 
@@ -279,7 +294,8 @@ sys_indexes(object_id int, name nvarchar(128), index_id int, type tinyint, is_pr
 sys_index_columns(object_id int, index_id int, index_column_id int, column_id int, key_ordinal int);
 sys_database_principals(principal_id int, name nvarchar(128), type char(1));
 sys_database_role_members(role_principal_id int, member_principal_id int);
-sys_sysusers(uid smallint, name nvarchar(128), issqlrole int)";
+sys_sysusers(uid smallint, name nvarchar(128), issqlrole int);
+sys_sysobjects(id int, name nvarchar(128), xtype char(2), type char(2), uid smallint, parent_obj int)";
 
     static readonly Dictionary<string, int> TypeIds = new()
     {
@@ -303,11 +319,16 @@ sys_sysusers(uid smallint, name nvarchar(128), issqlrole int)";
             Query($"INSERT INTO temp.{table} VALUES ({string.Join(",", v.Select((_, i) => "@" + i))})", q);
         }
         foreach (var kv in TypeIds) Ins("sys_types", kv.Key, kv.Value, kv.Value, 0, 0, 0);
-        var objs = Query("SELECT name, type FROM main.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%'", new());
+        foreach (var o in Query("SELECT name, type FROM main.__func", new()))
+        {
+            string ty = (string)o[1];
+            Ins("sys_objects", Oid((string)o[0]), o[0], ty, ty == "P" ? "SQL_STORED_PROCEDURE" : ty == "FN" ? "SQL_SCALAR_FUNCTION" : "SQL_INLINE_TABLE_VALUED_FUNCTION", 1, 0);
+        }
+        var objs = Query("SELECT name, type FROM main.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%' AND name NOT LIKE '!_!_%' ESCAPE '!'", new());
         foreach (var o in objs)
         {
             string name = (string)o[0]; bool tbl = (string)o[1] == "table";
-            int id = (name.ToUpperInvariant().GetHashCode() & 0x3FFFFFFF) + 1;
+            int id = Oid(name);
             Ins("sys_objects", id, name, tbl ? "U" : "V", tbl ? "USER_TABLE" : "VIEW", 1, 0);
             var cols = Query("SELECT cid, name, type, \"notnull\", pk FROM main.pragma_table_info(@t)", new() { ["@t"] = name });
             if (cols.Any(c => (long)c[4] > 0)) Ins("sys_indexes", id, "PK_" + name, 1, 1, 1, 1);
@@ -328,6 +349,7 @@ sys_sysusers(uid smallint, name nvarchar(128), issqlrole int)";
                 if ((long)c[4] > 0) Ins("sys_index_columns", id, 1, (long)c[4], cid, (long)c[4]);
             }
         }
+        Exec("INSERT INTO temp.sys_sysobjects SELECT object_id, name, type, type, 1, 0 FROM temp.sys_objects");
     }
 
     #endregion

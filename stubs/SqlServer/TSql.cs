@@ -104,6 +104,9 @@ static class TSql
     {
         while (i < t.Count && (t[i].IsOp(";") || t[i].Is("GO"))) i++;
         if (i >= t.Count) return null;
+        // CREATE/ALTER FUNCTION or PROCEDURE is the only statement of its batch, as on SQL Server
+        if ((t[i].Is("CREATE") || t[i].Is("ALTER")) && t.Skip(i + 1).Take(3).Any(x => x.Is("FUNCTION") || x.Is("PROCEDURE") || x.Is("PROC")))
+        { var f = new Stmt { Toks = t.GetRange(i, t.Count - i) }; i = t.Count; return f; }
         if (t[i].Is("IF"))
         {
             var s = new Stmt { Cond = new() }; i++; int d = 0;
@@ -137,7 +140,7 @@ static class TSql
                 else if (k.K == K.Word && Starters.Contains(k.T) && !Continues(t, i, first, sawSet, sawSel, sawTo)) break;
                 if (k.Is("SET")) sawSet = true;
                 if (k.Is("SELECT") || k.Is("VALUES")) sawSel = true;
-                if (k.Is("TO")) sawTo = true;
+                if (k.Is("TO") || first == "REVOKE" && k.Is("FROM")) sawTo = true;
             }
             st.Toks.Add(k); i++;
         }
@@ -147,13 +150,13 @@ static class TSql
     static bool Continues(List<Tok> t, int i, string first, bool sawSet, bool sawSel, bool sawTo)
     {
         var k = t[i]; var prev = t[i - 1]; var next = i + 1 < t.Count ? t[i + 1] : null;
-        if (first is "GRANT" or "DENY" or "REVOKE" && !sawTo) return true;
+        if (first is "GRANT" or "DENY" or "REVOKE" && (!sawTo || k.Is("WITH") && next != null && next.Is("GRANT") || prev.Is("WITH"))) return true;
         if (k.Is("SELECT"))
             return prev.Is("UNION") || prev.Is("ALL") || prev.Is("EXCEPT") || prev.Is("INTERSECT") || prev.Is("AS")
                 || (first is "INSERT" or "WITH" && !sawSel);
         if (k.Is("SET")) return first == "UPDATE" && !sawSet;
         if (k.Is("WITH")) return next != null && next.IsOp("(") || prev.IsOp(")") && first == "CREATE";
-        if (k.Is("IF")) return prev.Is("TABLE") || prev.Is("VIEW") || prev.Is("INDEX") || prev.Is("TRIGGER");
+        if (k.Is("IF")) return prev.Is("TABLE") || prev.Is("VIEW") || prev.Is("INDEX") || prev.Is("TRIGGER") || prev.Is("FUNCTION") || prev.Is("PROCEDURE") || prev.Is("PROC");
         if (k.Is("DROP") || k.Is("ALTER")) return first == "ALTER";
         if (k.Is("DELETE") || k.Is("UPDATE")) return prev.Is("ON");
         return false;
@@ -290,6 +293,10 @@ sealed class Rewriter
                 continue;
             }
             if (k.Is("WITH") && next != null && next.IsOp("(") && i + 2 < t.Count && TSql.Hints.Contains(t[i + 2].T)) { i = TSql.Close(t, i + 1); continue; }
+            // WITH cte [(cols)] AS (...): SQLite needs RECURSIVE where the CTE names itself; OPTION (MAXRECURSION n) is dropped
+            if (k.Is("WITH") && next != null && next.IsName && i + 2 < t.Count && (t[i + 2].Is("AS") || t[i + 2].IsOp("(") && TSql.Close(t, i + 2) + 1 < t.Count && t[TSql.Close(t, i + 2) + 1].Is("AS")))
+            { r.Add(k); r.Add(Tok.W("RECURSIVE")); continue; }
+            if (k.Is("OPTION") && next != null && next.IsOp("(")) { i = TSql.Close(t, i + 1); continue; }
             if (k.IsOp("(") && next != null && TSql.Hints.Contains(next.T) && next.K == K.Word) { i = TSql.Close(t, i); continue; }
             if (k.IsOp("+") && (chain || TextBefore(r) || TextAfter(t, i + 1))) { r.Add(Tok.O("||")); chain = true; continue; }
             if (k.K == K.Op && !k.IsOp(".") && !k.IsOp("(") && !k.IsOp(")") || k.K == K.Word && !k.IsName) chain = false;
