@@ -157,9 +157,8 @@ sealed partial class Engine : IDisposable
         string ty = (type ?? "").Trim().ToUpperInvariant(), kind = ty switch { "U" => "table", "V" => "view", "TR" => "trigger", "" => null, _ => "none" };
         var rows = Query($"SELECT type FROM {schema}.sqlite_master WHERE name = @n COLLATE NOCASE", new() { ["@n"] = obj });
         bool hit = rows.Any(r => kind == null ? (string)r[0] != "index" : (string)r[0] == kind);
-        // Functions are kept in their inline form only, so a check for a multi-statement one ('TF') finds the inline one.
         if (!hit && schema != "temp" && ty is "" or "FN" or "IF" or "TF" or "P")
-            hit = Query($"SELECT type FROM {schema}.__func WHERE name = @n", new() { ["@n"] = obj }).Any(r => ty == "" || (string)r[0] == (ty == "TF" ? "IF" : ty));
+            hit = Query($"SELECT type FROM {schema}.__func WHERE name = @n", new() { ["@n"] = obj }).Any(r => ty == "" || (string)r[0] == ty);
         return hit ? new Tok(K.Num, Oid(obj).ToString()) : Tok.W("NULL");
     }
 
@@ -239,6 +238,7 @@ sealed partial class Engine : IDisposable
                 {
                     string name = raw.sqlite3_column_name(st, i).utf8_to_string() ?? "", decl = raw.sqlite3_column_decltype(st, i).utf8_to_string();
                     if (decl == null && hints != null && hints.TryGetValue(i, out var h)) decl = h.Contains(':') ? Resolve(h, toks) : h;
+                    if (decl == null) decl = typed.GetValueOrDefault(name);
                     if (!Regex.IsMatch(name, @"^([A-Za-z_#@$][\w#@$ ]*)?$")) name = "";
                     cs[i] = decl != null ? Col.FromDecl(name, decl) : Infer(name, rows, i);
                 }

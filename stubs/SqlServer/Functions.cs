@@ -7,9 +7,10 @@ sealed partial class Engine
 {
     /// <summary>Tables each database file keeps its functions, procedures and permissions in (left out of sys.objects).</summary>
     const string MetaDdl = "CREATE TABLE IF NOT EXISTS main.__func(name nvarchar(128) PRIMARY KEY COLLATE NOCASE, type char(2), params TEXT, ret TEXT, body TEXT);" +
+        "CREATE TABLE IF NOT EXISTS main.__cols(obj nvarchar(128) COLLATE NOCASE, col nvarchar(128) COLLATE NOCASE, type TEXT, PRIMARY KEY(obj, col));" +
         "CREATE TABLE IF NOT EXISTS main.__grant(obj nvarchar(128) COLLATE NOCASE, grantee nvarchar(128) COLLATE NOCASE, action nvarchar(60) COLLATE NOCASE, ptype nvarchar(10), PRIMARY KEY(obj, grantee, action))";
 
-    /// <summary>A function (type IF or FN) or procedure (P); each parameter is its declaration (@name type [= default]).</summary>
+    /// <summary>A function (type IF, TF or FN) or procedure (P); each parameter is its declaration (@name type [= default]).</summary>
     sealed record Fn(string Type, List<List<Tok>> Ps, List<Tok> Ret, List<Tok> Body)
     {
         public string[] Params => Ps.Select(p => p[0].T).ToArray();
@@ -58,6 +59,7 @@ sealed partial class Engine
             string db = parts.Count == 3 && IsDatabase(parts[0]) && !parts[0].Eq("tempdb") ? parts[0] : parts.Count < 3 ? Database : null;
             var fn = start && j + 1 < t.Count && t[j + 1].IsOp("(") && db != null && (parts.Count != 2 || parts[0].Eq("dbo")) ? Func(db, parts[^1]) : null;
             if (fn == null || fn.Type == "P") { r.Add(t[i]); continue; }
+            if (fn.Type != "FN") TypesOf(db, parts[^1]);
             if (depth >= 32) throw new SqlErr(217, "Maximum stored procedure, function, trigger, or view nesting level exceeded (limit 32).");
             int c = TSql.Close(t, j + 1);
             var args = TSql.SplitCommas(t, j + 2, c);
@@ -96,13 +98,15 @@ sealed partial class Engine
         return r;
     }
 
-    /// <summary>CREATE [OR ALTER] / ALTER FUNCTION name (@p type, ...) RETURNS TABLE AS RETURN (query) | RETURNS type AS BEGIN RETURN expr END;
+    /// <summary>CREATE [OR ALTER] / ALTER FUNCTION name (@p type, ...) RETURNS TABLE AS RETURN (query) | RETURNS type AS BEGIN RETURN expr END
+    /// | RETURNS @r TABLE (col type, ...) AS BEGIN [WITH ...] INSERT [INTO] @r [(col, ...)] SELECT ... RETURN END (kept as its SELECT);
     /// CREATE / ALTER PROC[EDURE] name [(]@p type [= default], ...[)] AS body.</summary>
     void CreateRoutine(List<Tok> t)
     {
         while (t.Count > 0 && (t[^1].IsOp(";") || t[^1].Is("GO"))) t.RemoveAt(t.Count - 1);
-        int f = t.FindIndex(x => x.Is("FUNCTION") || x.Is("PROCEDURE") || x.Is("PROC")), a, w, close;
-        bool proc = !t[f].Is("FUNCTION"), table = false;
+        int f = t.FindIndex(x => x.Is("FUNCTION") || x.Is("PROCEDURE") || x.Is("PROC")), a, w, close, ins;
+        bool proc = !t[f].Is("FUNCTION"), table = false, tf = false;
+        var types = new Dictionary<string, string>(TSql.IC);
         int open = proc ? t.FindIndex(f + 2, x => x.IsOp("(") || x.K == K.Var || x.Is("AS") || x.Is("WITH")) : t.FindIndex(f, x => x.IsOp("("));
         string name = t[open - 1].T;
         List<Tok> body = null;
@@ -113,22 +117,107 @@ sealed partial class Engine
             if (t[open].IsOp("(") && TSql.Close(t, open) == close - 1) close--; else open--;
             body = t.Skip(a + 1).ToList();
         }
-        else { close = TSql.Close(t, open); a = At(t, "AS", close + 2); w = At(t, "WITH", close + 2); table = t[close + 2].Is("TABLE"); }
+        else
+        {
+            close = TSql.Close(t, open); a = At(t, "AS", close + 2); w = At(t, "WITH", close + 2); table = t[close + 2].Is("TABLE");
+            tf = t[close + 2].K == K.Var && t[close + 3].Is("TABLE");
+        }
         var ps = TSql.SplitCommas(t, open + 1, close).Where(p => p.Count > 0).Select(TSql.Join);
         if (!proc && a > 0 && table && t[a + 1].Is("RETURN")) body = t.Skip(a + 2).ToList();
-        else if (!proc && a > 0 && !table && t[close + 2].K != K.Var && t[a + 1].Is("BEGIN") && t[a + 2].Is("RETURN") && t[^1].Is("END")) body = t.GetRange(a + 3, t.Count - a - 4);
+        else if (!proc && a > 0 && !table && !tf && t[close + 2].K != K.Var && t[a + 1].Is("BEGIN") && t[a + 2].Is("RETURN") && t[^1].Is("END")) body = t.GetRange(a + 3, t.Count - a - 4);
+        else if (tf && a > 0 && t[a + 1].Is("BEGIN") && t[^2].Is("RETURN") && t[^1].Is("END") && (ins = At(t, "INSERT", a + 2)) > 0)
+        {
+            // the @table's columns give the result's names and types; the INSERT's SELECT is kept, its items named after them
+            var decl = TSql.SplitCommas(t, close + 5, TSql.Close(t, close + 4)).Where(d => d.Count > 1).ToList();
+            foreach (var d in decl) types[d[0].T] = TSql.DeclType(d.Skip(1).TakeWhile(x => !(x.K == K.Word && ColEnd.Contains(x.T))).ToList());
+            int v = ins + (t[ins + 1].Is("INTO") ? 2 : 1), s = t[v + 1].IsOp("(") ? TSql.Close(t, v + 1) + 1 : v + 1;
+            var names = s > v + 1 ? TSql.SplitCommas(t, v + 2, s - 1).Select(c => c[^1].T).ToList() : decl.Select(d => d[0].T).ToList();
+            if (t[v].T.Eq(t[close + 2].T) && t[s].Is("SELECT")) body = t.GetRange(a + 2, ins - a - 2).Concat(Rename(t.GetRange(s, t.Count - s - 2), names)).ToList();
+        }
         while (body?.Count > 0 && body[^1].IsOp(";")) body.RemoveAt(body.Count - 1);
         if (body == null || body.Count == 0)
-            throw new SqlErr(50000, "The SQL Server stand-in keeps only inline table-valued functions, scalar functions with a single RETURN and procedures.");
+            throw new SqlErr(50000, "The SQL Server stand-in keeps only inline table-valued functions, table functions of one INSERT ... SELECT, scalar functions with a single RETURN and procedures.");
         if (table && body[0].IsOp("(") && TSql.Close(body, 0) == body.Count - 1) body = body.GetRange(1, body.Count - 2);
+        if (table) { Named(body); types = ListTypes(body); }
         bool exists = ObjectId(name, null).T != "NULL";
         if (t[0].Is("CREATE") && !t[1].Is("OR") && exists) throw new SqlErr(2714, $"There is already an object named '{name}' in the database.");
         if (t[0].Is("ALTER") && !exists) throw new SqlErr(208, $"Invalid object name '{name}'.");
-        var ret = table || proc ? "" : TSql.Join(t.GetRange(close + 2, (w > 0 && w < a ? w : a) - close - 2));
+        var ret = table || tf || proc ? "" : TSql.Join(t.GetRange(close + 2, (w > 0 && w < a ? w : a) - close - 2));
         Query("INSERT OR REPLACE INTO main.__func VALUES (@n, @t, @p, @r, @b)",
-            new() { ["@n"] = name, ["@t"] = proc ? "P" : table ? "IF" : "FN", ["@p"] = string.Join(";", ps), ["@r"] = ret, ["@b"] = TSql.Join(body) });
+            new() { ["@n"] = name, ["@t"] = proc ? "P" : table ? "IF" : tf ? "TF" : "FN", ["@p"] = string.Join(";", ps), ["@r"] = ret, ["@b"] = TSql.Join(body) });
+        KeepTypes("main", name, types);
         lock (fns) fns.Clear();
     }
+
+    /// <summary>A SELECT with its items named (AS) in turn by names, any alias they had dropped.</summary>
+    static List<Tok> Rename(List<Tok> sel, List<string> names)
+    {
+        var (from, end) = Rewriter.SelectList(sel);
+        var r = sel.Take(from).ToList(); var items = TSql.SplitCommas(sel, from, end);
+        for (int n = 0; n < items.Count; n++)
+        {
+            var it = items[n];
+            if (Rewriter.Aliased(it)) it = it.Take(it.Count - (it[^2].Is("AS") ? 2 : 1)).ToList();
+            if (n > 0) r.Add(Tok.O(","));
+            r.AddRange(it);
+            if (n < names.Count) { r.Add(Tok.W("AS")); r.Add(new Tok(K.Id, names[n])); }
+        }
+        r.AddRange(sel.Skip(end));
+        return r;
+    }
+
+    #region Result column types of views and table functions
+
+    /// <summary>Declared types of the result columns of the views and table functions the running statement names, by column name:
+    /// SQLite gives no declared type for an expression column, so these answer for it.</summary>
+    Dictionary<string, string> typed = new(TSql.IC);
+
+    void TypesOf(string db, string obj)
+    {
+        if (obj.StartsWith("#") || !db.Eq(Database) && !attached.Contains(db)) return;
+        foreach (var r in Query($"SELECT col, type FROM {SchemaOf(db)}.__cols WHERE obj = @n", new() { ["@n"] = obj })) typed[(string)r[0]] = (string)r[1];
+    }
+
+    /// <summary>Adds the kept column types of each object named after FROM or JOIN.</summary>
+    void Named(List<Tok> t)
+    {
+        for (int i = 0; i + 1 < t.Count; i++)
+        {
+            if (!(t[i].Is("FROM") || t[i].Is("JOIN")) || !t[i + 1].IsName) continue;
+            int j = i + 1; var parts = new List<string> { t[j].T };
+            while (j + 2 < t.Count && t[j + 1].IsOp(".") && (t[j + 2].IsName || t[j + 2].IsOp("."))) { parts.Add(t[j + 2].IsName ? t[j + 2].T : ""); j += t[j + 2].IsName ? 2 : 1; }
+            TypesOf(parts.Count == 3 && IsDatabase(parts[0]) ? parts[0] : Database, parts[^1]);
+        }
+    }
+
+    /// <summary>Name and type of each item of a query's outermost select list that gives one: CAST / CONVERT, or a plain column
+    /// of a view or function whose type typed holds.</summary>
+    Dictionary<string, string> ListTypes(List<Tok> q)
+    {
+        var r = new Dictionary<string, string>(TSql.IC);
+        var sel = q.Skip(Rewriter.OuterSelect(q)).ToList();
+        if (sel.Count == 0) return r;
+        var (from, end) = Rewriter.SelectList(sel); var hints = Rewriter.SelectHints(sel);
+        var items = TSql.SplitCommas(sel, from, end);
+        for (int n = 0; n < items.Count; n++)
+        {
+            var it = items[n]; bool al = Rewriter.Aliased(it);
+            var src = al ? it.Take(it.Count - (it[^2].Is("AS") ? 2 : 1)).ToList() : it;
+            bool plain = src.Count == 1 && src[0].IsName || src.Count == 3 && src[1].IsOp(".") && src[2].IsName;
+            string ty = hints.TryGetValue(n, out var h) ? h : plain ? typed.GetValueOrDefault(src[^1].T) : null;
+            if ((al || plain) && ty != null && !ty.Contains(':')) r[it[^1].T] = ty;
+        }
+        return r;
+    }
+
+    void KeepTypes(string schema, string obj, Dictionary<string, string> types)
+    {
+        var p = new Dictionary<string, object> { ["@n"] = obj };
+        Query($"DELETE FROM {schema}.__cols WHERE obj = @n", p);
+        foreach (var kv in types) { p["@c"] = kv.Key; p["@t"] = kv.Value; Query($"INSERT OR REPLACE INTO {schema}.__cols VALUES (@n, @c, @t)", p); }
+    }
+
+    #endregion
 
     void DropFunction(List<Tok> t)
     {
@@ -138,7 +227,7 @@ sealed partial class Engine
             var q = new Dictionary<string, object> { ["@n"] = n[^1].T };
             if (!ifx && Query("SELECT 1 FROM main.__func WHERE name = @n", q).Count == 0)
                 throw new SqlErr(3701, $"Cannot drop the {(t[1].Is("FUNCTION") ? "function" : "procedure")} '{n[^1].T}', because it does not exist or you do not have permission.");
-            Query("DELETE FROM main.__func WHERE name = @n; DELETE FROM main.__grant WHERE obj = @n", q);
+            Query("DELETE FROM main.__func WHERE name = @n; DELETE FROM main.__grant WHERE obj = @n; DELETE FROM main.__cols WHERE obj = @n", q);
         }
         lock (fns) fns.Clear();
     }

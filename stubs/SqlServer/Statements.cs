@@ -19,6 +19,7 @@ sealed partial class Engine
         if (t.Count == 0) return;
         var rw = new Rewriter(this);
         string f = t[0].U, s1 = t.Count > 1 ? t[1].U : "";
+        typed = new(TSql.IC);
         if (f is "CREATE" or "ALTER" && t.Take(4).Any(x => x.Is("FUNCTION") || x.Is("PROCEDURE") || x.Is("PROC"))) { CreateRoutine(t); return; }
         t = Inline(t);
         switch (f)
@@ -47,6 +48,7 @@ sealed partial class Engine
             default:
                 {
                     var q = rw.Rewrite(t); if (rw.Catalog) BuildCatalog();
+                    Named(t);
                     RunSql(TSql.Join(q), f is "INSERT" or "UPDATE" or "DELETE" or "MERGE", Rewriter.SelectHints(t), q);
                     return;
                 }
@@ -163,10 +165,14 @@ sealed partial class Engine
     {
         int v = t.FindIndex(x => x.Is("VIEW")), a = t.FindIndex(v, x => x.Is("AS"));
         int nameEnd = t.FindIndex(v, x => x.IsOp("(") || x.Is("WITH") || x.Is("AS"));
-        string name = TSql.Join(rw.Rewrite(t.GetRange(v + 1, nameEnd - v - 1)));
+        var nt = rw.Rewrite(t.GetRange(v + 1, nameEnd - v - 1));
+        string name = TSql.Join(nt);
         string cols = t[nameEnd].IsOp("(") ? " " + TSql.Join(t.GetRange(nameEnd, TSql.Close(t, nameEnd) - nameEnd + 1)) : "";
         if (t[0].Is("ALTER") || t[1].Is("OR")) RunSql($"DROP VIEW IF EXISTS {name}", false);
-        RunSql($"CREATE VIEW {name}{cols} AS {TSql.Join(rw.Rewrite(t.GetRange(a + 1, t.Count - a - 1)))}", false);
+        var body = t.GetRange(a + 1, t.Count - a - 1);
+        RunSql($"CREATE VIEW {name}{cols} AS {TSql.Join(rw.Rewrite(body))}", false);
+        Named(body);
+        KeepTypes(nt.Count > 2 ? nt[0].ToString() : "main", nt[^1].T, ListTypes(body));
     }
 
     void AlterTable(List<Tok> t, Rewriter rw)
@@ -202,7 +208,7 @@ sealed partial class Engine
                 RunSql($"DROP INDEX {ifx}\"{tbl}__{ix}\"", false); continue;
             }
             RunSql($"DROP {kind} {ifx}{TSql.Join(r)}", false);
-            if (r.Count == 1) Query("DELETE FROM main.__grant WHERE obj = @n", new() { ["@n"] = r[0].T });
+            if (r.Count == 1) Query("DELETE FROM main.__grant WHERE obj = @n; DELETE FROM main.__cols WHERE obj = @n", new() { ["@n"] = r[0].T });
         }
     }
 
@@ -322,7 +328,7 @@ sys_sysobjects(id int, name nvarchar(128), xtype char(2), type char(2), uid smal
         foreach (var o in Query("SELECT name, type FROM main.__func", new()))
         {
             string ty = (string)o[1];
-            Ins("sys_objects", Oid((string)o[0]), o[0], ty, ty == "P" ? "SQL_STORED_PROCEDURE" : ty == "FN" ? "SQL_SCALAR_FUNCTION" : "SQL_INLINE_TABLE_VALUED_FUNCTION", 1, 0);
+            Ins("sys_objects", Oid((string)o[0]), o[0], ty, ty == "P" ? "SQL_STORED_PROCEDURE" : ty == "FN" ? "SQL_SCALAR_FUNCTION" : ty == "TF" ? "SQL_TABLE_VALUED_FUNCTION" : "SQL_INLINE_TABLE_VALUED_FUNCTION", 1, 0);
         }
         var objs = Query("SELECT name, type FROM main.sqlite_master WHERE type IN ('table','view') AND name NOT LIKE 'sqlite%' AND name NOT LIKE '!_!_%' ESCAPE '!'", new());
         foreach (var o in objs)
@@ -398,7 +404,7 @@ sys_sysobjects(id int, name nvarchar(128), xtype char(2), type char(2), uid smal
         c.CreateFunction("_utcnow", () => Fmt(DateTime.UtcNow));
         c.CreateFunction("_newid", () => Guid.NewGuid().ToString().ToUpperInvariant(), isDeterministic: false);
         c.CreateFunction("_charindex", (object a, object b) => S(a) == null || S(b) == null ? null : (long?)(S(b).IndexOf(S(a), StringComparison.OrdinalIgnoreCase) + 1));
-        c.CreateFunction("_charindex", (object a, object b, object st) => S(a) == null || S(b) == null ? null : (long?)(S(b).IndexOf(S(a), Math.Max(0, (int)(L(st) ?? 1) - 1), StringComparison.OrdinalIgnoreCase) + 1));
+        c.CreateFunction("_charindex", (object a, object b, object st) => S(a) == null || S(b) == null ? null : (long?)((L(st) ?? 1) > S(b).Length ? 0 : S(b).IndexOf(S(a), (int)Math.Max(0, (L(st) ?? 1) - 1), StringComparison.OrdinalIgnoreCase) + 1));
         c.CreateFunction("_left", (object a, object n) => S(a) is string s ? s[..Math.Min(s.Length, (int)Math.Max(0, L(n) ?? 0))] : null);
         c.CreateFunction("_right", (object a, object n) => S(a) is string s ? s[Math.Max(0, s.Length - (int)Math.Max(0, L(n) ?? 0))..] : null);
         c.CreateFunction("_dateadd", (object p, object n, object d) => D(d) is DateTime x ? Fmt(Add(x, S(p), L(n) ?? 0)) : null);

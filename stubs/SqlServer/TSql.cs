@@ -260,10 +260,13 @@ sealed class Rewriter
 
     List<Tok> Expr(List<Tok> t)
     {
+        // a text join ('+' as '||') runs on within one expression only: function arguments are their own
+        bool outer = chain; chain = false;
         var r = new List<Tok>();
         for (int i = 0; i < t.Count; i++)
         {
             var k = t[i]; var next = i + 1 < t.Count ? t[i + 1] : null;
+            if (k.K == K.Word && ClauseWords.Contains(k.T)) chain = false;
             // db.dbo.table, db..table, dbo.table, sys.x
             if (k.IsName && next != null && next.IsOp("."))
             {
@@ -335,8 +338,12 @@ sealed class Rewriter
             }
             r.Add(k);
         }
+        chain = outer;
         return r;
     }
+
+    static readonly HashSet<string> ClauseWords = new(TSql.IC)
+    { "SELECT", "FROM", "WHERE", "UNION", "ON", "AND", "OR", "WHEN", "THEN", "ELSE", "END", "AS", "JOIN", "SET", "GROUP", "ORDER", "HAVING" };
 
     void Cast(List<Tok> r, List<Tok> expr, List<Tok> type)
     {
@@ -384,14 +391,7 @@ sealed class Rewriter
     {
         var h = new Dictionary<int, string>();
         if (t.Count == 0 || !t[0].Is("SELECT")) return h;
-        int i = 1, d = 0, end = t.Count;
-        if (i < t.Count && (t[i].Is("DISTINCT") || t[i].Is("ALL"))) i++;
-        if (i < t.Count && t[i].Is("TOP")) { i++; i = t[i].IsOp("(") ? TSql.Close(t, i) + 1 : i + 1; if (i < t.Count && t[i].Is("PERCENT")) i++; }
-        for (int j = i; j < t.Count; j++)
-        {
-            if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--;
-            else if (d == 0 && (t[j].Is("FROM") || t[j].Is("INTO") || t[j].Is("WHERE") || t[j].Is("ORDER") || t[j].Is("UNION"))) { end = j; break; }
-        }
+        var (i, end) = SelectList(t);
         var items = TSql.SplitCommas(t, i, end);
         for (int n = 0; n < items.Count; n++)
         {
@@ -415,4 +415,31 @@ sealed class Rewriter
         }
         return h;
     }
+
+    /// <summary>Start and end of the item list of the SELECT at t[0] (after DISTINCT and TOP).</summary>
+    public static (int From, int End) SelectList(List<Tok> t)
+    {
+        int i = 1, d = 0, end = t.Count;
+        if (i < t.Count && (t[i].Is("DISTINCT") || t[i].Is("ALL"))) i++;
+        if (i < t.Count && t[i].Is("TOP")) { i++; i = t[i].IsOp("(") ? TSql.Close(t, i) + 1 : i + 1; if (i < t.Count && t[i].Is("PERCENT")) i++; }
+        for (int j = i; j < t.Count; j++)
+        {
+            if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--;
+            else if (d == 0 && (t[j].Is("FROM") || t[j].Is("INTO") || t[j].Is("WHERE") || t[j].Is("ORDER") || t[j].Is("UNION") || t[j].Is("OPTION"))) { end = j; break; }
+        }
+        return (i, end);
+    }
+
+    /// <summary>Index of the outermost SELECT of a query that may start with WITH cte AS (...).</summary>
+    public static int OuterSelect(List<Tok> t)
+    {
+        int i = 0;
+        if (t.Count > 0 && t[0].Is("WITH"))
+            for (i = 1; i < t.Count && !t[i].Is("SELECT"); i++) if (t[i].IsOp("(")) i = TSql.Close(t, i);
+        return i;
+    }
+
+    /// <summary>Whether a select item ends in an alias (expr [AS] name).</summary>
+    public static bool Aliased(List<Tok> it) => it.Count >= 2 && it[^1].IsName
+        && (it[^2].Is("AS") || it[^2].IsOp(")") || it[^2].K is K.Str or K.Num || it[^2].Is("END"));
 }
