@@ -26,3 +26,4 @@ using System.Security.Permissions;
 
 [assembly: AssemblyVersion("20.18.4.21")]
 [assembly: AssemblyFileVersion("20.18.4.21")]
+[assembly: InternalsVisibleTo("Tests")]

@@ -1,10 +1,12 @@
 namespace EzBankRec
 {
     using System;
+    using System.Configuration;
     using System.Windows.Forms;
 
+    using EzBankRec.BAL;
     using EzBankRec.Common.Descriptor;
-    using EzBankRec.Common.HelperClasses;
+    using EzBankRec.DataModel.DAL;
     using EzBankRec.DataModel.Models;
     using EzBankRec.FileReader.Configuration;
 
@@ -33,16 +35,30 @@ namespace EzBankRec
                 ffcData = (FileFormatterConfigData)cp.Read();
             }
 
-            // CheckbookID is set only after the defaults are created, so it overrides whatever
-            // default value the constructor assigns.
-            Criteria criteria = new Criteria(createWithDefaults: true) { CheckbookID = "UPTOWN TRUST" };
+            // The checkbook and the connection come from the program's own settings (EzBankRec.exe.config).
+            Criteria criteria = new Criteria() { CheckbookID = ConfigurationManager.AppSettings["CheckbookID"] };
             criteria.ConnClass = (new EvtaNex.Connection() {
-                Database = "TWO05",
-                Server = "sqlserver.example\\SQL2012FULL",
-                SysDatabase = "DYN15",
-                User = "sa",
+                Database = ConfigurationManager.AppSettings["Database"],
+                Server = ConfigurationManager.AppSettings["Server"],
+                SysDatabase = ConfigurationManager.AppSettings["SysDatabase"],
+                User = ConfigurationManager.AppSettings["User"],
                 Password = EvtaNex.Authentication.Security.ConvertToSecureString("<password>")
             });
+
+            // The tables the program works in are checked (and, for sa, created) before any is read.
+            using (var tableChecker = new TableChecker((EvtaNex.Connection)criteria.ConnClass))
+            {
+                if (!tableChecker.CheckTables(true, true).Result)
+                {
+                    return;
+                }
+            }
+
+            // The editor works on the checkbook's open reconciliation, reserved here.
+            using (var dm = new DataManager(criteria.ConnClass))
+            {
+                criteria.ReconClass = dm.ReserveRecon(criteria.CheckbookID, DateTime.Today);
+            }
 
             criteria.InitDescriptionTypeGridViewCells();
             criteria.InitAccountNumberGridViewCells();

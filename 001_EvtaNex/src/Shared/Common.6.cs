@@ -325,6 +325,8 @@ namespace EvtaNex.Shared
                     return string.Equals(value1, value2, StringComparison.OrdinalIgnoreCase);
                 case CompareMethodTypes.Trimmed:
                     return string.Equals(value1.Trim(), value2.Trim(), StringComparison.Ordinal);
+                case CompareMethodTypes.EndWith:
+                    return value1.EndsWith(value2, StringComparison.Ordinal);
                 default:
                     return string.Equals(value1, value2, StringComparison.Ordinal);
             }

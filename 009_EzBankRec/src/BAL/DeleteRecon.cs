@@ -6,7 +6,6 @@ using System.Reflection;
 
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Logging;
-using EvtaNex.TSql;
 using EvtaNex.Shared;
 
 using  EvtaNex.Sql;

@@ -5,11 +5,11 @@ using System.Reflection;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Logging;
 using EvtaNex.Sql;
-using EvtaNex.TSql;
 using EvtaNex.Shared;
 
 using EzBankRec.Common.Descriptor;
 using EzBankRec.EventArgz;
+using Messages = EzBankRec.Common.Descriptor.Messages;
 
 
 

@@ -8,9 +8,9 @@ using System.Reflection;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.TSql.Controllers;
 
 using EzBankRec.Common.Descriptor;
+using Messages = EzBankRec.Common.Descriptor.Messages;
 
 
 namespace EzBankRec.BAL

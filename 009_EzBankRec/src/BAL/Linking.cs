@@ -328,8 +328,10 @@ namespace EzBankRec.BAL
                                                       Common.Descriptor.Messages.TagsPayments,
                                                       _bkLinkTotals[Common.Descriptor.Messages.TagsPayments]),
                                         null,
-                                        gpItems,
-                                        bkItems,
+                                        gpItems.Select(
+                                            r => r.SubItems[ColumnHeaderNames.CheckbookID.ToString()].Text).ToList(),
+                                        bkItems.Select(r => r.SubItems[ColumnHeaderNames.BKSeqNum.ToString()].Text).
+                                            ToList(),
                                         _linkId);
                                 }
                             }
@@ -813,7 +815,7 @@ namespace EzBankRec.BAL
                         // The last master record returned for the checkbook is kept. Its RECONUM
                         // scopes every lookup below.
                         CMReconciliationMaster
-                            .Get(connClass, sqlConn, checkbookID)
+                            .Get(connClass, sqlConn, checkbookID, false)
                             .IsEmpty("Checkboook: " + checkbookID)
                             .ForEach(r => reconMasterRecord = r);
 
@@ -1274,7 +1276,7 @@ namespace EzBankRec.BAL
                         {
                             // The carried difference is GP net − bank net, e.g. 300 − 275 = 25.
                             throw new
-                            MatchingException(
+                            Common.Exceptions.MatchingException(
                                 messageBalMismatch, (_gpdepttl - _gpchkttl - (_bkdepttl - _bkchkttl)));
                         }
                     }

@@ -1,3 +1,4 @@
+using EzBankRec.Common.Interfaces;
 using EzBankRec.DataModel.Controllers;
 
 using System;
@@ -19,8 +20,16 @@ namespace EzBankRec.BAL
 	/// <summary>
 	/// Class used to create the ezBankRec transations via 
 	/// </summary>
-	public class TransactionEntry : IDisposable
+	public class TransactionEntry : IApplication, IDisposable
 	{
+		/// <summary>
+		/// Constructor for the application core handed to the data editor, which keeps no
+		/// connection of its own.
+		/// </summary>
+		public TransactionEntry()
+		{
+		}
+
 		/// <inheritdoc />
 		/// <summary>
 		/// Constructor
@@ -78,6 +87,15 @@ namespace EzBankRec.BAL
 			BankRecTrxsWork.Get(_connClass, _sqlConn, _checkbookID, cmrecnum).IsEmpty(true, typeof(TWO_BankTrxRec_WORK).Name + " - " + cmrecnum)
 				.ForEach(r => record = r);
 			return record;
+		}
+
+		/// <summary>
+		/// The next CM record number for an adjustment: one step of 16384 past the highest of the
+		/// three sequence numbers given.
+		/// </summary>
+		public decimal DetermineNextAdjustmentCMRecnum(decimal seqnumber, decimal maxGPSeqNumber, decimal maxEbrSeqnumber)
+		{
+			return Math.Max(seqnumber, Math.Max(maxGPSeqNumber, maxEbrSeqnumber)) + 16384;
 		}
 
 		public override string ToString()

@@ -2,7 +2,7 @@ namespace EzBankRec.BAL
 {
     using System;
     using System.Linq;
-    using AccountNumberObj = EvtaNex.AccountNumber;
+    using AccountNumberObj = EvtaNex.Models;
     using BASE = EvtaNex;
     using Common = EvtaNex.Data.Common;
     using Core = EvtaNex.Sql.SqlHelper;

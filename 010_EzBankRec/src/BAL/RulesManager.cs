@@ -766,7 +766,7 @@ namespace EzBankRec.BAL
                 Frm.NewStringField.Text = string.Empty;
                 Frm.ResultsField.Text = string.Empty;
                 Frm.GPAccountNumberField.Text = Frm.BlankAccount;
-                Frm.GPAccountNumberField.SetAccountNumber(new EvtaNex.AccountNumber.AccountNumber());
+                Frm.GPAccountNumberField.SetAccountNumber(new EvtaNex.Models.AccountNumber());
                 Frm.txtAccountDescription.Text = string.Empty;
                 Frm.SwapValuesField.Checked = false;
                 // Selects the item whose value equals None. For example, with items [A, None, B]
@@ -1466,7 +1466,7 @@ namespace EzBankRec.BAL
                             this.Frm.AccountManager.Set(descType.AccountNumberMask);
                             Frm.GPAccountNumberField.Text = this.Frm.AccountManager.Get().AccountNumberString.Trim();
 
-                            var acct = new EvtaNex.AccountNumber.AccountNumber();
+                            var acct = new EvtaNex.Models.AccountNumber();
                             if (Data.Common.CopyTo(this.Frm.AccountManager.Get(), acct).Count() != 0)
                             {
                                 throw new Exceptions.CopyToObjectException(

@@ -11,6 +11,7 @@ using EvtaNex.Common.Descriptor;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 using EvtaNex.Sql;
+using Messages = EzBankRec.Common.Descriptor.Messages;
 
 namespace EzBankRec.BAL
 {
@@ -92,7 +93,7 @@ namespace EzBankRec.BAL
         /// Returns the cached original string when original is true, otherwise the cached
         /// replacement. No database access; either may be null before Set or Reset.
         /// </summary>
-        internal SourceString Get(bool original)
+        internal SourceString Get(bool original = false)
         {
             //Parameter Validation 
             Logger.WriteLine(Messages.LogStartMethod + ", " + System.Reflection.MethodBase.GetCurrentMethod().Name + ", " +
@@ -412,7 +413,7 @@ namespace EzBankRec.BAL
         /// <summary>
         /// Resest this Instane of <see cref="SourceString"/>
         /// </summary>
-        internal void Reset(bool original)
+        internal void Reset(bool original = false)
         {
             //Parameter Validation
             Logger.WriteLine(Messages.LogStartMethod + ", " + System.Reflection.MethodBase.GetCurrentMethod().Name + ", " +
@@ -435,7 +436,7 @@ namespace EzBankRec.BAL
         /// Sets the current original or new <see cref="SourceString"/> for the data on the dataEditor form
         /// </summary>
         /// <param name="sourceString"></param>
-        internal void Set(SourceString sourceString, bool original, SourceStringTypes stringType = SourceStringTypes.Note)
+        internal void Set(SourceString sourceString, bool original = false, SourceStringTypes stringType = SourceStringTypes.Note)
         {
             //Parameter Validation
             Logger.WriteLine(Messages.LogStartMethod + ", " + System.Reflection.MethodBase.GetCurrentMethod().Name + ", " +
@@ -462,7 +463,7 @@ namespace EzBankRec.BAL
         /// Writes the data in an <see cref="SourceString"/> form to the destination
         /// </summary>
         /// <param name="sourceString"><see cref="SourceString"/></param>
-        internal void Save(SourceString sourceString, SourceStringTypes type)
+        internal void Save(SourceString sourceString, SourceStringTypes type = SourceStringTypes.Note)
         {
             Logger.WriteLine(Messages.LogStartMethod + ", " + System.Reflection.MethodBase.GetCurrentMethod().Name + ", " +
                              System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);

@@ -423,6 +423,34 @@ namespace EzBankRec.BAL
 
         }
         /// <summary>
+        /// Applies the commands the EditorCommand selects to the value, in Sequence order: each one
+        /// removes the characters from StartPosition to EndPosition and puts its DataEntryChar text
+        /// at DestinationPosition (positions beyond the text are taken as its end).
+        /// </summary>
+        private static string CommandProcessor(EditorCommand cmd, string value, SqlConnection sqlConn, IConnection connClass)
+        {
+            Logger.WriteLine($@"{ CommonMessages.LogStartMethod }, { MethodBase.GetCurrentMethod().Name }, { MethodBase.GetCurrentMethod().DeclaringType }");
+            try
+            {
+                var result = value ?? string.Empty;
+                foreach (var command in BuildCommandModule(connClass, sqlConn, cmd))
+                {
+                    int start = Math.Min(Math.Max(command.Item2, 0), result.Length);
+                    int end = Math.Min(Math.Max(command.Item3, start), result.Length);
+                    result = result.Remove(start, end - start);
+                    result = result.Insert(Math.Min(Math.Max(command.Item4, 0), result.Length), command.Item5 ?? string.Empty);
+                }
+
+                return result;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteLineException(ex, "CommandProcessor");
+                throw;
+            }
+        }
+
+        /// <summary>
         /// Each tuple holds (Sequence, StartPosition, EndPosition, DestinationPosition,
         /// DataEntryChar, SourceStringID). The list is in ascending Sequence order, so commands
         /// apply in the order the user defined them.

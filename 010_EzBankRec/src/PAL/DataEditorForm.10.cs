@@ -10,16 +10,11 @@ using System.Windows.Forms;
 using EzBankRec.BAL;
 using EzBankRec.Common.Descriptor;
 using EzBankRec.Common.Extensions;
-using EzBankRec.ConfigProcessor;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.DAL;
-using EzBankRec.DataModel.DBUtil;
 using EzBankRec.DataModel.Models;
-using EzBankRec.PAL.Classes;
 using EvtaNex;
 using EvtaNex.GPAddIns;
-using EvtaNex.GPAddIn.Controls;
-using EvtaNex.ProgressForm;
 using Data = EvtaNex.Data;
 using Exceptions = EvtaNex.Exceptions;
 using Logging = EvtaNex.Logging;
@@ -90,7 +85,7 @@ namespace EzBankRec.PAL
                     return;
                 }
 
-                Guid guid = ((DescriptionType) ddlDescriptionTypes.SelectedItem).Key;
+                var guid = ((DescriptionType) ddlDescriptionTypes.SelectedItem).Key;
             }
             catch (Exception ex)
             {

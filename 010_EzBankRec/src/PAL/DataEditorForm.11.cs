@@ -472,10 +472,7 @@ namespace EzBankRec.PAL
                 // equals the line's type or AllTransactions.
                 var rulesMaster = new RuleCommand { ID = ruleApplied.RuleID };
 
-                foreach (var result in AttemptToApply(sqlConn, bankRecord, rulesMaster))
-                {
-                    yield return result;
-                }
+                yield return AttemptToApply(sqlConn, bankRecord, rulesMaster);
             }
 
             yield return new Results

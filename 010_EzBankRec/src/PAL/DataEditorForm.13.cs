@@ -14,6 +14,7 @@ using System.Data.SqlClient;
 using EvtaNex.Sql;
 using System.Transactions;
 using System.Linq;
+using RequiredProperties = EvtaNex.Common.RequiredProperties;
 
 namespace EzBankRec.PAL
 {

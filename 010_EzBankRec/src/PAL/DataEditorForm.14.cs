@@ -161,7 +161,7 @@ namespace EzBankRec.PAL {
             try {
                 if (ParentFormObject != null) {
                     // Slot 0 is reset to zero only when it is currently set.
-                    if (ParentFormObject.ChildFormWindowHandle[0] != 0) {
+                    if (ParentFormObject.ChildFormWindowHandle[0] != IntPtr.Zero) {
                         ParentFormObject.ChildFormWindowHandle[0] = new nint();
                     }
                 }

@@ -14,6 +14,7 @@ using EzBankRec.Common.Extensions;
 using EzBankRec.Common.Interfaces;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.Models;
+using Descriptor = EzBankRec.Common.Descriptor;
 
 namespace EzBankRec.PAL
 {
@@ -40,7 +41,7 @@ namespace EzBankRec.PAL
             // Configured columns are added in ColumnPosition order. Only the status column uses
             // the text-and-image cell, which CellFormatting relies on when it sets the icon.
             foreach (var column in Criteria.BankDataGridViewCells.OrderBy(r => r.ColumnPosition))
-                if (column.Column == Descriptor.DgvBankDataColumnNames.DESCRTYPESTATUS)
+                if (column.Column.Equals(Descriptor.DgvBankDataColumnNames.DESCRTYPESTATUS))
                     dgv.Columns.Add(new DataGridViewTextAndImageColumn
                     {
                         CellTemplate = new DataGridViewTextAndImageCell(),

@@ -8,13 +8,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EzBankRec.BAL;
-using EzBankRec.Common.Attributes;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.Common.Descriptor;
 using EzBankRec.Common.Extensions;
 using EzBankRec.DataModel.Models;
 using EvtaNex;
+using EvtaNex.Common;
 using EvtaNex.Logging;
+using EvtaNex.Shared;
 using static EvtaNex.Shared.Common;
 using static System.Reflection.MethodBase;
 using static EvtaNex.Sql.SqlHelper;
@@ -22,6 +23,7 @@ using static EzBankRec.Common.Descriptor.DgvBankDataColumnNames;
 using static EzBankRec.Common.Descriptor.SourceStringActionTypes;
 using static EzBankRec.Common.Descriptor.RulesTrxTypes;
 using SelreRioViewBankDataSource = EzBankRec.DataModel.Controllers.selreRioViewBankDataSource;
+using Descriptor = EzBankRec.Common.Descriptor;
 
 #endregion NameSpace
 
@@ -48,7 +50,7 @@ namespace EzBankRec.PAL
             bankDataSource.Clear();
             try
             {
-                using (var sqlConn = CreateSqlConnection(connClass, bankOnly: true, appCatOnly: false))
+                using (var sqlConn = connClass.CreateSqlConnection(true, false))
                 {
                     var rowID = 0;
                     SetStatus(ProcessStatusTypes.DATAPROCESSED_PROC4);
@@ -176,7 +178,8 @@ namespace EzBankRec.PAL
                                     originalSourceString,
                                     connClass,
                                     sqlConn,
-                                    checkBookID: checkBookID);
+                                    checkBookID: checkBookID,
+                                    useCache: true);
                             // FirstOrDefault can return null when the preprocessors yield nothing,
                             // and the HasCommanderResult check below dereferences it without a
                             // null test.
@@ -297,7 +300,7 @@ namespace EzBankRec.PAL
             bankDataSource.Clear();
             try
             {
-                var sqlConn = CreateSqlConnection(connClass, bankOnly: true, appCatOnly: false);
+                var sqlConn = connClass.CreateSqlConnection(true, false);
                 try
                 {
                     var rowID = 0;
@@ -375,9 +378,8 @@ namespace EzBankRec.PAL
                             postProcessorString = StringsManager.Get(
                                 rule.NewStringID,
                                 SourceStringTypes.CLEAN_REDACTED,
-                                descriptionCode: rule.DescrTypeCode,
-                                transType: rule.TransactionType.ToEnumValue<RulesTrxTypes, byte>(),
-                                isSystem: false);
+                                descTypeCode: rule.DescrTypeCode,
+                                rulesTrxType: rule.TransactionType.ToEnumValue<RulesTrxTypes, byte>());
 
                             Logger.WriteLine($"postProcessorString redefined by rule = {postProcessorString}");
 
@@ -402,7 +404,7 @@ namespace EzBankRec.PAL
                             Logger.WriteLine("Handle no match.");
                             // A fallback row is added only if no row already uses this original
                             // string's ID.
-                            if (bankDataSource.Count(r => r.OldString.ID == originalSourceString.ID) == 0)
+                            if (bankDataSource.Count(r => r.OriginalString.ID == originalSourceString.ID) == 0)
                             {
                                 //NEW DGVBankDataRow
                                 var dataGridViewRecord = CreateDataGridViewRecord(
@@ -457,9 +459,9 @@ namespace EzBankRec.PAL
                 // keeping the previous list's columns or state.
                 dgvBankData.DataSource = null;
                 dgvBankData.DataSource = _bankDataDataSouce;
-                // Sorting needs the NewStrings column to exist after binding; a missing column
+                // Sorting needs the NewString column to exist after binding; a missing column
                 // makes Columns[...] return null.
-                dgvBankData.Sort(dgvBankData.Columns[NewStrings.ToString()], ListSortDirection.Ascending);
+                dgvBankData.Sort(dgvBankData.Columns[NewString.ToString()], ListSortDirection.Ascending);
 
                 dgvBankData.Refresh();
                 dgvBankData.Show();
@@ -559,7 +561,7 @@ namespace EzBankRec.PAL
                 var value =
                     dgvBankData
                         .Rows[hit.RowIndex]
-                        .Cells[OldStrings.ToString()]
+                        .Cells[OriginalString.ToString()]
                         .Value
                         .ToSourceString()
                         .Value;

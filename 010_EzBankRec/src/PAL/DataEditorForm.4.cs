@@ -145,13 +145,13 @@ namespace EzBankRec.PAL
             {
                 foreach (var item in _bankDataDataSouce.Where(r => r.CheckBookID == this.Criteria.CheckbookID && r.DEX_ROW_ID == record.DEX_ROW_ID))
                 {
-                    Shared.Common.CopyTo(record, item);
+                    EvtaNex.Data.Common.CopyTo(record, item);
                 }
             }
             else
             {
                 var add = new DataModel.Models.BankDataGridViewRecord();
-                Shared.Common.CopyTo(record, add);
+                EvtaNex.Data.Common.CopyTo(record, add);
                 //// Sequnce Number logic is because we can have multiple rows in the datagridview with the DEX_ROW_ID = 0
                 add.DEX_ROW_ID = GetNexSequenceNumberBankData();
                 // BankRowID mirrors the assigned sequence number, so new rows keep a unique key
@@ -436,7 +436,7 @@ namespace EzBankRec.PAL
             {
                 Shared.Common.MessageBoxShowTestRunSafe(string.Format("Unhandeled dgv error: {0}", e.Exception.Message),
                     EvtaNex.Common.Descriptor.Messages.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
-                    MessageBoxDefaultButton.Button1, testMode: _testMode, dr: System.Windows.Forms.DialogResult.OK);
+                    MessageBoxDefaultButton.Button1, testMode: _testMode, testResult: System.Windows.Forms.DialogResult.OK);
             }
             catch (Exception ex)
             {

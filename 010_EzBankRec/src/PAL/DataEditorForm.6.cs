@@ -112,11 +112,11 @@ namespace EzBankRec.PAL
         /// </summary>
         /// <param name="connClass">The conn class.</param>
         /// <returns></returns>
-        private async Task<RbModels.SortableBindingList<RbModels.AppliedRulesGridViewRecord>> PopulateAppliedRulesDataSource(EvtaNex.IConnection connClass)
+        private async Task<EvtaNex.Common.SortableBindingList<RbModels.AppliedRulesGridViewRecord>> PopulateAppliedRulesDataSource(EvtaNex.IConnection connClass)
         {
             TwoLogger.WriteLine(RbCommon.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name, MethodBase.GetCurrentMethod().DeclaringType);
 
-            RbModels.SortableBindingList<RbModels.AppliedRulesGridViewRecord> appliedRulesDataSource = new RbModels.SortableBindingList<RbModels.AppliedRulesGridViewRecord>();
+            EvtaNex.Common.SortableBindingList<RbModels.AppliedRulesGridViewRecord> appliedRulesDataSource = new EvtaNex.Common.SortableBindingList<RbModels.AppliedRulesGridViewRecord>();
             // The list is freshly constructed, so this Clear has nothing to remove; rows are only
             // added below, never replaced.
             appliedRulesDataSource.Clear();
@@ -145,7 +145,7 @@ namespace EzBankRec.PAL
                         // DEX_ROW_ID is part of the key, the same description on two bank rows
                         // yields two entries.
                         List<RbModels.ResultsStringString> results = DmControllers.EbrBankTransactionsWork.Get(connClass, sqlConn, Criteria.CheckbookID)
-                            .Select(r => new { Code = r.DEX_ROW_ID.ToString(), Description = r.BankTransactionDescription }).Distinct().OrderBy(r => r.Description).Select(r => new RbModels.ResultsStringString { Description = r.Description, Code = r.Code })
+                            .Select(r => new { Code = r.DEX_ROW_ID.ToString(), Description = r.Descripton }).Distinct().OrderBy(r => r.Description).Select(r => new RbModels.ResultsStringString(r.Description, r.Code))
                             .ToList();
 
                         // Filtered descriptions must be substituted before rule matching, since
@@ -171,7 +171,7 @@ namespace EzBankRec.PAL
                     // Rules from the master that are not current and were not added by the loop
                     // above are appended and pre-selected; the Any check keeps a rule from
                     // appearing twice.
-                    foreach (var id in TwoShared.IsEmpty(DmControllers.EbrRulesMaster.Get(connClass, sqlConn, Criteria.CheckbookID)).Where(r => !DmControllers.EbrCurrentRules.Exists(connClass, sqlConn, r.ID, Criteria.CheckbookID)).ToList().Where(r => !appliedRulesDataSource.Any(a => a.ID == r.ID)).Select(r => r.ID))
+                    foreach (var id in TwoShared.IsEmpty(DmControllers.EbrRulesMaster.Get(connClass, sqlConn, Criteria.CheckbookID)).Where(r => !DmControllers.EbrCurrentRules.Exists(connClass, sqlConn, r.ID, Criteria.CheckbookID)).ToList().Where(r => !appliedRulesDataSource.Any(a => a.RuleID == r.ID)).Select(r => r.ID))
                     {
                         DmControllers.SelreRioRulesMaster rule = null;
 

@@ -11,7 +11,6 @@ using System.Transactions;
 using System.Windows.Forms;
 using EvtaNex.Logging;
 using EvtaNex.ConfigProcessing;
-using EvtaNex.DataModel.Models;
 using EvtaNex.Shared;
 using EvtaNex.Sql;
 using EzBankRec.Common.Descriptor;
@@ -19,12 +18,9 @@ using static EzBankRec.Common.Extensions.Xtenders;
 using EzBankRec.DataModel.Controllers;
 using EvtaNex;
 using EzBankRec.DataModel.Models;
-using EzBankRec.ConfigProcessor;
 using EzBankRec.Common.Interfaces;
-using EzBankRec.Code_Behind.Extensions;
 using EvtaNex.Models;
 using EzBankRec.FileReader;
-using EzBankRec.PAL.Classes;
 
 namespace EzBankRec.PAL
 {
@@ -426,7 +422,7 @@ namespace EzBankRec.PAL
 			{
 				// The applied-rules bindings are refreshed and layout resumed even when the loop
 				// throws, so the grid does not stay suspended.
-				ResetBindingsAppliedData(softRefresh: true);
+				ResetBindingsAppliedData(disableListChange: true);
 
 				dgvAppliedRules.ResumeLayout();
 			}
@@ -456,7 +452,7 @@ namespace EzBankRec.PAL
 		{
 			// The preview bindings are refreshed even though the Add action always ends in the
 			// catch block.
-			ResetBindingsPreviewData(softRefresh: true);
+			ResetBindingsPreviewData(disableListChange: true);
 		}
 	}
 
@@ -533,7 +529,7 @@ namespace EzBankRec.PAL
 		{
 			// The preview bindings are refreshed on success, on a refused password, and on a
 			// failed delete, so the grid reflects whatever was removed from _previewDataSource.
-			ResetBindingsPreviewData(softRefresh: true);
+			ResetBindingsPreviewData(disableListChange: true);
 		}
 	}
 
@@ -600,8 +596,8 @@ namespace EzBankRec.PAL
 			// Bindings are refreshed only when at least one current-rules row matched ruleID.
 			if (doRefresh)
 			{
-				ResetBindingsCurrentRulesData(softRefresh: true);
-				ResetBindingsAppliedData(softRefresh: true);
+				ResetBindingsCurrentRulesData(disableListChange: true);
+				ResetBindingsAppliedData(disableListChange: true);
 			}
 
 			dgvCurrentRules.ResumeLayout();

@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EvtaNex;
+using EvtaNex.Common;
 using EvtaNex.CustomControls;
 using EvtaNex.Logging;
 using EvtaNex.Sql;

@@ -165,7 +165,7 @@ namespace EzBankRec.PAL
                 ProgressSetIndeterminate(false);
                 Progress("Creating Bank Data... Please Wait.", 10, true);
 
-                _bankDataDataSouce = new DataModel.Models.SortableBindingList<DataModel.Models.BankDataGridViewRecord>();
+                _bankDataDataSouce = new EvtaNex.Common.SortableBindingList<DataModel.Models.BankDataGridViewRecord>();
                 // The awaited list replaces the empty one created just above. ListChanged is
                 // hooked afterwards so that the handler sits on the list actually kept.
                 _bankDataDataSouce = await PopulateBankDataSource(Criteria.ConnClass, Criteria.CheckbookID);
@@ -173,17 +173,17 @@ namespace EzBankRec.PAL
 
                 Progress("Creating Current Rules... Please Wait.", 25, true);
 
-                _currentRulesDataSource = new DataModel.Models.SortableBindingList<DataModel.Models.CurrentRulesGridViewRecord>();
+                _currentRulesDataSource = new EvtaNex.Common.SortableBindingList<DataModel.Models.CurrentRulesGridViewRecord>();
                 _currentRulesDataSource = await PopulateCurrentRulesDataSource(Criteria.ConnClass, Criteria.CheckbookID);
                 _currentRulesDataSource.ListChanged += new System.ComponentModel.ListChangedEventHandler(CurrentRules_ListChanged);
 
                 Progress("Creating Applied Rules... Please Wait.", 50, true);
-                _appliedRulesDataSource = new DataModel.Models.SortableBindingList<DataModel.Models.AppliedRulesGridViewRecord>();
+                _appliedRulesDataSource = new EvtaNex.Common.SortableBindingList<DataModel.Models.AppliedRulesGridViewRecord>();
                 _appliedRulesDataSource = await PopulateAppliedRulesDataSource(Criteria.ConnClass);
                 _appliedRulesDataSource.ListChanged += new System.ComponentModel.ListChangedEventHandler(AppliedRules_ListChanged);
 
                 Progress("Creating Preview Data... Please Wait.", 75, true);
-                _previewDataSource = new DataModel.Models.SortableBindingList<DataModel.Models.PreviewDataGridViewRecord>();
+                _previewDataSource = new EvtaNex.Common.SortableBindingList<DataModel.Models.PreviewDataGridViewRecord>();
                 // The preview is scoped to the current process run, unlike the applied rules
                 // source.
                 _previewDataSource = await PopulatePreviewDataDataSource(Criteria.ConnClass, Criteria.CheckbookID, _currentProcessID);

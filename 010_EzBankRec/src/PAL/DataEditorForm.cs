@@ -15,6 +15,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EvtaNex;
+using EvtaNex.Common;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 
@@ -63,7 +64,7 @@ namespace EzBankRec.PAL
         
         private object _oldValue;
         [Description("For displaying activity in addition to the ProgressBar")]
-        private EvtaNex.ProgressForm _progressForm;
+        private EvtaNex.Abstracts.StartHere.ProgressForm _progressForm;
         private RulesManager _rulesManager;
         private SourceStringManager _stringsManager;
         [Description("If in Test Mode, certain Methods are skipped for Thread purposes.")]

@@ -13,7 +13,9 @@ using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.Models;
 using EzBankRec.Common.Descriptor;
 using EvtaNex;
+using EvtaNex.Common;
 using EzBankRec.Properties;
+using Themes = EvtaNex.GPAddIns.Themes;
 
 namespace EzBankRec.PAL
 {

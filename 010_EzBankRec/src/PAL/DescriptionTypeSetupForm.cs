@@ -24,6 +24,8 @@ using EvtaNex.Shared;
 using EvtaNex.Sql;
 
 using Resources = EzBankRec.Properties.Resources;
+using Criteria = EzBankRec.DataModel.Models.Criteria;
+using RequiredProperties = EvtaNex.Common.RequiredProperties;
 using CommonHelper = EvtaNex.Shared.Common;
 using DataCommon = EvtaNex.Data.Common;
 using CustomControls = EvtaNex.CustomControls;

@@ -10,12 +10,8 @@
   using System.Windows.Forms;
 
 using EvtaNex.Logging;
-using EvtaNex.Common.EDI.X12;
-using EvtaNex.Common.EDI.X12.Descriptor;
 
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Configuration.ConfigProcessor.Descriptor;
-using EvtaNex.Configuration.ConfigProcessor;
 
   namespace EzBankRec.PAL
   {

@@ -7,6 +7,10 @@ namespace EzBankRec.PAL
     {
         DataEditor,
         PasswordVerificationForm, 
-        PasswordManagementForm
+        PasswordManagementForm,
+        /// <summary>The master password check PasswordManagement opens (the slot PasswordVerificationForm frees).</summary>
+        MasterPasswordVerification = PasswordVerificationForm,
+        /// <summary>PasswordManagement in its parent, DataEditorForm (the slot ChildHandles.ChildPassword).</summary>
+        PasswordManagement = 1
     }
 }

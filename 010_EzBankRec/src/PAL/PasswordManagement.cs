@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using EzBankRec.Common;
 using EzBankRec.Common.Descriptor;
 using EzBankRec.DataModel.Models;
-using EzBankRec.Enumerations;
 using EzBankRec.SecurityManager;
 using EvtaNex;
 

@@ -32,9 +32,9 @@ namespace EzBankRec.PAL
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PreviewDataEditForm));
             this.txtSeqNumber = new EvtaNex.CustomControls.GPNumericField();
             this.dtTrxDate = new EvtaNex.CustomControls.GPDateTimePicker();
-            this.txtCheckNumber = new EvtaNex.CustomControls.GPStringField();
+            this.txtCheckNumber = new EvtaNex.CustomControls.GPTextField();
             this.txtDescription = new EvtaNex.CustomControls.GPTextField();
-            this.txtTrxType = new EvtaNex.CustomControls.GPStringField();
+            this.txtTrxType = new EvtaNex.CustomControls.GPTextField();
             this.txtDebitAmount = new EvtaNex.CustomControls.GPNumericField();
             this.txtCreditAmount = new EvtaNex.CustomControls.GPNumericField();
             this.gpStyleLabel1 = new EvtaNex.CustomControls.GPStyleLabel();
@@ -336,9 +336,9 @@ namespace EzBankRec.PAL
 
         public EvtaNex.CustomControls.GPNumericField txtSeqNumber;
         public EvtaNex.CustomControls.GPDateTimePicker dtTrxDate;
-        public EvtaNex.CustomControls.GPStringField txtCheckNumber;
+        public EvtaNex.CustomControls.GPTextField txtCheckNumber;
         public EvtaNex.CustomControls.GPTextField txtDescription;
-        public EvtaNex.CustomControls.GPStringField txtTrxType;
+        public EvtaNex.CustomControls.GPTextField txtTrxType;
         public EvtaNex.CustomControls.GPNumericField txtDebitAmount;
         public EvtaNex.CustomControls.GPNumericField txtCreditAmount;
         private EvtaNex.CustomControls.GPStyleLabel gpStyleLabel1;

@@ -15,7 +15,7 @@ using EvtaNex.Shared;
 using EzBankRec.DataModel;
 using EzBankRec.DataModel.Models;
 using EzBankRec.DataModel.EventArgz;
-using EzBankRec.DataModel.SqlClient;
+using Themes = EvtaNex.GPAddIns.Themes;
 
 namespace EzBankRec.PAL
 {
@@ -602,7 +602,7 @@ namespace EzBankRec.PAL
             Logger.WriteLine(string.Format("{0}, {1}, {2}", Messages.LogStartMethod, System.Reflection.MethodBase.GetCurrentMethod().Name, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType));
             try
             {
-                BackColor = Common.Descriptor.Themes.FormBackGroundColor;
+                BackColor = Themes.FormBackGroundColor;
             }
             catch (Exception ex)
             {

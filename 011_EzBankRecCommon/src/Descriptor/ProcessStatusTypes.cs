@@ -9,6 +9,9 @@ namespace EzBankRec.Common.Descriptor
         New = 0000,
         InProgress = 1000,
         Complete = 9000,
-        Failed = 5000
+        Failed = 5000,
+        Imported = 2000,
+        MatchingReview = 3000,
+        DATAPROCESSED_PROC4 = 4000
     }
 }

@@ -17,6 +17,16 @@ namespace EzBankRec.Common.Descriptor
         OutstandingChecks,
         ClearedChecks,
         ClearedDeposits,
-        AccountNumber
+        AccountNumber,
+        AdjustmentsAmount,
+        CheckbookBalanceAsOfCutoff,
+        CheckbookId,
+        CheckbookIdAcctNum,
+        DepositsClearedAmount,
+        DepositsOutstandingAmount,
+        PaymentsClearedAmount,
+        PaymentsOutstandingAmount,
+        ReconciliationNumber,
+        StatementBalance
     }
 }

@@ -10,6 +10,10 @@ namespace EzBankRec.Common.Descriptor
         [Description("None")]
         None = 0,
         [Description("UnLinked Items")]
-        UnLinkedItems = 1
+        UnLinkedItems = 1,
+        [Description("Unused")]
+        Unused,
+        [Description("All")]
+        All
     }
 }

@@ -16,6 +16,11 @@ namespace EzBankRec.Common.Descriptor
         SVC = 104,
         INT = 101,
         OEXP = 103,
-        OINC = 102
+        OINC = 102,
+        All = ALL,
+        AllTransactions = ALL,
+        Any = ALL,
+        None = ALL,
+        Calculated = ALL
     }
 }

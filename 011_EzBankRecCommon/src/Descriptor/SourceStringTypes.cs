@@ -11,6 +11,26 @@ namespace EzBankRec.Common.Descriptor
         [Description("Records that are used for pre-processor.  Do not use for anything but the pre-processor operations.  PreProcessor strings are native strings.")]
         PreProcessor = 0,
         [Description("Records used for rules managment.  A pre-processed string should be saved as a processor string when used with rules management.  Should be in Cache after BankDataPopulation")]
-        Processor
+        Processor,
+        Original,
+        OriginalString,
+        ORIGINAL_SOURCE_STRING,
+        CLEAN_REDACTED,
+        Source,
+        New,
+        Regular,
+        Rules,
+        Description,
+        Adjustment,
+        Bankrec,
+        MatchText,
+        CommanderResult,
+        SelreRioPostProcessor,
+        Generated,
+        Columnized,
+        CheckBookSourceString,
+        GeneralSourceString,
+        Note,
+        TransactionFilter
     }
 }

@@ -3,7 +3,9 @@ namespace EzBankRec.Common.Descriptor
     public enum TrxTypes
     {
         Deposits = 0,
-        Checks
+        Checks,
+        Deposit = Deposits,
+        Check = Checks
     }
 
     /// <summary>

@@ -6,6 +6,10 @@ namespace EzBankRec.Common.Descriptor
     public enum TypicalBalanceAmountActionTypes
     {
         NoChange = 0,
-        Reverse
+        Reverse,
+        DoNothing,
+        FlipSign,
+        Negative,
+        Positive
     }
 }

@@ -10,6 +10,7 @@ namespace EzBankRec.Common.Descriptor
         INC,
         CHK,
         DEC,
-        WDL
+        WDL,
+        DoNothing
     }
 }

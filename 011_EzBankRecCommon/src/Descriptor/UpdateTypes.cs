@@ -6,6 +6,11 @@ namespace EzBankRec.Common.Descriptor
     public enum UpdateTypes
     {
         TranType = 1,
-        TranTypeAdjust = 2
+        TranTypeAdjust = 2,
+        ADJUSTMENT,
+        Account,
+        AlwaysUpdateAccount,
+        Day,
+        UpdateAccountOnRuleApply
     }
 }

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 using EzBankRec.Common.Descriptor;
 
-using EvtaNex.Common.Interfaces;
+using EvtaNex.Common.InterFaces;
 
 namespace EzBankRec.Common.Interfaces
 {

@@ -13,7 +13,6 @@ using EnumsNET;
 using EzBankRec.Common.Descriptor;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.Models;
-using EzBankRec.DataModel.Reports;
 using EvtaNex;
 using EvtaNex.Authentication;
 using EvtaNex.Exceptions;
@@ -503,8 +502,8 @@ namespace EzBankRec.DataModel.Abstracts
 
             try
             {
-                DataSet ds = new DataSet(Messages.DataSetRecon);
-                DataTable dt = new DataTable(Messages.DataSetTableRecon);
+                DataSet ds = new DataSet(EzBankRec.Common.Descriptor.Messages.DataSetRecon);
+                DataTable dt = new DataTable(EzBankRec.Common.Descriptor.Messages.DataSetTableRecon);
 
                 // Columns mirror the properties of ReconciliationReportsData by name and type. The
                 // row below addresses columns by ReconciliationFieldNameTypes names, so each of

@@ -1,6 +1,5 @@
 using System;
 
-using EzBankRec.Common.Models.Sql;
 using EvtaNex.Shared;
 
 namespace EzBankRec.DataModel.Abstracts

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using EzBankRec.DAO;
 using EzBankRec.DataModel.Models;
 using System.Data.SqlClient;
 using EzBankRec.Common.Descriptor;
@@ -486,7 +485,7 @@ namespace EzBankRec.DataModel.Controllers
                 db.CommandTimeout = (connClass.TimeOut != 0) ? connClass.TimeOut : 300;
 
                 // Max over a nullable column gives null rather than throwing when nothing matches.
-                var queryResult = db.TWO_BankTrxMatching_TEMPs.Where(r => r.RECONUM == reconNum).Max(r => r.LinkID) ?? 0;
+                var queryResult = db.TWO_BankTrxMatching_TEMPs.Where(r => r.RECONUM == reconNum).Max(r => (int?)r.LinkID) ?? 0;
 
                 return 1 + queryResult;
             }

@@ -6,6 +6,7 @@ namespace EzBankRec.DataModel.Controllers
 	using System.Data.Linq.Mapping;
 	using System.Data;
 	using System.Linq.Expressions;
+	using ECR.DataModel;
 
 	/// <summary>
 	/// The database name in this attribute does not choose the catalog at run time; every

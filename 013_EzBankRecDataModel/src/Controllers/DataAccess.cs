@@ -3,8 +3,6 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using EzBankRec.DataModel.Models;
 using EvtaNex.Common;
-using EvtaNex.ECR.Common;
-using EvtaNex.EzBankRec.Common;
 
 namespace EzBankRec.DataModel.Controllers
 {

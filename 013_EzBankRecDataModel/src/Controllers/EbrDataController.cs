@@ -880,6 +880,31 @@ namespace EzBankRec.DataModel.Controllers
 		public SelreRioDataEditorSourceString()
 		{
 		}
+
+		#region Not mapped (no columns of dbo.SelreRioDataEditorSourceStrings)
+
+		/// <summary>Affinity rank of the string.</summary>
+		public int AffinityRank { get; set; }
+
+		/// <summary>Company name the string stands for.</summary>
+		public string CompanyName { get; set; }
+
+		/// <summary>Country the string stands for.</summary>
+		public string Country { get; set; }
+
+		/// <summary>Description type code of the string.</summary>
+		public string DescrTypeCode { get; set; }
+
+		/// <summary>True when the string came from a commander.</summary>
+		public bool? IsCommander { get; set; }
+
+		/// <summary>Numeric ID of the string.</summary>
+		public int NumericID { get; set; }
+
+		/// <summary>State the string stands for.</summary>
+		public string State { get; set; }
+
+		#endregion
 		
 		[System.Data.Linq.Mapping.ColumnAttribute(Storage="_SourceStringID", DbType="UniqueIdentifier NOT NULL")]
 		public System.Guid SourceStringID

@@ -15,7 +15,6 @@ using EvtaNex.Shared;
 using EvtaNex.Common;
 using TWO_Auth = EvtaNex.Common;
 using EvtaNex.Common.Descriptor;
-using EvtaNex.Common.Enums;
 
 using System.Data.SqlClient;
 

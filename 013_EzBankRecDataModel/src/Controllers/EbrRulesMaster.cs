@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Data.Linq;
 using System.ComponentModel;
 using EvtaNex;
-using EvtaNex.ErrHandler;
 using EzBankRec.Common.Descriptor;
 
 namespace EzBankRec.DataModel.Controllers

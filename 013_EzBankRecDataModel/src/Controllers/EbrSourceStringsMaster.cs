@@ -7,7 +7,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using EzBankRec.DataModel.Models;
 using EvtaNex;
-using static EzBankRec.Common.Descriptor;
+using EzBankRec.Common.Descriptor;
 using EvtaNex.Logging;
 
 namespace EzBankRec.DataModel.Controllers

@@ -58,326 +58,307 @@ namespace EzBankRec.DataModel.Controllers
                 // checked; nothing here can create them if they are missing.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.TWO_BankTrxImports_WORK),
+                typeof(DataModel.Controllers.TWO_BankTrxImports_WORK),
                 TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: null,
-                resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                embededdedResouce: null,
+                alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.TWO_BankTrxMatching_TEMP),
+                typeof(DataModel.Controllers.TWO_BankTrxMatching_TEMP),
                 TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: null,
-                resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                embededdedResouce: null,
+                alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.TWO_BankTrxRec_WORK),
+                typeof(DataModel.Controllers.TWO_BankTrxRec_WORK),
                 TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: null,
-                resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                embededdedResouce: null,
+                alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 // From here on each table carries an embedded creation script, loaded from the
                 // Scripts folder of the assembly that holds Messages.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioFilterCache),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioFilterCache),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioFilterCache.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 // This entry names its model type with the full namespace, while the others use
                 // the shorter DataModel.Models form; both resolve to the same namespace.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(EzBankRec.DataModel.Models.SelreRioAdjustmentsApplied),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(EzBankRec.DataModel.Controllers.SelreRioAdjustmentsApplied),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioAdjustmentsApplied.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioBankTransaction),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioBankTransaction),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioBankTransactions.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioBankTrxSnapShot),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioBankTrxSnapShot),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioBankTrxSnapShot.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioDataEditorCommandsMaster),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioDataEditorCommandsMaster),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioDataEditorCommandsMaster.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioDataEditorSourceString),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioDataEditorSourceString),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioDataEditorSourceStrings.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioRulesApplied),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioRulesApplied),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioRulesApplied.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioRulesMaster),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioRulesMaster),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioRulesMaster.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 // The script name differs from the model name (DescriptionTypeSetup against
                 // RulesTypeSetup), so renaming either one means updating this entry by hand.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioRulesTypeSetup),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioRulesTypeSetup),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioDescriptionTypeSetup.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.SelreRioSnapShotRule),
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Table,
+                typeof(DataModel.Controllers.SelreRioSnapShotRule),
+                TableOperationTypes.Create,
+                SqlObjectType.UserTable,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "SelreRioSnapShotRules.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read | TableAccessTypes.Write | TableAccessTypes.Update | TableAccessTypes.Delete,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select | TableAccessTypes.Insert | TableAccessTypes.Update | TableAccessTypes.Delete
                 ));
 
                 // Views pass their creation script through the table-script parameter, and
                 // resourceGetViewScript stays null for every entry in this list.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.two_vw_ebrRulesAppliedToNativeString),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.two_vw_ebrRulesAppliedToNativeString),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "two_vw_ebrRulesAppliedToNativeStrings.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.two_vw_ebrRulesAppliedToPreProcessedString),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.two_vw_ebrRulesAppliedToPreProcessedString),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "two_vw_ebrRulesAppliedToPreProcessedStrings.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewBankRecTrxType),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewBankRecTrxType),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewBankRecTrxTypes.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewAppliedRulesAndBankData),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewAppliedRulesAndBankData),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewAppliedRulesAndBankData.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewBankTransaction),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewBankTransaction),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewBankTransactions.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewRulesManager),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewRulesManager),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceNameSpace = "EzBankRec.Common",
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewRulesManager.sql",
-                }, resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                }, alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 // This entry and the ones after it pass the script by position, not by name, so
                 // the parameter order of the constructor must not change.
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewStringsMaster),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewStringsMaster),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
                 new EmbededdedResource
@@ -387,15 +368,14 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewStringsMaster.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
-                typeof(DataModel.Models.selreRioViewBankDataSource),
-                TableOperationTypes.TableAvailability,
+                typeof(DataModel.Controllers.selreRioViewBankDataSource),
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
                 new EmbededdedResource
@@ -405,9 +385,8 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewBankDataSource.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 // From here on objects are named by string instead of by model type, so a rename
@@ -415,7 +394,7 @@ namespace EzBankRec.DataModel.Controllers
                 Tables.Add(new TableCheckerTable(
                 Database,
                 "selreRioViewBankDataSourceHist",
-                TableOperationTypes.TableAvailability,
+                TableOperationTypes.Create,
                 SqlObjectType.View,
                 accessGroupList,
                 new EmbededdedResource
@@ -425,9 +404,8 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "selreRioViewBankDataSourceHist.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 // This function and the two that follow are checked and created in SysDatabase,
@@ -435,8 +413,8 @@ namespace EzBankRec.DataModel.Controllers
                 Tables.Add(new TableCheckerTable(
                 SysDatabase,
                 "twoSplitDelimitedString",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.UDF,
+                TableOperationTypes.Create,
+                SqlObjectType.TableValuedFunction,
                 accessGroupList,
                 new EmbededdedResource
                 {
@@ -445,9 +423,8 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "twoSplitDelimitedString.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 // Objects typed as Function get CanBeUpdated access, while the table-valued UDF
@@ -455,8 +432,8 @@ namespace EzBankRec.DataModel.Controllers
                 Tables.Add(new TableCheckerTable(
                 SysDatabase,
                 "two_CmdrResultsToString",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Function,
+                TableOperationTypes.Create,
+                SqlObjectType.UserFunction,
                 accessGroupList,
                 new EmbededdedResource
                 {
@@ -465,16 +442,15 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "two_CmdrResultsToString.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.CanBeUpdated,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Execute
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 SysDatabase,
                 "two_SplitStringToColumns",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.UDF,
+                TableOperationTypes.Create,
+                SqlObjectType.TableValuedFunction,
                 accessGroupList,
                 new EmbededdedResource
                 {
@@ -483,9 +459,8 @@ namespace EzBankRec.DataModel.Controllers
                     ResourceFolder = "Scripts",
                     ResourceName = "two_SplitStringToColumns.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 // EbrCommandProcessorMain queries this function by name in the company Database,
@@ -493,73 +468,69 @@ namespace EzBankRec.DataModel.Controllers
                 Tables.Add(new TableCheckerTable(
                 Database,
                 "two_ProcessorCommanderMain",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.UDF,
+                TableOperationTypes.Create,
+                SqlObjectType.TableValuedFunction,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     ResourceNameSpace = "EzBankRec.Common",
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceFolder = "Scripts",
                     ResourceName = "two_ProcessorCommanderMain.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
                 "two_CommandProcessorGetSourceStringID",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Function,
+                TableOperationTypes.Create,
+                SqlObjectType.UserFunction,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     ResourceNameSpace = "EzBankRec.Common",
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceFolder = "Scripts",
                     ResourceName = "two_CommandProcessorGetSourceStringID.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.CanBeUpdated,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Execute
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
                 "two_ProcessorCommanderAllTrxs",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.UDF,
+                TableOperationTypes.Create,
+                SqlObjectType.TableValuedFunction,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     ResourceNameSpace = "EzBankRec.Common",
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceFolder = "Scripts",
                     ResourceName = "two_ProcessorCommanderAllTrxs.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.Read,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Select
                 ));
 
                 Tables.Add(new TableCheckerTable(
                 Database,
                 "two_ProcessorCommanderByProcessID",
-                TableOperationTypes.TableAvailability,
-                SqlObjectType.Function,
+                TableOperationTypes.Create,
+                SqlObjectType.UserFunction,
                 accessGroupList,
-                resourceGetTableScript: new EmbededdedResource
+                embededdedResouce: new EmbededdedResource
                 {
                     ResourceNameSpace = "EzBankRec.Common",
                     TargetAssembly = Assembly.GetAssembly(typeof(Messages)),
                     ResourceFolder = "Scripts",
                     ResourceName = "two_ProcessorCommanderByProcessID.sql",
                 },
-                resourceGetViewScript: null,
-                TableAccessTypes.CanBeUpdated,
-                allowDeleteAfterImport: false
+                alterscript: null,
+                TableAccessTypes.Execute
                 ));
             }
             catch (Exception exc)

@@ -1,8 +1,6 @@
 using EzBankRec.Common.Descriptor;
 using System;
-using EzBankRec.Common.Models;
 using EzBankRec.DataModel.Models;
-using EzBankRec.DataModel.Views;
 using EzBankRec.DataModel.Abstracts;
 
 namespace EzBankRec.DataModel.Controllers
@@ -18,7 +16,6 @@ namespace EzBankRec.DataModel.Controllers
     using System.Linq;
     using EvtaNex.Logging;
     using EvtaNex.Shared;
-    using EvtaNex.Extensions;
 
     /// <summary>
     /// The Description names a processor table, but the queries below call the

@@ -75,7 +75,7 @@ namespace EzBankRec.DataModel.Models
 
         public override string ToString()
         {
-            return Common.PropertiesToString(this);
+            return EvtaNex.Shared.Common.PropertiesToString(this);
         }
     }
 }

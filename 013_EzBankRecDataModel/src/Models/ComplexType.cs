@@ -35,7 +35,7 @@ namespace EzBankRec.DataModel.Models
         /// <returns>A <see cref="System.String"/> that represents this instance.</returns>
         public override string ToString()
         {
-            return Common.PropertiesToString(this);
+            return EvtaNex.Shared.Common.PropertiesToString(this);
         }
     }
 }

@@ -47,7 +47,7 @@ namespace EzBankRec.DataModel.Models
 
         public override string ToString()
         {
-            return Common.PropertiesToString(this);
+            return EvtaNex.Shared.Common.PropertiesToString(this);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace EzBankRec.DataModel.Models
     /// An OFX record with added deleted and process-status flags. Field parsing is left to the base
     /// constructors.
     /// </summary>
-    public class OfxRecord : Abstracts.OfxRecord
+    public class OfxRecord : EzBankRec.Abstracts.OfxRecord
     {
         [Description("Indicates the record has been deleted")]
         public Boolean Deleted { get; set; }

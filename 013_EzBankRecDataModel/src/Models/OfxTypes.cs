@@ -10,6 +10,7 @@ namespace EzBankRec.DataModel.Models
     using EvtaNex;
     using EvtaNex.Exceptions;
     using EvtaNex.Logging;
+    using Shared = EvtaNex.Shared;
 
     /// <summary>
     /// Maps bank statement transaction codes (the dictionary keys) to transaction type
@@ -125,7 +126,7 @@ namespace EzBankRec.DataModel.Models
         /// <param name="amount">Amount of the transaction to determine direction.</param>
         /// <returns>The CMTrxType element.</returns>
         /// <remarks>This is a Dictionary lookup and not database dependant and \therefore GP agnostic.</remarks>
-        public static CMTrxTypes ToGPTrxType(Dictionary<string, OfxMappingType> ofxMappingTypes, string value, decimal amount)
+        public static CMTrxTypes ToGPTrxType(this Dictionary<string, OfxMappingType> ofxMappingTypes, string value, decimal amount)
         {
             try
             {

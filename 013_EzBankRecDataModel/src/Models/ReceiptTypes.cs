@@ -3,7 +3,6 @@ namespace EzBankRec.DataModel.Models
     using System.Collections.Generic;
     using EzBankRec.Common.Descriptor;
     
-    using EzBankRec.Common.Attributes;
 
     /// <summary>
     /// The transaction types that count as money coming into the checkbook. Transfer also appears

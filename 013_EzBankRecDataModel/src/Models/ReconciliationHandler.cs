@@ -205,7 +205,7 @@ namespace EzBankRec.DataModel.Models
             {
                 Guid localProcessID = new Guid();
 
-                using (SqlConnection conn = Connectivity.BuildSqlConnection(connClass, true, false))
+                using (SqlConnection conn = SqlHelper.CreateSqlConnection(connClass, true, false))
                 {
                     using (var dc = new Controllers.CompanyDataClassesDataContext(conn))
                     {

@@ -25,7 +25,7 @@ namespace EzBankRec.DataModel.Models
 
         public override string ToString()
         {
-            return Shared.Common.PropertiesToString(this);
+            return EvtaNex.Shared.Common.PropertiesToString(this);
         }
     }
 }

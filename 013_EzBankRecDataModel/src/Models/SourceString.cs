@@ -37,6 +37,30 @@ namespace EzBankRec.DataModel.Models
         /// </summary>
         public Boolean HasCommanderResult { get; set; }
 
+        /// <summary>Affinity rank of the string.</summary>
+        public int Affinity { get; set; }
+
+        /// <summary>Company name the string stands for.</summary>
+        public string CompanyName { get; set; }
+
+        /// <summary>Country the string stands for.</summary>
+        public string Country { get; set; }
+
+        /// <summary>Description type code of the string.</summary>
+        public string DescTypeCode { get; set; }
+
+        /// <summary>True when the string came from a commander.</summary>
+        public bool IsCommander { get; set; }
+
+        /// <summary>Numeric ID of the string.</summary>
+        public int NumericID { get; set; }
+
+        /// <summary>State the string stands for.</summary>
+        public string State { get; set; }
+
+        /// <summary>Kind of description string.</summary>
+        public Common.Descriptor.DescriptionStringTypes Type { get; set; }
+
         /// <summary>
         /// Prints all the properties by calling into the shared files helper object
         /// </summary>

@@ -17,7 +17,7 @@ namespace EzBankRec.DataModel.Models
             // The base constructor runs before this line, so Required is false on every new
             // instance whatever the base set. A caller must set it explicitly to make the tags
             // mandatory.
-            base.RequiredObj = new RequiredProperties { Required = false };
+            base.RequiredObj = new EvtaNex.Common.RequiredProperties { Required = false };
         }
 
         /// <summary>

@@ -163,7 +163,7 @@ namespace EzBankRec.Abstracts
                 {
                     StringBuilder sb = new StringBuilder();
 
-                    TempReadSloppyMemoryStream(x, StreamReaderPositionTypes.Beginning);
+                    TempReadSloppyMemoryStream(x, StreamReaderPositionTypes.BeginOfStream);
 
                     // Each byte becomes one char (0 to 255), so only single-byte text comes back
                     // as read. Peek re-reads the stream on every pass.
@@ -434,7 +434,7 @@ namespace EzBankRec.Abstracts
             try
             {
                 SloppyMemoryOffsetValidation(_sloppyOfxDataStream.Position * -1);
-                return TempReadSloppyMemoryStream((int)_sloppyOfxDataStream.Length, StreamReaderPositionTypes.Beginning);
+                return TempReadSloppyMemoryStream((int)_sloppyOfxDataStream.Length, StreamReaderPositionTypes.BeginOfStream);
             }
             catch (Exception ex)
             {
@@ -492,7 +492,7 @@ namespace EzBankRec.Abstracts
                 long offset = 0;
                 switch (streamReaderPosition)
                 {
-                    case StreamReaderPositionTypes.Beginning:
+                    case StreamReaderPositionTypes.BeginOfStream:
                         offset = _sloppyOfxDataStream.Position * -1;
                         SloppyMemoryOffsetValidation(offset);
                         return TempReadSloppyMemoryStream(bytesToRead, offset);
@@ -500,13 +500,13 @@ namespace EzBankRec.Abstracts
                     case StreamReaderPositionTypes.CurrentPosition:
                         SloppyMemoryOffsetValidation(offset);
                         return TempReadSloppyMemoryStream(bytesToRead, offset);
-                    case StreamReaderPositionTypes.End:
+                    case StreamReaderPositionTypes.EndOfStream:
                         if (bytesToRead > 1)
                             throw new ArgumentOutOfRangeException(nameof(bytesToRead), bytesToRead, "You have requested to read from the end of the stream and specified a number of bytesToRead >1 which would exceed the buffer extent");
                         offset = _sloppyOfxDataStream.Length - _sloppyOfxDataStream.Position;
                         SloppyMemoryOffsetValidation(offset);
                         return TempReadSloppyMemoryStream(bytesToRead, offset);
-                    default: // StreamReaderPositionTypes.Beginning
+                    default: // StreamReaderPositionTypes.BeginOfStream
                         offset = _sloppyOfxDataStream.Position * -1;
                         SloppyMemoryOffsetValidation(offset);
                         return TempReadSloppyMemoryStream(bytesToRead, offset);

@@ -5,7 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EzBankRec.DataModel.Models;
 using EzBankRec.FileReader.BAL;
-using EzBankRec.FileReader.PAL;
+using EzBankRec.PAL;
 using EvtaNex.Exceptions;
 using EvtaNex.Logging;
 

@@ -464,6 +464,37 @@ namespace EvtaNex.Common.Descriptor
         DocumentID = DOCID,
         [Description("ID")]
         ControlID = ID,
+        // Names the bank reconciliation report callers use (CheckBookId is its own token).
+        [Description("CHECKBOOKID")]
+        CheckBookId = 26,
+        [Description("YY")]
+        YearShort = YY,
+        [Description("YYYY")]
+        YearLong = YYYY,
+        [Description("MMDDYYYY")]
+        MonthDayYearShort = MMDDYYYY,
+        [Description("DDMMYYYY")]
+        DayMonthYearShort = DDMMYYYY,
+        [Description("YYYYDDMM")]
+        YearDayMonthShort = YYYYDDMM,
+        [Description("YYYYMMDD")]
+        YearMonthDayShort = YYYYMMDD,
+        [Description("MM-DD-YYYY")]
+        MonthDashDayDashYearShort = MMDDYYYYDashSeparated,
+        [Description("MM/DD/YYYY")]
+        MonthSlashDaySlashYearShort = MMDDYYYYSlashSeparated,
+        [Description("DD-MM-YYYY")]
+        DayDashMonthDashYearShort = DDMMYYYYDashSeparated,
+        [Description("DD/MM/YYYY")]
+        DaySlashMonthSlashYearShort = DDMMYYYYSlashSeparated,
+        [Description("YYYY-DD-MM")]
+        YearDashDayDashMonthShort = YYYYDDMMDashSeparated,
+        [Description("YYYY/DD/MM")]
+        YearSlashDaySlashMonthShort = YYYYDDMMSlashSeparated,
+        [Description("YYYY-MM-DD")]
+        YearDashMonthDashDayShort = YYYYMMDDDashSeparated,
+        [Description("YYYY/MM/DD")]
+        YearSlashMonthSlashDayShort = YYYYMMDDSlashSeparated,
     }
 
     [Description("Used to quickly identify a collecion during custom serialization using the EvtaNex.Attributes.XDravonixSerialize Attribute")]
@@ -550,7 +581,11 @@ namespace EvtaNex.Common.Descriptor
         [Description("Converts value to upper case for comparison")]
         CaseInsensitive = 0x0,
         [Description("Trims the value for comparison")]
-        Trimmed = 0x4
+        Trimmed = 0x4,
+        [Description("Ordinal (exact, case sensitive) comparison")]
+        Ordinal = 0x8,
+        [Description("The first value ends with the second")]
+        EndWith = 0x10
     }
 
     public enum FTPConnectionTypes

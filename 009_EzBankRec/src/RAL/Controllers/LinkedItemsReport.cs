@@ -11,6 +11,7 @@ namespace EzBankRec.RAL.Controllers
     using EzBankRec.DataModel.Controllers;
     using EzBankRec.DataModel.Models;
     using ECR.Common.Descriptor;
+    using Messages = EzBankRec.Common.Descriptor.Messages;
     using global::EvtaNex;
     using global::EvtaNex.Logging;
     using global::EvtaNex.Shared;

@@ -7,7 +7,6 @@ using System.Reflection;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.Models;
 using EvtaNex;
-using EvtaNex.Extensions;
 using EvtaNex.Logging;
 
 namespace EzBankRec.RAL.Controllers

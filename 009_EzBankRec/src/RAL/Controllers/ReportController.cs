@@ -4,7 +4,6 @@ using System.Reflection;
 using ECR.Common.Descriptor;
 using EzBankRec.DataModel.Models;
 using EvtaNex;
-using EvtaNex.Extensions;
 using EvtaNex.Logging;
 using EvtaNex.Shared;
 using EvtaNex.Sql;

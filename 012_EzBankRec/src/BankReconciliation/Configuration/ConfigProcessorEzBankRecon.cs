@@ -38,7 +38,7 @@ namespace EzBankRec.BankReconciliation.Configuration
         /// <param name="args">Not used.</param>
         /// <returns>Returns the base IConfigData Config object</returns>
         /// <exception cref="AuthenticationException">If the encryption keys do not match for the passwords.</exception>
-        public override object Read(object[] args)
+        public override object Read(object[] args = null)
         {
             // Entry trace only; the method name and declaring type come from reflection, so
             // renaming the method changes the log text.

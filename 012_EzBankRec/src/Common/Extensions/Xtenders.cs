@@ -6,7 +6,6 @@ namespace EzBankRec.Common.Extensions
     using EzBankRec.Common.Descriptor;
     using EzBankRec.DataModel.Models;
     using EvtaNex.ConfigProcessing;
-    using EvtaNex.ConfigProcessing.Descriptor;
 
     /// <summary>
     /// Extension methods on IConfigData; the receiver is never read, so any instance, or null, can

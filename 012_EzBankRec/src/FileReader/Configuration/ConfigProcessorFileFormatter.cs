@@ -3,6 +3,7 @@ namespace EzBankRec.FileReader.Configuration
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using System.Xml.Linq;
     using EzBankRec.Common.Descriptor;
     using EzBankRec.Common.Interfaces;
     using EzBankRec.DataModel.Models;
@@ -48,7 +49,7 @@ namespace EzBankRec.FileReader.Configuration
         ///   The <see cref="FileFormatterConfigData" /> populated and if applicable, formatted for read/write operations.
         /// </returns>
         /// <exception cref="Exception">If no configuration file was loaded before calling.</exception>
-        public override object Read(params object[] args)
+        public override object Read(object[] args = null)
         {
             Logger.WriteLine(
                 Messages.LogStartMethod,
@@ -312,13 +313,13 @@ namespace EzBankRec.FileReader.Configuration
 
                             #endregion
                             
-                            #region File Type CSV/EXCEL
+                            #region File Type OFX
 
-                            // CSV formats take a separate path. They are configured through
+                            // OFX formats take a separate path. They are configured through
                             // ImportSettings and typical balance rules only. The continue at the
                             // end of this block skips the single-column amount, translation and
                             // exclusion sections that other file types read.
-                            if (fileFmt.FileType == ImportFileTypes.Csv)
+                            if (fileFmt.FileType == ImportFileTypes.OFX)
                             {
                                 #region Populate OfxSettings
 
@@ -377,7 +378,7 @@ namespace EzBankRec.FileReader.Configuration
                                     }
                                 }
 
-                                // ImportMappings is created fresh here, so CSV formats carry only
+                                // ImportMappings is created fresh here, so OFX formats carry only
                                 // the OFX settings and the typical balance rules set just below.
                                 fileFmt.ImportMappings = new ImportMappings();
                                 fileFmt.ImportMappings.OfxSettings = new OfxSettings { OfxTypeMappings = ofxTypeMappings, OfxColumnMappings = ofxColumnMappings };
@@ -398,7 +399,7 @@ namespace EzBankRec.FileReader.Configuration
 
                             #region Mappings
 
-                            // For non-CSV formats the transaction type, date and both amount
+                            // For non-OFX formats the transaction type, date and both amount
                             // columns are read without null checks, so these elements must be
                             // present. A blank column number becomes 0 through BlankToZero instead
                             // of failing the integer parse.

@@ -64,7 +64,7 @@ namespace EzBankRec.FileReader.BAL
                     throw new ArgumentNullException(nameof(ofxTypeMappings));
                 if (string.IsNullOrEmpty(filename))
                     throw new ArgumentNullException(nameof(filename));
-                using var cls = new EzBankRec.Abstracts.OfxReader();
+                using var cls = new OfxReader();
                 // Subscribes to a static event on each call and is never removed here, so repeated
                 // reads stack handlers and each progress update is relayed once per earlier call.
                 EzBankRec.Abstracts.OfxReader.ProgressEvent += ProgressWatcher;
@@ -167,14 +167,14 @@ namespace EzBankRec.FileReader.BAL
         /// </summary>
         public static Dictionary<string, OfxMappingType> SwapOutOfxMappings(FileFormat fileFormat)
         {
-            using var cls = new EzBankRec.Abstracts.OfxReader();
+            using var cls = new OfxReader();
             cls.SwapOutOfxMappings(fileFormat);
             return OfxTypes.Types;
         }
 
         public static Dictionary<string, OfxMappingType> SwapOutOfxMappings(Dictionary<string, OfxMappingType> ofxTypeMappings)
         {
-            using var cls = new EzBankRec.Abstracts.OfxReader();
+            using var cls = new OfxReader();
             cls.SwapOutOfxMappings(ofxTypeMappings);
             return OfxTypes.Types;
         }

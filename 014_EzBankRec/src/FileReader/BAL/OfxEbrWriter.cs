@@ -43,7 +43,7 @@ namespace EzBankRec.FileReader.BAL
 			{
 				// The helper is asked to open the connection, and Open is then called again on the
 				// result.
-				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, invokeOpen: true, invokeChangeDatabase: false))
+				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, true, false))
 				{
 					sqlConn.Open();
 					sqlConn.ChangeDatabase(connClass.Database);
@@ -101,7 +101,7 @@ namespace EzBankRec.FileReader.BAL
 					t.LinkID = 0;
 					// Only transaction types below 100 lose their cleared date, amount and
 					// ranking; the rest are only unlinked.
-					if (t.TRXTYPE.ToEnumValue<CMTrxTypes, short>() < 100)
+					if ((int)t.TRXTYPE.ToEnumValue<CMTrxTypes, short>() < 100)
 					{
 						// 1900-01-01 is stored as the "not cleared" date.
 						t.clearedate = new DateTime(1900, 1, 1);

@@ -90,7 +90,7 @@ namespace EzBankRec.FileReader.BAL
 
         #endregion
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         public StringBuilder CleanOutput(StringBuilder output)
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");
@@ -227,7 +227,7 @@ namespace EzBankRec.FileReader.BAL
             }
         }
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         private bool CheckNodeStatus(IXObject nodeObject, StringBuilder sb)
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");
@@ -359,7 +359,7 @@ namespace EzBankRec.FileReader.BAL
             catch (Exception e) { Logger.WriteLineException(e, nameof(FindNextNodeOrData)); throw; }
         }
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         private string MakeLine(IXObject nodeObject, bool terminate = false)
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");
@@ -395,7 +395,7 @@ namespace EzBankRec.FileReader.BAL
             catch (Exception e) { Logger.WriteLineException(e, nameof(MakeLine)); throw; }
         }
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         private IXObject ReadNodeName()
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");
@@ -437,7 +437,7 @@ namespace EzBankRec.FileReader.BAL
             catch (Exception e) { Logger.WriteLineException(e, nameof(ReadNodeName)); throw; }
         }
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         private string ReadValue()
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");

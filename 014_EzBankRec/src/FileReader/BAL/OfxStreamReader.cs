@@ -23,7 +23,7 @@ namespace EzBankRec.FileReader.BAL
 
         #endregion
 
-        [ExtendedDebug(debugEntry: true, debugExit: false)]
+        [ExtendedDebug(true, false)]
         public override StringBuilder CleanOutput(StringBuilder output)
         {
             Logger.WriteLine($"{Messages.LogStartMethod}, {System.Reflection.MethodBase.GetCurrentMethod().Name}, {System.Reflection.MethodBase.GetCurrentMethod().DeclaringType}");

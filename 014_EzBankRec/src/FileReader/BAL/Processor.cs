@@ -82,7 +82,7 @@ namespace EzBankRec.FileReader.BAL
 
 			try
 			{
-				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, invokeOpen: true, invokeChangeDatabase: false))
+				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, true, false))
 				{
 					using (var da = new DataManager(connClass, sqlConn))
 					{ 
@@ -107,7 +107,7 @@ namespace EzBankRec.FileReader.BAL
 
 			try
 			{
-				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, invokeOpen: true, invokeChangeDatabase: false))
+				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, true, false))
 				{
 					switch (calledByWindowType)
 					{
@@ -178,7 +178,7 @@ namespace EzBankRec.FileReader.BAL
 
 			try
 			{
-				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, invokeOpen: true, invokeChangeDatabase: false))
+				using (SqlConnection sqlConn = EvtaNex.Sql.SqlHelper.CreateSqlConnection(connClass, true, false))
 				{
 					// Window types other than these two always report no unprocessed data.
 					switch (calledByWindowTypes)

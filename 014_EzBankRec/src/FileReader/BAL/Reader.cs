@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using EvtaNex.Common;
+using Descriptor = EvtaNex.Common.Descriptor;
 using EvtaNex.Shared;
 
 namespace EzBankRec.FileReader.BAL

@@ -1,0 +1,11 @@
+namespace EzBankRec.Common.Descriptor
+{
+    /// <summary>
+    /// Column names of the applied rules grid.
+    /// </summary>
+    public enum DgvAppliedRulesColumnNames
+    {
+        SELECTED = 0,
+        RULEID
+    }
+}

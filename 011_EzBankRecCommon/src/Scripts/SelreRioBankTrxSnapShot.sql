@@ -1,0 +1,17 @@
+-- Creates dbo.SelreRioBankTrxSnapShot with the columns of the program's LINQ to SQL mapping (SelreRioBankTrxSnapShot).
+CREATE TABLE [dbo].[SelreRioBankTrxSnapShot] (
+    [ProcessID] UniqueIdentifier NOT NULL,
+    [SEQNUMBR] Int NOT NULL,
+    [CheckBookID] VarChar(30) NOT NULL,
+    [TransactionDate] DateTime NOT NULL,
+    [CheckNumber] VarChar(30) NOT NULL,
+    [Descripton] VarChar(500) NOT NULL,
+    [TransType] VarChar(15) NOT NULL,
+    [DebitAmount] Decimal(13,5) NOT NULL,
+    [CreditAmount] Decimal(13,5) NOT NULL,
+    [ProcessStatus] Int NOT NULL,
+    [Deleted] Bit NOT NULL,
+    [DEX_ROW_ID] Int NOT NULL IDENTITY,
+    CONSTRAINT [PK_SelreRioBankTrxSnapShot] PRIMARY KEY ([DEX_ROW_ID])
+);
+GRANT SELECT, INSERT, UPDATE, DELETE ON [dbo].[SelreRioBankTrxSnapShot] TO [EBRGRP]
