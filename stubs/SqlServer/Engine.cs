@@ -280,6 +280,9 @@ sealed partial class Engine : IDisposable
     string Resolve(string hint, List<Tok> t)
     {
         string col = hint[(hint.IndexOf(':') + 1)..];
+        // A derived table's column ("x.COL AS value", as LINQ to SQL writes MAX over a subquery) stands for COL.
+        for (int k = 1; t != null && k + 1 < t.Count; k++)
+            if (t[k].Is("AS") && t[k + 1].T.Eq(col) && t[k - 1].IsName && !t[k - 1].T.Eq(col)) { col = t[k - 1].T; break; }
         for (int i = 0; t != null && i + 1 < t.Count; i++)
         {
             if (!(t[i].Is("FROM") || t[i].Is("JOIN")) || !t[i + 1].IsName) continue;

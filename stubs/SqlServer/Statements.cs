@@ -284,7 +284,33 @@ sealed partial class Engine
         Dml(Concat(W("UPDATE"), mine, W("SET"), assigns, others.Count > 0 ? W("FROM") : null, others, conds.Count > 0 ? W("WHERE") : null, conds), rw);
     }
 
-    void Delete(List<Tok> t, Rewriter rw) => Dml(Concat(W("DELETE FROM"), t.Skip(t[1].Is("FROM") ? 2 : 1).ToList()), rw);
+    void Delete(List<Tok> t, Rewriter rw)
+    {
+        // DELETE alias FROM table alias [JOIN ...] [WHERE ...]: the rows of the named reference that the others match.
+        int from = t[1].Is("FROM") ? -1 : At(t, "FROM", 2);
+        if (from < 0) { Dml(Concat(W("DELETE FROM"), t.Skip(t[1].Is("FROM") ? 2 : 1).ToList()), rw); return; }
+        int where = At(t, "WHERE", from);
+        var refs = FromRefs(t.GetRange(from + 1, (where > 0 ? where : t.Count) - from - 1));
+        string tname = t[from - 1].T;
+        int me = Math.Max(0, refs.FindIndex(r => r.Alias.Eq(tname) || r.Table.Eq(tname)));
+        var cond = where > 0 ? t.GetRange(where + 1, t.Count - where - 1) : new List<Tok>();
+        var mine = refs[me].Ref.ToList();
+        if (mine.Count > 1 && !mine[^2].IsOp(".") && !mine[^2].Is("AS")) mine.Insert(mine.Count - 1, Tok.W("AS"));
+        if (refs.Count > 1)
+        {
+            var others = new List<Tok>(); var conds = new List<Tok>();
+            for (int i = 0; i < refs.Count; i++)
+            {
+                if (refs[i].On != null) { if (conds.Count > 0) conds.Add(Tok.W("AND")); conds.Add(Tok.O("(")); conds.AddRange(refs[i].On); conds.Add(Tok.O(")")); }
+                if (i == me) continue;
+                if (others.Count > 0) others.Add(Tok.O(","));
+                others.AddRange(refs[i].Ref);
+            }
+            if (cond.Count > 0) { if (conds.Count > 0) conds.Add(Tok.W("AND")); conds.Add(Tok.O("(")); conds.AddRange(cond); conds.Add(Tok.O(")")); }
+            cond = Concat(W("EXISTS (SELECT 1 FROM"), others, conds.Count > 0 ? W("WHERE") : null, conds, W(")"));
+        }
+        Dml(Concat(W("DELETE FROM"), mine, cond.Count > 0 ? W("WHERE") : null, cond), rw);
+    }
 
     static List<Tok> Concat(params List<Tok>[] parts) => parts.Where(p => p != null).SelectMany(p => p).ToList();
 

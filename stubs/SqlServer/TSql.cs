@@ -410,6 +410,13 @@ sealed class Rewriter
                     var a0 = args[0].Where(x => !x.Is("DISTINCT")).ToList();
                     if (a0.Count > 0 && a0[^1].IsName && (a0.Count == 1 || a0.Count == 3 && a0[1].IsOp(".")))
                         h[n] = (it[0].U is "SUM" or "AVG" ? "sum:" : "col:") + a0[^1].T;
+                    // An aggregate over CONVERT(type, x) or CAST(x AS type) has that type (LINQ to SQL writes MAX(CONVERT(...))).
+                    else if (a0.Count > 3 && a0[0].U is "CONVERT" or "CAST" && a0[1].IsOp("(") && TSql.Close(a0, 1) == a0.Count - 1)
+                    {
+                        var inner = TSql.SplitCommas(a0, 2, a0.Count - 1)[0];
+                        int a = inner.FindLastIndex(x => x.Is("AS"));
+                        h[n] = a0[0].U == "CONVERT" ? TSql.DeclType(inner) : TSql.DeclType(inner.GetRange(a + 1, inner.Count - a - 1));
+                    }
                     break;
             }
         }

@@ -481,7 +481,7 @@ namespace EvtaNex.Shared
         /// The sequence itself; when it is empty and throwException is set, a DataSetEmptyException
         /// naming table (or the item type).
         /// </summary>
-        public static IEnumerable<T> IsEmpty<T>(IEnumerable<T> source, bool throwException = true, string table = null)
+        public static IEnumerable<T> IsEmpty<T>(IEnumerable<T> source, bool throwException = false, string table = null)
         {
             var list = source?.ToList() ?? new List<T>();
             if (list.Count == 0 && throwException) throw new DataSetEmptyException(table ?? typeof(T).Name);
@@ -724,7 +724,7 @@ namespace EvtaNex.Shared
 
         public static string GetArgsParm(this string[] args, string parm) => Common.GetArgsParm(args, parm);
 
-        public static IEnumerable<T> IsEmpty<T>(this IEnumerable<T> source, bool throwException = true, string table = null) => Common.IsEmpty(source, throwException, table);
+        public static IEnumerable<T> IsEmpty<T>(this IEnumerable<T> source, bool throwException = false, string table = null) => Common.IsEmpty(source, throwException, table);
 
         public static IEnumerable<T> IsEmpty<T>(this IEnumerable<T> source, string table) => Common.IsEmpty(source, table);
 

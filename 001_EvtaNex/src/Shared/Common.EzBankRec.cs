@@ -86,11 +86,13 @@ namespace EvtaNex.Shared
             string.IsNullOrEmpty(tag) ? string.Empty : "</" + tag.TrimStart('<');
 
         /// <summary>
-        /// The date and time of an OFX date ("yyyyMMdd", optionally "HHmmss", fraction and zone, which are ignored).
+        /// The date and time of an OFX date ("yyyyMMdd", optionally "HHmmss", fraction and zone, which are ignored);
+        /// a plain date text (such as the "01/01/1900" callers pass for a missing date) is read as a date.
         /// </summary>
         public static DateTime OfxToDate(this string value)
         {
             var digits = new string((value ?? string.Empty).Trim().TakeWhile(char.IsDigit).ToArray());
+            if (digits.Length < 8) return DateTime.Parse(value, CultureInfo.InvariantCulture);
             var format = digits.Length >= 14 ? "yyyyMMddHHmmss" : "yyyyMMdd";
             return DateTime.ParseExact(digits.Substring(0, format.Length), format, CultureInfo.InvariantCulture);
         }

@@ -241,7 +241,8 @@ namespace EzBankRec.PAL {
 
         internal void clearErrorProviderObjects(Control parent) {
             // Only direct children are cleared; controls nested in containers keep their errors.
-            foreach (Control ctl in parent.Controls) {
+            // A snapshot of the children: Mono's ErrorProvider adds its icon to the parent's controls.
+            foreach (Control ctl in System.Linq.Enumerable.ToList(System.Linq.Enumerable.Cast<Control>(parent.Controls))) {
                 errorProvider1.SetError(ctl, string.Empty);
             }
         }

@@ -102,9 +102,11 @@ namespace EzBankRec.PAL
                 dgv.DataSource = _bankDataDataSouce;
 
                 // The initial order is by ID. It looks up dgvBankData, not dgv, so it expects the
-                // grid passed in to be dgvBankData.
-                dgv.Sort(dgvBankData.Columns[Descriptor.DgvBankDataColumnNames.ID.ToString()],
-                    ListSortDirection.Ascending);
+                // grid passed in to be dgvBankData. The columns come from Criteria.BankDataGridViewCells,
+                // which may hold no ID column; the rows are already in ID order then.
+                var idColumn = dgvBankData.Columns[Descriptor.DgvBankDataColumnNames.ID.ToString()];
+                if (idColumn != null)
+                    dgv.Sort(idColumn, ListSortDirection.Ascending);
                 // These handlers are added on every call. Calling this method more than once
                 // attaches them again, and each event then runs its handler more than once.
                 dgvBankData.CellFormatting += dgvBankData_CellFormatting;

@@ -459,9 +459,11 @@ namespace EzBankRec.PAL
                 // keeping the previous list's columns or state.
                 dgvBankData.DataSource = null;
                 dgvBankData.DataSource = _bankDataDataSouce;
-                // Sorting needs the NewString column to exist after binding; a missing column
-                // makes Columns[...] return null.
-                dgvBankData.Sort(dgvBankData.Columns[NewString.ToString()], ListSortDirection.Ascending);
+                // Sorted by the NewString column when the grid has one (its columns come from
+                // Criteria.BankDataGridViewCells).
+                var newStringColumn = dgvBankData.Columns[NewString.ToString()];
+                if (newStringColumn != null)
+                    dgvBankData.Sort(newStringColumn, ListSortDirection.Ascending);
 
                 dgvBankData.Refresh();
                 dgvBankData.Show();

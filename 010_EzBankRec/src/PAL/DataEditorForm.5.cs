@@ -207,8 +207,8 @@ namespace EzBankRec.PAL
                 }
 
                 //  Set the last visible column to fill the grid view
-                var lastColumn =
-                    dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                var lastColumn = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
                 // The last visible column fills the leftover width so the grid has no empty space
                 // at the right; this runs after visibility is set so hidden columns are skipped.
                 dgv.Columns[lastColumn.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;

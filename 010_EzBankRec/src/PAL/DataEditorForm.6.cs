@@ -162,6 +162,10 @@ namespace EzBankRec.PAL
                         trans.Complete();
                     }
 
+                    // Closed so it is opened afresh outside the finished transaction (Mono keeps an
+                    // open connection bound to it and refuses the next command).
+                    sqlConn.Close();
+
                     // Runs after the transaction is committed, so it reads the rows just written;
                     // rules already current are left out of the grid.
                     foreach (var id in DmControllers.EbrRulesApplieds.Get(connClass, sqlConn, Criteria.CheckbookID).Select(r => r.RuleID).Distinct())
@@ -269,7 +273,8 @@ namespace EzBankRec.PAL
 
                 // The last visible column fills the remaining width so the grid has no empty strip
                 // on the right.
-                var lastColumn = dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                var lastColumn = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
                 dgv.Columns[lastColumn.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             catch (Exception e)

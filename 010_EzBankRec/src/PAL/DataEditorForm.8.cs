@@ -266,7 +266,8 @@ namespace EzBankRec.PAL
 
                 // The last visible column fills the spare width. If no column is visible,
                 // GetLastColumn returns null and the next line throws.
-                DataGridViewColumn lastVisibleColumn = dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                DataGridViewColumn lastVisibleColumn = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
                 dgv.Columns[lastVisibleColumn.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             catch (Exception ex)
@@ -541,7 +542,7 @@ namespace EzBankRec.PAL
                 // Values are ordered numerically so the list order does not depend on the enum's
                 // declaration order. The display text is the enum name, and the value is its
                 // integer.
-                foreach (int trxType in Enum.GetValues(typeof(RulesTrxTypes)).Cast<int>().OrderBy(r => r))
+                foreach (int trxType in Enum.GetValues(typeof(RulesTrxTypes)).Cast<int>().Distinct().OrderBy(r => r)) // one item per value: ALL has other names too
                 {
                     var item = new DataContainer
                     {

@@ -222,7 +222,8 @@ namespace EzBankRec.PAL
 
                 // Makes the last visible column take up the remaining width. This requires at
                 // least one configured column to be visible.
-                var lastVisibleColumn = dgv.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
+                // The last visible column in display order, read off the columns (Mono's GetLastColumn finds none).
+                var lastVisibleColumn = dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).LastOrDefault();
                 dgv.Columns[lastVisibleColumn.Index].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
             catch (Exception excp)

@@ -205,7 +205,8 @@ namespace EzBankRec.PAL
     {
       // Only direct children of the form are cleared. Controls inside gpHiddenFields are not
       // visited.
-      foreach (Control link in Controls)
+      // A snapshot of the children: Mono's ErrorProvider adds its icon to the parent's controls.
+      foreach (Control link in Controls.Cast<Control>().ToList())
         this.errorProvider1.SetError(link, string.Empty);
     }
 
@@ -1647,7 +1648,7 @@ namespace EzBankRec.PAL
 
           // Items are sorted by numeric value, so index 0 is the lowest transaction type. Each is
           // shown by its enum name.
-          foreach (int e in Enum.GetValues(typeof(RulesTrxTypes)).Cast<int>().OrderBy(r => r))
+          foreach (int e in Enum.GetValues(typeof(RulesTrxTypes)).Cast<int>().Distinct().OrderBy(r => r)) // one item per value: ALL has other names too
           {
             DataContainer dataContainer = new DataContainer { ID = e.ToEnumValue<RulesTrxTypes, int>().ToString(), Value = e };
             this.ddlTransactionTypes.Items.Add(dataContainer);

@@ -16,8 +16,10 @@ namespace EzBankRec.PAL
 {
     /// <summary>
     /// Description filter setup (Setup › Description Filter Setup): a filter turns a bank description
-    /// into the text the editor works with. Each filter is a pre-processor source string with one
-    /// command that replaces the whole description with the result text.
+    /// into the text the editor works with. Each filter is a pre-processor source string with its
+    /// commands, as the editor's commander reads them: each command removes characters and puts one
+    /// character (DataEntryChar) in their place; the result text is also kept as a CommanderResult
+    /// string.
     /// </summary>
     public class PreProcessorForm : Form, ICallableForm
     {
@@ -93,7 +95,8 @@ namespace EzBankRec.PAL
         #region Methods
 
         /// <summary>
-        /// Reads every filter: the commands of sequence 1 and the pre-processor string each names.
+        /// Reads every filter: the commands of sequence 1, the pre-processor string each names, and
+        /// the result its commands give that string.
         /// </summary>
         internal void LoadFilters()
         {
@@ -109,10 +112,11 @@ namespace EzBankRec.PAL
                     {
                         PreProcessID = cmd.PreProcessID,
                         Filter = EbrSourceStringsMaster.Get(Criteria.ConnClass, sqlConn, SourceStringTypes.PreProcessor, cmd.SourceStringID).FirstOrDefault(),
-                        Result = cmd.DataEntryChar
                     })
                     .Where(r => r.Filter != null)
                     .ToList();
+                _filters.ForEach(r => r.Result = EbrCommandProcessorMain.Get(Criteria.ConnClass, sqlConn, r.Filter.Value, Criteria.CheckbookID, false, true, false)
+                    .Where(m => m.PreProcessorID == r.PreProcessID).Select(m => m.NewString).FirstOrDefault());
             }
 
             lstFilters.Items.Clear();
@@ -159,17 +163,22 @@ namespace EzBankRec.PAL
                     StringType = (byte)SourceStringTypes.CommanderResult
                 });
 
-                // One command: the characters 0..length of the description are replaced by the result.
-                EbrPreCommandsMaster.Write(Criteria.ConnClass, sqlConn, new SelreRioDataEditorCommandsMaster
+                // The first command removes the whole description and puts the result's first
+                // character in its place; each further command adds the next character.
+                var preProcessID = Guid.NewGuid();
+                for (int i = 0; i < Math.Max(result.Value.Length, 1); i++)
                 {
-                    PreProcessID = Guid.NewGuid(),
-                    SourceStringID = filter.ID,
-                    Sequence = 1,
-                    StartPosition = 0,
-                    EndPosition = filter.Value.Length,
-                    DestinationPosition = 0,
-                    DataEntryChar = result.Value
-                });
+                    EbrPreCommandsMaster.Write(Criteria.ConnClass, sqlConn, new SelreRioDataEditorCommandsMaster
+                    {
+                        PreProcessID = preProcessID,
+                        SourceStringID = filter.ID,
+                        Sequence = i + 1,
+                        StartPosition = i,
+                        EndPosition = i == 0 ? filter.Value.Length : i,
+                        DestinationPosition = i,
+                        DataEntryChar = result.Value.Length == 0 ? string.Empty : result.Value.Substring(i, 1)
+                    });
+                }
             }
 
             var args = new SourceStringChangedEventArgs { OldSourceString = filter, NewSourceString = result, Deleted = false };
@@ -196,6 +205,8 @@ namespace EzBankRec.PAL
             {
                 sqlConn.Open();
                 EbrPreCommandsMaster.Delete(Criteria.ConnClass, sqlConn, filter.PreProcessID);
+                // Descriptions already run through the filter must not keep its result.
+                EbrFilterCacheMaster.Delete(Criteria.ConnClass, sqlConn, filter.PreProcessID, FilterCacheTypes.preProcessID);
             }
 
             var args = new SourceStringChangedEventArgs { OldSourceString = filter.Filter, NewSourceString = new SourceString { Value = string.Empty }, Deleted = true };

@@ -111,7 +111,7 @@ namespace EzBankRec.DataModel.Models
 
             DescriptionTypeSetupGridViewCells.Add(new DataGridCellProperties()
             {
-                Column = DescriptionTypeSqlFieldTypes.DescriptionType,
+                Column = DescriptionTypeSqlFieldTypes.DescrTypeCode,
                 CellType = typeof(string),
                 FieldFormat = string.Empty,
                 Alignment = DataGridViewContentAlignment.MiddleLeft,
@@ -124,7 +124,7 @@ namespace EzBankRec.DataModel.Models
             });
             DescriptionTypeSetupGridViewCells.Add(new DataGridCellProperties()
             {
-                Column = DescriptionTypeSqlFieldTypes.Rule,
+                Column = DescriptionTypeSqlFieldTypes.Description,
                 CellType = typeof(string),
                 FieldFormat = string.Empty,
                 Alignment = DataGridViewContentAlignment.MiddleLeft,
@@ -140,7 +140,7 @@ namespace EzBankRec.DataModel.Models
             // column are therefore expected to be of that enum type.
             DescriptionTypeSetupGridViewCells.Add(new DataGridCellProperties()
             {
-                Column = DescriptionTypeSqlFieldTypes.RuleType,
+                Column = DescriptionTypeSqlFieldTypes.TransactionType,
                 CellType = typeof(RulesTrxTypes),
                 FieldFormat = string.Empty,
                 Alignment = DataGridViewContentAlignment.MiddleLeft,

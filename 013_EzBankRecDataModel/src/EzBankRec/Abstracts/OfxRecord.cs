@@ -208,17 +208,17 @@ namespace EzBankRec.Abstracts
 
 		// Note that the currentValue passed to GetOfxMappingsResult needs to be a string representation
 		//	of the current value.
-		decimal transactionAmount = !ofxStmtTran.IsNull(TagsOfxTRNAMT) ? GetOfxMappingsResult(FieldTrxAmount,
+		decimal transactionAmount = !ofxStmtTran.IsNull(TagsOfxTRNAMT, TagTypes.Element) ? GetOfxMappingsResult(FieldTrxAmount,
 		  ofxStmtTran.Element(TagsOfxTRNAMT).Value, ofxStmtTran, ofxMappings).ToDecimal() : GetOfxMappingsResult(FieldTrxAmount, 
 		    "0", ofxStmtTran, ofxMappings).ToDecimal();
 
 		// When DTPOSTED is absent, "01/01/1900" is passed in as the raw value, and a configured
 		// mapping can still replace it.
-		string dateString = !ofxStmtTran.IsNull(TagsOfxDTPOSTED) ? GetOfxMappingsResult(FieldTransactionDate,
+		string dateString = !ofxStmtTran.IsNull(TagsOfxDTPOSTED, TagTypes.Element) ? GetOfxMappingsResult(FieldTransactionDate,
 		  ofxStmtTran.Element(TagsOfxDTPOSTED).Value, ofxStmtTran, ofxMappings).Trim() : GetOfxMappingsResult(FieldTransactionDate,
 		    "01/01/1900", ofxStmtTran, ofxMappings).Trim();
 
-		string trxTypeString = !ofxStmtTran.IsNull(TagsOfxTRNTYPE) ? GetOfxMappingsResult(FieldTransType,
+		string trxTypeString = !ofxStmtTran.IsNull(TagsOfxTRNTYPE, TagTypes.Element) ? GetOfxMappingsResult(FieldTransType,
 		  ofxStmtTran.Element(TagsOfxTRNTYPE).Value, ofxStmtTran, ofxMappings).Trim() : GetOfxMappingsResult(FieldTransType,
 		    string.Empty, ofxStmtTran, ofxMappings).Trim();
 
@@ -226,14 +226,14 @@ namespace EzBankRec.Abstracts
 		Processid = processID;
         CheckBookID = checkBookID.ToUpper().Trim();
 				// Mapped values
-				CheckNumber = !ofxStmtTran.IsNull(TagsOfxCHECKNUM) ? GetOfxMappingsResult(FieldCheckNumber, 
+				CheckNumber = !ofxStmtTran.IsNull(TagsOfxCHECKNUM, TagTypes.Element) ? GetOfxMappingsResult(FieldCheckNumber, 
 		  ofxStmtTran.Element(TagsOfxCHECKNUM).Value, ofxStmtTran, ofxMappings).Trim() : GetOfxMappingsResult(FieldCheckNumber, 
 		    string.Empty, ofxStmtTran, ofxMappings).Trim();
         // Same sign split as the value-based constructor, so both construction paths put a given
         // amount on the same side.
         DebitAmount = transactionAmount > 0 ? Math.Abs(transactionAmount) : 0;
         CreditAmount = transactionAmount <= 0 ? Math.Abs(transactionAmount) : 0;
-        Description = !ofxStmtTran.IsNull(TagsOfxNAME) ? GetOfxMappingsResult(FieldDescription, 
+        Description = !ofxStmtTran.IsNull(TagsOfxNAME, TagTypes.Element) ? GetOfxMappingsResult(FieldDescription, 
 		  ofxStmtTran.Element(TagsOfxNAME).Value, ofxStmtTran, ofxMappings) : GetOfxMappingsResult(FieldDescription, 
 		    string.Empty, ofxStmtTran, ofxMappings);
         Filename = fileName.Trim();
@@ -273,7 +273,7 @@ namespace EzBankRec.Abstracts
 				short sp = -1;
 				short ep = -1;
 
-				if (!ofxStmtTran.IsNull(fieldName.FieldName))
+				if (!ofxStmtTran.IsNull(fieldName.FieldName, TagTypes.Element))
 				{
 					var xEle = ofxStmtTran.Element(fieldName.FieldName);
 					var valueString = xEle.Value.Trim();

@@ -89,7 +89,8 @@ namespace EzBankRec.FileReader.BAL
             // check default delimiter.  if it fails - loop through other delimiters
             if (!CheckFormat(this.FormtterCriteriaList, defaultDelimiter))
             {
-                foreach (CL.ImportFileTypes delimiter in Enum.GetValues(typeof(CL.ImportFileTypes)))
+                // Txt and Csv are other names of Text and CSV, so each delimiter is tried once.
+                foreach (CL.ImportFileTypes delimiter in Enum.GetValues(typeof(CL.ImportFileTypes)).Cast<CL.ImportFileTypes>().Distinct())
                 {
                     if (delimiter == defaultDelimiter)
                     {

@@ -1,0 +1,180 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+
+using EvtaNex;
+using EvtaNex.Authentication;
+using EvtaNex.Sql;
+using EzBankRec.BAL;
+using EzBankRec.Common.Descriptor;
+using EzBankRec.DataModel.Controllers;
+using EzBankRec.DataModel.DAL;
+using EzBankRec.DataModel.Models;
+using EzBankRec.FileReader;
+using EzBankRec.FileReader.BAL;
+using EzBankRec.FileReader.Configuration;
+using EzBankRec.PAL;
+using Tests.Common;
+using Xunit;
+
+namespace Tests.EzBankRec
+{
+    /// <summary>
+    /// The accounting system's rows a run of the bank-file formatter needs (company, checkbook,
+    /// account format, accounts), and the program's own tables made by its table checkers.
+    /// Also used by the README's start (through Mono's csharp shell).
+    /// </summary>
+    public static class GpRows
+    {
+        public const string Company = "TWO05", System = "DYN15", Checkbook = "UPTOWN TRUST";
+
+        public static Connection Connection(string server) => new Connection
+        {
+            Server = server, Database = Company, SysDatabase = System, User = "sa",
+            Password = Security.ConvertToSecureString("<password>")
+        };
+
+        public static void Seed(string server)
+        {
+            void Run(string db, string sql, params object[] args)
+            {
+                using (var conn = new SqlConnection($"Data Source={server};Initial Catalog={db};User ID=sa;Password=sa;"))
+                using (var cmd = new SqlCommand(sql, conn))
+                {
+                    for (int i = 0; i + 1 < args.Length; i += 2) cmd.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                }
+            }
+
+            Run(System, "INSERT INTO SY01500 (INTERID, CMPANYID, CMPNYNAM, NOTEINDX) VALUES (@db, 1, @name, 100)", "@db", Company, "@name", "Fabrikam Two");
+            Run(System, "INSERT INTO SY00300 (ACSEGSEP) VALUES ('-')");
+            foreach (var (n, name, len) in new[] { (1, "Main", 3), (2, "Account", 4), (3, "Division", 2) })
+                Run(Company, "INSERT INTO SY00302 (SGMTNUMB, SGMTNAME, LOFSGMNT) VALUES (@n, @name, @len)", "@n", n, "@name", name, "@len", len);
+            foreach (var id in new[] { Checkbook, "REFRESH BANK", "DELETE BANK", "PUBLISH BANK" })
+                Run(Company, "INSERT INTO CM00100 (CHEKBKID, DSCRIPTN, CURNCYID, ACTINDX) VALUES (@id, @id, 'Z-US$', 1)", "@id", id);
+            foreach (var (index, number, description) in new[] { (1, "000-1100-00", "Cash"), (2, "000-6150-00", "Bank Charges") })
+            {
+                Run(Company, "INSERT INTO GL00100 (ACTINDX, ACTNUMBR_1, ACTNUMBR_2, ACTNUMBR_3, ACTDESCR, ACTIVE) VALUES (@i, @a, @b, @c, @d, 1)",
+                    "@i", index, "@a", number.Substring(0, 3), "@b", number.Substring(4, 4), "@c", number.Substring(9, 2), "@d", description);
+                Run(Company, "INSERT INTO GL00105 (ACTINDX, ACTNUMST) VALUES (@i, @n)", "@i", index, "@n", number);
+            }
+
+            var connClass = Connection(server);
+            using (var sqlConn = connClass.CreateSqlConnection(false, false))
+            {
+                new TableCheckerBankReconciliation(Company, System).CreateTables(connClass, sqlConn, true);
+                new TableCheckerDataEditor(Company, System).CreateTables(connClass, sqlConn, true);
+            }
+        }
+
+        private static readonly Lazy<string> seeded = new Lazy<string>(() => { Seed(SqlStandIn.Server); return SqlStandIn.Server; });
+
+        /// <summary>The stand-in's server name, seeded once per test run.</summary>
+        public static string Server => seeded.Value;
+
+        public static string File(params string[] path) => Path.Combine(new[] { Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..")) }.Concat(path).ToArray());
+
+        public static FileFormatterConfigData Config()
+        {
+            using (var cp = new ConfigProcessorFileFormatter(Messages.ConfigEzBankFileFormatterFileName, Messages.ConfigEzBankFileFormatterClient, Messages.ConfigEzBankFileFormatterVersion, true))
+            {
+                cp.Load(File("010_EzBankRec", "Data", Messages.ConfigEzBankFileFormatterFileName));
+                return (FileFormatterConfigData)cp.Read();
+            }
+        }
+
+        public static string Sample(string name) => File("tests", "EzBankRec", "Data", name);
+
+        /// <summary>Imports sample.csv into the checkbook as the editor's ImportFile does; returns the run's process ID.</summary>
+        public static Guid ImportCsv(Criteria criteria)
+        {
+            using (var writer = new TextFormatter(criteria.ConnClass, criteria.CheckbookID) { FileFormat = FormatHelper.FormatHandler(Config(), Sample("sample.csv")) })
+                writer.Process(Sample("sample.csv"), CalledByWindowTypes.ICalledByForm);
+            using (var sqlConn = criteria.ConnClass.CreateSqlConnection(false, false))
+                return EbrBankTransactionsWork.Get(criteria.ConnClass, sqlConn, criteria.CheckbookID).First().ProcessID;
+        }
+
+        /// <summary>The editor over the checkbook, with its recon reserved as Program.Main does.</summary>
+        public static DataEditorForm Editor(string checkbook)
+        {
+            var criteria = new Criteria { CheckbookID = checkbook, ConnClass = Connection(Server) };
+            using (var dm = new DataManager(criteria.ConnClass))
+                criteria.ReconClass = dm.ReserveRecon(criteria.CheckbookID, DateTime.Today);
+            return new DataEditorForm(criteria, new TransactionEntry());
+        }
+    }
+
+    public class EzBankRecTests
+    {
+        [Fact]
+        public void Start_ReservesTheReconTheEditorNeeds()
+        {
+            var criteria = new Criteria { CheckbookID = GpRows.Checkbook, ConnClass = GpRows.Connection(GpRows.Server) };
+            // Without a reserved recon the editor refuses to open.
+            Assert.Throws<ArgumentNullException>(() => new DataEditorForm(criteria, new TransactionEntry()));
+
+            using (var dm = new DataManager(criteria.ConnClass))
+                criteria.ReconClass = dm.ReserveRecon(criteria.CheckbookID, DateTime.Today);
+
+            Assert.True(criteria.ReconClass.ReconNumber > 0);
+            using (var form = new DataEditorForm(criteria, new TransactionEntry()))
+                Assert.Same(criteria, form.Criteria);
+        }
+
+        [Fact]
+        public void Import_DetectsTheFormatAndWritesTheRows()
+        {
+            var config = GpRows.Config();
+            var ofx = FormatHelper.FormatHandler(config, GpRows.Sample("sample.ofx"));
+            var csv = FormatHelper.FormatHandler(config, GpRows.Sample("sample.csv"));
+            Assert.Equal(ImportFileTypes.OFX, ofx.FileType);
+            Assert.Equal(ImportFileTypes.CSV, csv.FileType);
+            // A file no format matches is refused.
+            Assert.ThrowsAny<Exception>(() => FormatHelper.FormatHandler(config, GpRows.Sample("unknown.txt")));
+
+            var connClass = GpRows.Connection(GpRows.Server);
+            var records = OfxController.OfxReader(ofx, GpRows.Sample("sample.ofx"));
+            Assert.Equal(2, OfxController.OFXDepWriter(connClass, ofx, GpRows.Sample("sample.ofx"), GpRows.Checkbook, records));
+            using (var writer = new TextFormatter(connClass, GpRows.Checkbook) { FileFormat = csv })
+                Assert.Equal(2, writer.Process(GpRows.Sample("sample.csv"), CalledByWindowTypes.ICalledByForm));
+
+            using (var sqlConn = connClass.CreateSqlConnection(false, false))
+            {
+                var rows = EbrBankTransactionsWork.Get(connClass, sqlConn, GpRows.Checkbook).ToList();
+                Assert.Contains(rows, r => r.Descripton.Contains("ACH DEPOSIT ACME CORP") && r.FileName.EndsWith("sample.ofx"));
+                Assert.Contains(rows, r => r.Descripton.Contains("CHECK 1001 OFFICE SUPPLY") && r.FileName.EndsWith("sample.csv"));
+            }
+        }
+
+        [Fact]
+        public void DeleteProcessRun_RemovesTheRunsRows()
+        {
+            using (var form = GpRows.Editor("DELETE BANK"))
+            {
+                var processID = GpRows.ImportCsv(form.Criteria);
+                // What the editor's RemoveProcessRun does before it refreshes.
+                ReconciliationHandler.RemoveRelatedData(form.Criteria.ConnClass, processID);
+                using (var sqlConn = form.Criteria.ConnClass.CreateSqlConnection(false, false))
+                    Assert.Empty(EbrBankTransactionsWork.Get(form.Criteria.ConnClass, sqlConn, form.Criteria.CheckbookID));
+            }
+        }
+
+        [Fact]
+        public void Publish_MovesTheBankRowsToTheImportsWorkTable()
+        {
+            using (var form = GpRows.Editor("PUBLISH BANK"))
+            {
+                GpRows.ImportCsv(form.Criteria);
+                form.GetType().GetMethod("PublishData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, null);
+                using (var sqlConn = form.Criteria.ConnClass.CreateSqlConnection(false, false))
+                {
+                    var rows = BankRecTrxImportsWork.Get(form.Criteria.ConnClass, sqlConn, form.Criteria.CheckbookID).ToList();
+                    Assert.Equal(2, rows.Count);
+                    Assert.Contains(rows, r => r.DSCRIPTN.Trim() == "CHECK 1001 OFFICE SUPPLY" && r.TRXAMNT == 250m);
+                }
+            }
+        }
+    }
+}
