@@ -280,7 +280,7 @@ namespace EzBankRec.PAL
 
 			// The check number display is cut to the FieldLength stored in the column's Tag. For
 			// example, with FieldLength 8, "1234567890" shows as "12345678".
-			if (senderGrid.Columns[DgvPreviewDataColumnNames.CHECKNUMBE.ToString()].Index == e.ColumnIndex)
+			if (senderGrid.Columns[DgvPreviewDataColumnNames.CHECKNUMBE.ToString()]?.Index == e.ColumnIndex) // Criteria builds the preview grid without this column
 			{
 				if ((!(string.IsNullOrEmpty(e.Value.ToString()))))
 				{
