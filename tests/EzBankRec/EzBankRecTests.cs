@@ -52,7 +52,7 @@ namespace Tests.EzBankRec
             Run(System, "INSERT INTO SY00300 (ACSEGSEP) VALUES ('-')");
             foreach (var (n, name, len) in new[] { (1, "Main", 3), (2, "Account", 4), (3, "Division", 2) })
                 Run(Company, "INSERT INTO SY00302 (SGMTNUMB, SGMTNAME, LOFSGMNT) VALUES (@n, @name, @len)", "@n", n, "@name", name, "@len", len);
-            foreach (var id in new[] { Checkbook, "REFRESH BANK", "DELETE BANK", "PUBLISH BANK" })
+            foreach (var id in new[] { Checkbook, "REFRESH BANK", "DELETE BANK", "PUBLISH BANK", "RULES BANK", "PREVIEW BANK", "LOOKUP BANK" })
                 Run(Company, "INSERT INTO CM00100 (CHEKBKID, DSCRIPTN, CURNCYID, ACTINDX) VALUES (@id, @id, 'Z-US$', 1)", "@id", id);
             foreach (var (index, number, description) in new[] { (1, "000-1100-00", "Cash"), (2, "000-6150-00", "Bank Charges") })
             {
@@ -145,6 +145,21 @@ namespace Tests.EzBankRec
                 var rows = EbrBankTransactionsWork.Get(connClass, sqlConn, GpRows.Checkbook).ToList();
                 Assert.Contains(rows, r => r.Descripton.Contains("ACH DEPOSIT ACME CORP") && r.FileName.EndsWith("sample.ofx"));
                 Assert.Contains(rows, r => r.Descripton.Contains("CHECK 1001 OFFICE SUPPLY") && r.FileName.EndsWith("sample.csv"));
+            }
+        }
+
+        [Fact]
+        public void Refresh_LoadsTheImportedRowsIntoTheBankGrid()
+        {
+            using (var form = GpRows.Editor("REFRESH BANK"))
+            {
+                GpRows.ImportCsv(form.Criteria);
+                form.Show(); // Load reads the grids' sources, Shown lays the grids out
+                var refresh = form.RefreshAllAsync();
+                while (!refresh.IsCompleted) System.Windows.Forms.Application.DoEvents();
+                refresh.Wait();
+                var grid = (System.Windows.Forms.DataGridView)form.Controls.Find("dgvBankData", true).Single();
+                Assert.Equal(new[] { "ACH DEPOSIT ACME CORP", "CHECK 1001 OFFICE SUPPLY" }, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => r.Cells["BankDescription"].FormattedValue));
             }
         }
 

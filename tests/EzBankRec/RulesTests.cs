@@ -10,6 +10,7 @@ using EzBankRec.Common.Descriptor;
 using EzBankRec.DataModel.Controllers;
 using EzBankRec.DataModel.Models;
 using EzBankRec.PAL;
+using Tests.Common;
 using Xunit;
 
 namespace Tests.EzBankRec
@@ -114,6 +115,112 @@ namespace Tests.EzBankRec
                 form.displayExistingRecord("BANKFEE", trxType);
                 Answering(DialogResult.Yes, () => Click(form, "pbDelete_Click"));
                 Assert.False(Exists());
+            }
+        }
+
+        /// <summary>The editor over a checkbook with sample.csv imported, shown and refreshed as the user sees it.</summary>
+        static DataEditorForm ShownEditor(string checkbook)
+        {
+            var form = GpRows.Editor(checkbook);
+            GpRows.ImportCsv(form.Criteria);
+            form.Show();
+            var refresh = form.RefreshAllAsync();
+            while (!refresh.IsCompleted) Application.DoEvents();
+            refresh.Wait();
+            return form;
+        }
+
+        static BankDataGridViewRecord Row(DataGridView grid, int i) => (BankDataGridViewRecord)grid.Rows[i].DataBoundItem;
+
+        static int Count(string table, string checkbook)
+        {
+            using (var conn = new SqlConnection(SqlStandIn.ConnectionString(GpRows.Company)))
+            using (var cmd = new SqlCommand($"SELECT COUNT(*) FROM {table} WHERE CheckBookID = @c", conn))
+            {
+                cmd.Parameters.AddWithValue("@c", checkbook);
+                conn.Open();
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void Rules_AppliedToABankStringClearedAndDeleted()
+        {
+            var criteria = NewCriteria();
+            criteria.InitDescriptionTypeGridViewCells();
+            using (var setup = new DescriptionTypeSetupForm(criteria, null, "###-####-##"))
+            {
+                F<TextBox>(setup, "txtDescription").Text = "Office";
+                F<TextBox>(setup, "txtContolField").Text = "OFFICE";
+                Assert.True(setup.saveRecord());
+            }
+            using (var form = ShownEditor("RULES BANK"))
+            {
+                var grid = F<DataGridView>(form, "dgvBankData");
+                // The bank grid shows the imported strings.
+                Assert.Equal("CHECK 1001 OFFICE SUPPLY", grid.Rows[1].Cells["BankDescription"].FormattedValue);
+                void DoubleClick() { grid.CurrentCell = grid.Rows[1].Cells["BankDescription"]; Click(form, "dgvBankData_DoubleClick"); }
+
+                // Double-click the check line, choose the description type and the line's type, apply.
+                DoubleClick();
+                Assert.Equal("CHECK 1001 OFFICE SUPPLY", form.OrigStringField.Text);
+                form.DDLDescriptionTypesField.SelectedItem = form.DDLDescriptionTypesField.Items.Cast<object>().Single(i => i.ToString().StartsWith("OFFICE"));
+                form.DDLTransactionTypesField.SelectedItem = form.DDLTransactionTypesField.Items.Cast<DataContainer>().Single(d => d.ID == "CHK");
+                Click(form, "pbApplyRule_Click");
+                Assert.Equal(1, Count("SelreRioRulesMaster", "RULES BANK"));
+                Assert.Equal(1, Count("SelreRioRulesApplied", "RULES BANK"));
+                Assert.Equal("Office", Row(grid, 1).NewString.Value);
+                Assert.NotEqual(Guid.Empty, Row(grid, 1).RuleID);
+                Assert.Equal(Guid.Empty, Row(grid, 0).RuleID);
+
+                // The rule shows again on a double-click; Clear empties the panel.
+                DoubleClick();
+                Assert.Equal("Office", form.NewStringField.Text);
+                Click(form, "pbClearRule_Click");
+                Assert.Equal("", form.OrigStringField.Text + form.NewStringField.Text);
+
+                // Delete takes the rule off the line and out of the tables.
+                DoubleClick();
+                Click(form, "pbDeleteRule_Click");
+                Assert.Equal(0, Count("SelreRioRulesMaster", "RULES BANK") + Count("SelreRioRulesApplied", "RULES BANK") + Count("SelreRioSnapShotRules", "RULES BANK"));
+                Assert.Equal(Guid.Empty, Row(grid, 1).RuleID);
+                Assert.Equal("CHECK 1001 OFFICE SUPPLY", Row(grid, 1).NewString.Value);
+            }
+        }
+
+        [Fact]
+        public void AccountLookup_ListsTheGlAccountsAndReturnsTheChosenOne()
+        {
+            using (var form = ShownEditor("LOOKUP BANK"))
+            {
+                var grid = F<DataGridView>(form, "dgvBankData");
+                grid.CurrentCell = grid.Rows[0].Cells["BankDescription"];
+                Click(form, "dgvBankData_DoubleClick");
+                Assert.Equal("", Answering(DialogResult.OK, () => Click(form, "pbLookupAccount_Click")));
+                var lookup = Application.OpenForms.OfType<AccountLookupForm>().Single();
+                var accounts = (DataGridView)lookup.Controls.Find("dataGridView1", true).Single();
+                Assert.Equal(new[] { "000-1100-00", "000-6150-00" }, accounts.Rows.Cast<DataGridViewRow>().Select(r => ((string)r.Cells["ACTNUMST"].Value).Trim()).OrderBy(n => n));
+
+                accounts.CurrentCell = accounts.Rows.Cast<DataGridViewRow>().Single(r => ((string)r.Cells["ACTNUMST"].Value).Trim() == "000-6150-00").Cells["ACTNUMST"];
+                ((Button)lookup.Controls.Find("pbSelect", true).Single()).PerformClick();
+                Assert.Equal("000-6150-00", form.GPAccountNumberField.Text.Trim());
+                Assert.Equal("Bank Charges", F<TextBox>(form, "txtAccountDescription").Text);
+                Assert.Equal(2, form.CurrentAccountNumber.AccountIndex);
+            }
+        }
+
+        [Fact]
+        public void Preview_DeletesTheSelectedRow()
+        {
+            using (var form = ShownEditor("PREVIEW BANK"))
+            {
+                var preview = F<DataGridView>(form, "dgvPreviewData");
+                Assert.Equal(2, preview.Rows.Count);
+                preview.ClearSelection();
+                preview.Rows.Cast<DataGridViewRow>().Single(r => ((PreviewDataGridViewRecord)r.DataBoundItem).Description.StartsWith("ACH")).Selected = true;
+                Click(form, "MnuDelete_Click");
+                Assert.Equal("CHECK 1001 OFFICE SUPPLY", ((PreviewDataGridViewRecord)preview.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Description.Trim());
+                Assert.Equal(1, Count("SelreRioBankTransactions", "PREVIEW BANK"));
             }
         }
     }

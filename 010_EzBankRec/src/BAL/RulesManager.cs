@@ -131,13 +131,15 @@ namespace EzBankRec.BAL
                 CopyFromForm();
                 SaveRuleMaster();
 
+                // IsHistorical queries the database on every read through its own connection; it is
+                // read before the scope, whose work stays on one connection (Mono's pool does not
+                // hand a closed connection's transaction on to the next one).
+                bool isHistorical = IsHistorical;
                 using (SqlConnection sqlConn = Sql.SqlHelper.CreateSqlConnection(_connClass))
                 {
                     using (TransactionScope scope = Sql.SqlHelper.BuildTransactionScope(_connClass))
                     {
-                        // IsHistorical queries the database on every read. It opens its own
-                        // connection while this scope is active.
-                        if (!IsHistorical)
+                        if (!isHistorical)
                         {
                             Frm.UpdateCurrentRulesLine(sqlConn, _currentRule);
                         }

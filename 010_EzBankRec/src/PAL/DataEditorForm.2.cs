@@ -41,7 +41,7 @@ namespace EzBankRec.PAL
             // Configured columns are added in ColumnPosition order. Only the status column uses
             // the text-and-image cell, which CellFormatting relies on when it sets the icon.
             foreach (var column in Criteria.BankDataGridViewCells.OrderBy(r => r.ColumnPosition))
-                if (column.Column.Equals(Descriptor.DgvBankDataColumnNames.DESCRTYPESTATUS))
+                if (column.Column.Equals(Descriptor.DgvBankDataColumnNames.GridViewFlagType))
                     dgv.Columns.Add(new DataGridViewTextAndImageColumn
                     {
                         CellTemplate = new DataGridViewTextAndImageCell(),
@@ -279,7 +279,7 @@ namespace EzBankRec.PAL
                 var dgv = sender as DataGridView;
                 // Looked up by name rather than by position, so it stays right when the user
                 // reorders columns, which AllowUserToOrderColumns permits.
-                var indx = dgv.Columns[Descriptor.DgvBankDataColumnNames.DESCRTYPESTATUS.ToString()].Index;
+                var indx = dgv.Columns[Descriptor.DgvBankDataColumnNames.GridViewFlagType.ToString()].Index;
 
                 if (e.Value is ISourceString)
                 {
@@ -377,21 +377,13 @@ namespace EzBankRec.PAL
                     // a new rule from this row when no rule is found.
                     _currentSourceGridRow = dgv.CurrentRow;
 
-                    var originalString = dgv.CurrentRow.Cells[Descriptor.DgvBankDataColumnNames.ORIGINALSTRING
-                        .ToString()].Value.ToSourceString();
-                    var newString = dgv.CurrentRow.Cells[Descriptor.DgvBankDataColumnNames.NEWSTRING
-                        .ToString()].Value.ToSourceString();
-                    // The rule ID cell is parsed from its text form, so an empty or missing rule
-                    // gives a default Guid, which means no rule exists.
-                    var ruleID = EvtaNex.Shared.Common.ToGuid(
-                        _currentSourceGridRow.Cells[Descriptor.DgvBankDataColumnNames.RULEID.ToString()].Value
-                            .ToString());
-
-                    _currentSourceGridRow.Cells[Descriptor.DgvBankDataColumnNames.DESCRTYPECODE.ToString()].Value
-                        .ToString();
-                    EvtaNex.Shared.Common.ToEnumValue<Descriptor.RulesTrxTypes, Object>(
-                        _currentSourceGridRow.Cells[Descriptor.DgvBankDataColumnNames.TRANSACTIONTYPE.ToString()]
-                            .Value);
+                    // The strings and rule are read from the row's bound record: the grid's columns
+                    // (Criteria.BankDataGridViewCells) show them under other names.
+                    var record = (BankDataGridViewRecord)dgv.CurrentRow.DataBoundItem;
+                    var originalString = record.OriginalString;
+                    var newString = record.NewString;
+                    // A row without a rule holds the default Guid.
+                    var ruleID = record.RuleID;
 
                     DoubleClickBankDataAction(originalString, newString, ruleID);
                 }

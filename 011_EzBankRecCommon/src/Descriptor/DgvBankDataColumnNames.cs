@@ -17,7 +17,6 @@ namespace EzBankRec.Common.Descriptor
         Compare,
         CreditAmount,
         DESCRTYPECODE,
-        DESCRTYPESTATUS,
         DEX_Row_ID,
         DebitAmount,
         DescrTypeCode,

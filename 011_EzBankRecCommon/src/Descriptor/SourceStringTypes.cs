@@ -17,20 +17,22 @@ namespace EzBankRec.Common.Descriptor
         ORIGINAL_SOURCE_STRING,
         CLEAN_REDACTED,
         Source,
-        New,
-        Regular,
-        Rules,
         Description,
-        Adjustment,
-        Bankrec,
         MatchText,
-        CommanderResult,
+        // The filter scripts (Scripts/two_ProcessorCommanderMain.sql) name it by its number.
+        CommanderResult = 14,
         SelreRioPostProcessor,
         Generated,
         Columnized,
         CheckBookSourceString,
         GeneralSourceString,
-        Note,
-        TransactionFilter
+        TransactionFilter,
+        // The rules' own strings, saved and read under these names, are the processor strings.
+        Adjustment = Processor,
+        Bankrec = Processor,
+        Note = Processor,
+        Rules = Processor,
+        New = Processor,
+        Regular = Processor
     }
 }

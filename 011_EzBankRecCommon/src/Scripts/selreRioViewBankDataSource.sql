@@ -1,6 +1,7 @@
 -- Creates dbo.selreRioViewBankDataSource: the bank lines as the editor's bank grid reads them
 -- (selreRioViewBankTransactions with the rule's description type). FilteredString is 0: no import writes a
 -- cleaned string on the line, so the editor runs the description filters (commander) itself.
+-- PostProcessorStringID is the string after the rules: the rule's new string, else the line's own.
 CREATE VIEW [dbo].[selreRioViewBankDataSource] AS
 SELECT v.ProcessID, CAST(v.NativeStringID AS uniqueidentifier) AS SourceStringID, v.CheckBookID,
        CAST(ISNULL(rm.DescrTypeCode, '') AS varchar(30)) AS DescrTypeCode,
@@ -10,7 +11,7 @@ SELECT v.ProcessID, CAST(v.NativeStringID AS uniqueidentifier) AS SourceStringID
        CAST(v.RuleStringID AS uniqueidentifier) AS RuleStringID,
        CAST(v.RuleID AS uniqueidentifier) AS RuleID,
        CAST(v.PostProcessorString AS varchar(500)) AS PostProcessorString,
-       CAST(v.PostProcessorStringID AS uniqueidentifier) AS PostProcessorStringID,
+       CAST(ISNULL(rm.NewStringID, v.PostProcessorStringID) AS uniqueidentifier) AS PostProcessorStringID,
        v.ProcessStatus
 FROM [dbo].[selreRioViewBankTransactions] v
 LEFT JOIN [dbo].[SelreRioRulesMaster] rm ON rm.ID = v.RuleID;

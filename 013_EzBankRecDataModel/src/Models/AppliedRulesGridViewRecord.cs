@@ -20,6 +20,11 @@ namespace EzBankRec.DataModel.Models
         public RulesTrxTypes TransactionType { get; set; }
         public int DEX_ROW_ID { get; set; }
 
+        // The rules grids' columns (Criteria's rules grid cells) bind to these names.
+        public SourceString Rule => OriginalString;
+        public SourceString DisplayName => NewString;
+        public RulesTrxTypes RuleTrxType => TransactionType;
+
         public override string ToString() => EvtaNex.Shared.Common.PropertiesToString(this);
     }
 }

@@ -23,6 +23,12 @@ namespace EzBankRec.DataModel.Models
         public bool SwapValues { get; set; }
         public int DEX_ROW_ID { get; set; }
 
+        // The bank grid's columns (Criteria.InitBankDataGridViewCells) bind to these names.
+        public GridViewFlagTypes GridViewFlagType => FlagType;
+        public SourceString BankDescription => OriginalString;
+        public SourceString DisplayName => NewString;
+        public RulesTrxTypes RuleTrxType => TransactionType;
+
         public override string ToString() => EvtaNex.Shared.Common.PropertiesToString(this);
     }
 }

@@ -46,6 +46,11 @@ namespace EzBankRec.DataModel.Models
         public Guid RuleID { get; set; }
         public bool Selected { get; set; }
 
+        // The preview grid's columns (Criteria.InitPreviewDataGridViewCells) bind to these names.
+        public DateTime YearTrxDate => TransactionDate;
+        public string BankDescription => Description;
+        public string GPDocumentNbr => CheckNumber;
+
         #endregion
 
 
