@@ -80,9 +80,9 @@ namespace Tests.EzBankRec
 
             var check = new OfxRecord(trans[0], Guid.NewGuid(), " uptown trust ", "one-line.ofx", settings, 1, false, ProcessStatusTypes.New);
             var deposit = new OfxRecord(trans[1], Guid.NewGuid(), "UPTOWN TRUST", "one-line.ofx", settings, 2, false, ProcessStatusTypes.New);
-            Assert.Equal(("UPTOWN TRUST", "1001", "A & BREF7"), (check.CheckBookID, check.CheckNumber, check.Description));
+            Assert.Equal(("UPTOWN TRUST", "1001", "A & BREF7", "CHK"), (check.CheckBookID, check.CheckNumber, check.Description, check.TransType));
             Assert.Equal((0m, 9.99m, new DateTime(2024, 1, 5, 12, 0, 0)), (check.DebitAmount, check.CreditAmount, check.TransactionDate));
-            Assert.Equal((25m, 0m, "DEP"), (deposit.DebitAmount, deposit.CreditAmount, deposit.Description));
+            Assert.Equal((25m, 0m, "DEP", "DEP"), (deposit.DebitAmount, deposit.CreditAmount, deposit.Description, deposit.TransType));
         }
     }
 }
