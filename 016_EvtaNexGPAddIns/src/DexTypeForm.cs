@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -503,7 +504,7 @@ namespace EvtaNex.GPAddIns
         {
             // This clears the form's direct children and, through ClearControlErrorProvider, all
             // of their descendants. Nested error icons are removed as well.
-            foreach (Control control in Controls)
+            foreach (Control control in Controls.Cast<Control>().ToArray())
             {
                 errorProvider.SetError(control, string.Empty);
                 ClearControlErrorProvider(control);
@@ -1357,7 +1358,7 @@ namespace EvtaNex.GPAddIns
 
                 // This recurses through the whole child tree. A null control is ignored.
                 errorProvider.SetError(c, string.Empty);
-                foreach (Control control in c.Controls)
+                foreach (Control control in c.Controls.Cast<Control>().ToArray())
                 {
                     ClearControlErrorProvider(control);
                 }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using EvtaNex.Abstracts;
 using EvtaNex.Attributes;
@@ -384,7 +385,7 @@ namespace EvtaNex.GPAddIns
                 // A null control is ignored, which also ends the recursion safely.
                 if (null == c) return;
                 errorProvider1.SetError(c, string.Empty);
-                foreach (Control child in c.Controls) ClearControlErrorProvider(child);
+                foreach (Control child in c.Controls.Cast<Control>().ToArray()) ClearControlErrorProvider(child);
             }
 
             catch (Exception ex)
@@ -403,7 +404,7 @@ namespace EvtaNex.GPAddIns
         {
             // Each direct child is cleared, then its descendants are cleared recursively, so
             // errors on nested controls disappear as well.
-            foreach (Control child in Controls)
+            foreach (Control child in Controls.Cast<Control>().ToArray())
             {
                 errorProvider1.SetError(child, string.Empty);
                 ClearControlErrorProvider(child);

@@ -1,10 +1,12 @@
 using System;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Security;
 using System.Windows.Forms;
 using EvtaNex;
 using EvtaNex.Authentication;
 using EvtaNex.GPAddIns;
+using EvtaNex.InterFaces;
 using Tests.Common;
 using Xunit;
 
@@ -93,6 +95,69 @@ namespace Tests.GPAddIns
                 Assert.Equal("400-1000-00", form.Selected);
                 form.AccountNumberString = "9000000";
                 Assert.Equal("100-1100-00", form.Selected);
+            }
+        }
+
+        class Crit : EvtaNex.Abstracts.Criteria { public Crit(IConnection c) : base(c) { } }
+
+        public class Buffer : IRecordBuffer
+        {
+            public string ControlCode { get; set; }
+            public string ControlDesc { get; set; }
+            public int ControlType { get; set; }
+            public int DEX_ROW_ID { get; set; }
+            public string ModifiedByUser { get; set; }
+            public DateTime ModifedDate { get; set; }
+            public void Clear() { }
+            public void Load<T>(T table) { }
+            public T Read<T>() where T : new() => new T();
+        }
+
+        // A code window as an add-in derives it; the data members are not reached before the connection.
+        class CodeWindow : DexTypeForm
+        {
+            public CodeWindow(IConnection c) : base(new Crit(c), new Parent(), "", 1, 0, new Buffer()) { }
+            public override bool ValidateChanges() => true;
+            public override bool changed(object[] args) => false;
+            public override void CopyFromForm<T>(T form) { }
+            public override void CopyToForm<T>(T form) { }
+            public override bool DeleteNotes() => true;
+            public override bool SaveLineItems(SqlConnection sqlConn) => true;
+            public override void CopyFromTable(object table) { }
+            public override object CopyToTable() => null;
+            public override void PbFirst_Click(object sender, EventArgs e) { }
+            public override void pbPrevious_Click(object sender, EventArgs e) { }
+            public override void pbNext_Click(object sender, EventArgs e) { }
+            public override void pbLast_Click(object sender, EventArgs e) { }
+            public override void PopulateLineItemsGrid(string controlCode, IDexTypeForm frm) { }
+            public override void EnableOtherControlObjects(bool enabled) { }
+            public override void PbLookupControlField_Click(object sender, EventArgs e) { }
+            public override void InitCustomFields(ICriteria criteria) { }
+            public override object GetLastRecord() => null;
+            public override void SetupChildrenWindowHandles() { }
+            public override void SetDropBoxDataSet() { }
+            public override void SetToolTipObjects() { }
+            public override bool TableDataExists(IConnection connClass, SqlConnection sqlConn, string controlField, int trxType) => false;
+            public override object TableDataGet(IConnection connClass, SqlConnection sqlConn, string controlField, int trxType) => null;
+            public override void TableDataGetFirst(IConnection connClass, SqlConnection sqlConn) { }
+            public override void TableDataGetLast(IConnection connClass, SqlConnection sqlConn) { }
+            public override void TableDataGetNext(IConnection connClass, SqlConnection sqlConn) { }
+            public override bool TableDataRelatedTablesExists(IConnection connClass, SqlConnection sqlConn, string controlFieldText, int controlTypeText) => false;
+            public override void TableDataGetPrevious(IConnection connClass, SqlConnection sqlConn) { }
+            public override void TableDeleteRecord(IConnection connClass, SqlConnection sqlConn, object table) { }
+            public override void TableDeleteLineItems(IConnection connClass, SqlConnection sqlConn, object table) { }
+            public override void TableRelatedDeleteRecord(IConnection connClass, SqlConnection sqlConn, object v) { }
+            public override void TableWriteBufferRecord() { }
+        }
+
+        [Fact]
+        public void CodeWindow_OpensAndStopsAtTheRefusedLicenceCheck()
+        {
+            using (var form = new CodeWindow(Conn()))
+            {
+                form.Show();
+                var ex = Assert.Throws<SecurityException>(() => form.DisplayExistingRecord("CODE1", 1));
+                Assert.Equal("Incorrect Password Attempt", ex.Message);
             }
         }
 
