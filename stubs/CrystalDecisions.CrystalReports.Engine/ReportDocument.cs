@@ -1,7 +1,8 @@
 // Plain stand-in for the report engine (CrystalDecisions.CrystalReports.Engine): not a rebuild.
 // It renders nothing. A ReportDocument reads a plain text layout from the file it loads, keeps its
 // data source, parameters, formulas and selection formula, and an export or print writes them as
-// plain text. Only the members the callers use.
+// plain text. Only the members the callers use. A path is opened as Windows opens it (trailing blanks
+// ignored); using the data of a document that never loaded (or was closed) fails, as in the engine.
 //
 // Layout file read by Load: one "Key=value" line each, '#' starts a comment, other lines are skipped:
 //   Title=<report title>
@@ -41,7 +42,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         public ReportClientDocumentWrapper ReportClientDocument => _clientDocument ?? (_clientDocument = new ReportClientDocumentWrapper());
 
         /// <summary>True when the data source holds at least one row.</summary>
-        public bool HasRecords => _data.Tables.Cast<DataTable>().Any(t => t.Rows.Count > 0);
+        public bool HasRecords => Loaded()._data.Tables.Cast<DataTable>().Any(t => t.Rows.Count > 0);
 
         /// <summary>True when the rows come from the layout file rather than from SetDataSource.</summary>
         public bool HasSavedData => !_dataSourceSet && HasRecords;
@@ -49,6 +50,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// <summary>Reads the layout file; it must exist.</summary>
         public void Load(string filename)
         {
+            filename = filename?.TrimEnd(' ');
             if (string.IsNullOrEmpty(filename) || !File.Exists(filename))
                 throw new CrystalReportsException($"Load report failed: the file {filename} does not exist.");
             DataDefinition = new DataDefinition();
@@ -112,7 +114,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// <summary>Gives the report its data; it replaces the rows saved in the layout.</summary>
         public void SetDataSource(DataSet dataSet)
         {
-            _data = dataSet ?? throw new ArgumentNullException(nameof(dataSet));
+            Loaded()._data = dataSet ?? throw new ArgumentNullException(nameof(dataSet));
             _dataSourceSet = true;
         }
 
@@ -127,14 +129,14 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// <summary>Discards the rows saved in the layout; data given by SetDataSource stays.</summary>
         public void Refresh()
         {
-            if (!_dataSourceSet)
+            if (!Loaded()._dataSourceSet)
                 foreach (DataTable table in _data.Tables) table.Rows.Clear();
         }
 
         /// <summary>Checks that every table has its data given or a logon naming a server and database.</summary>
         public void VerifyDatabase()
         {
-            if (_dataSourceSet) return;
+            if (Loaded()._dataSourceSet) return;
             foreach (Table table in Database.Tables)
             {
                 var conn = table.LogOnInfo.ConnectionInfo;
@@ -146,6 +148,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// <summary>Writes the report as plain text to the disk file the options name.</summary>
         public void Export(ExportOptions options)
         {
+            Loaded();
             var disk = options?.ExportDestinationOptions as DiskFileDestinationOptions;
             if (options.ExportDestinationType != ExportDestinationType.DiskFile || string.IsNullOrEmpty(disk?.DiskFileName))
                 throw new CrystalReportsException("Export failed: no disk file destination was given.");
@@ -155,6 +158,7 @@ namespace CrystalDecisions.CrystalReports.Engine
         /// <summary>Prints the report as a plain text file into the folder the setting CrystalStandInPrintFolder names.</summary>
         public void PrintToPrinter(int nCopies, bool collated, int startPageN, int endPageN)
         {
+            Loaded();
             var folder = Environment.GetEnvironmentVariable("CrystalStandInPrintFolder")
                          ?? ConfigurationManager.AppSettings["CrystalStandInPrintFolder"]
                          ?? Path.Combine(Path.GetTempPath(), "CrystalStandInPrints");
@@ -169,6 +173,8 @@ namespace CrystalDecisions.CrystalReports.Engine
         {
             Close();
         }
+
+        private ReportDocument Loaded() => IsLoaded ? this : throw new CrystalReportsException("Load report failed: the report is not loaded.");
 
         private string ToText(string header)
         {

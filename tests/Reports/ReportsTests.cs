@@ -134,6 +134,7 @@ namespace Tests.Reports
 
             Assert.Equal(0, helper.PrintBatchInvoices(new[] { "3" }).ErrNumber);
             var printed = File.ReadAllText(Directory.GetFiles(prints).Single());
+            Assert.Contains("Report: " + layout.Crystal_Source_File.TrimEnd(), printed);
             Assert.Contains("{SOP10100.BACHNUMB} = 'BATCH1'", printed);
             Assert.Contains("{TWO_SOP_CrystalBatch.DTAPTHNM} = '" + layout.Crystal_Source_File.Trim() + "'", printed);
             var conn = Conn();
@@ -153,6 +154,22 @@ namespace Tests.Reports
                 job.RunReport(new Smtp());
 
             Assert.Contains("Format: " + format, File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void AnOutputTypeOutsideOneToTenIsRefused()
+        {
+            var ex = Assert.Throws<ArgumentOutOfRangeException>(() => new CmdLineCrystal(Conn(), Layout("A|B"), "12", (int)DestinationTypes.File, Path.Combine(Dir, "map12.out"), "C", "D", DateTime.Today));
+            Assert.Equal("outputType", ex.ParamName);
+        }
+
+        [Fact]
+        public void AMissingReportFileIsReportedAsNotRun()
+        {
+            var file = Path.Combine(Dir, "missing.txt");
+            using (var job = new CmdLineCrystal(Conn(), Path.Combine(Dir, "nosuch.rpt"), "6", (int)DestinationTypes.File, file, "C", "D", DateTime.Today))
+                Assert.Equal(ErrorNumbers.CouldNotRunReport, job.RunReport(new Smtp()).ErrNumber);
+            Assert.False(File.Exists(file));
         }
 
         [Fact]

@@ -153,18 +153,19 @@ namespace EvtaNex.Shared
 
         /// <summary>
         /// The enum member for a value: a string is read as member name or number (or description),
-        /// anything else as the enum's number.
+        /// anything else as the enum's number; a number the enum does not define is out of range.
         /// </summary>
         public static TEnum ToEnumValue<TEnum, TValue>(this TValue value) where TEnum : struct
         {
             object obj = value;
             if (obj is string s)
             {
-                if (Enum.TryParse(s.Trim(), true, out TEnum parsed)) return parsed;
+                if (Enum.TryParse(s.Trim(), true, out TEnum parsed)) return Enum.IsDefined(typeof(TEnum), parsed) ? parsed : throw new ArgumentOutOfRangeException(nameof(value), value, null);
                 return s.GetEnumFromDescription<TEnum>();
             }
 
-            return (TEnum)Enum.ToObject(typeof(TEnum), Convert.ChangeType(obj, Enum.GetUnderlyingType(typeof(TEnum)), CultureInfo.InvariantCulture));
+            var number = (TEnum)Enum.ToObject(typeof(TEnum), Convert.ChangeType(obj, Enum.GetUnderlyingType(typeof(TEnum)), CultureInfo.InvariantCulture));
+            return Enum.IsDefined(typeof(TEnum), number) ? number : throw new ArgumentOutOfRangeException(nameof(value), value, null);
         }
 
         /// <summary>
