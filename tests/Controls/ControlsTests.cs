@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using EvtaNex.Authentication;
 using EvtaNex.CustomControls;
@@ -98,6 +99,32 @@ namespace Tests.Controls
                 Assert.Equal(new[] { "1 Fabrikam TWO", "2 Second TWO05" }, companies.ConvertAll(c => $"{c.CompanyID} {c.CompanyName.Trim()} {c.InterID.Trim()}"));
                 Assert.True(login.Connected);
                 Assert.Equal(2, login.Companies.Count);
+            }
+        }
+
+        [Fact]
+        public void ActiveOnly_ListsOnlyTheActiveCompaniesToPickFrom()
+        {
+            var sys = "SYS" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Tests.Common.SqlStandIn.Execute(sys, "drop table SY01500");
+            Tests.Common.SqlStandIn.Execute(sys, "create table SY01500 (CMPANYID smallint, CMPNYNAM char(65), INTERID char(5), ISFININT tinyint)");
+            Tests.Common.SqlStandIn.Execute(sys, "insert into SY01500 values (1, @n1, 'TWO', 0), (2, @n2, 'OLD', 1)", "@n1", "Fabrikam", "@n2", "Closed");
+            using (var form = new Form())
+            {
+                var login = ShownLogin(form);
+                login.cbActiveOnly.Checked = false;
+                login.txtSystemDatabase.Text = sys;
+                login.txtUserID.Text = "sa";
+                login.txtPassword.Text = "sa";
+                login.ddlOdbcDrivers.DataSource = new List<string> { Tests.Common.SqlStandIn.Server };
+                var companies = (ComboBox)login.Controls.Find("ddlCompanies", true).Single();
+                Assert.Equal(2, companies.Items.Count);
+
+                login.cbActiveOnly.Checked = true;
+                companies.SelectedIndex = companies.Items.Count - 1;
+
+                Assert.Equal(new object[] { "Fabrikam" }, companies.Items.Cast<object>().Select(i => i.ToString().Trim()));
+                Assert.Equal("TWO", login.SelectedCompany.InterID.Trim());
             }
         }
 

@@ -561,7 +561,7 @@ namespace EvtaNex.CustomControls
             {
                 try // Get all DB's from the System dbo.DataBaseList
                 {
-                    Company.FillCompanyList(this);
+                    ddlCompanies.DataSource = Company.FillCompanyList(this).Select(c => c.CompanyName).ToList();
                     // The setting is saved only after the list has been filled again without
                     // error.
                     ShowActiveOnly = cbActiveOnly.Checked;
