@@ -67,7 +67,6 @@ namespace EvtaNex.TheMissingLink.Service
                 SeriLogLogging.WriteLineException(ex);
                 throw;
             }
-            _timerInterval = timerInterval;
             AppEventLog = appEventLog;
             Timer1.Elapsed += new ElapsedEventHandler(Timer_Elapsed);
             Timer1.Enabled = true;

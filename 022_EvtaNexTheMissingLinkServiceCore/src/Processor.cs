@@ -1,20 +1,25 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using EvtaNex.Attributes;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.EventArgz;
 using EvtaNex.InterFaces;
 using EvtaNex.Logging.SeriLog;
+using EvtaNex.TheMissingLink.Exceptions;
 using EvtaNex.TheMissingLink.Extensions;
 using EvtaNex.TheMissingLink.InterFaces;
 using EvtaNex.TheMissingLink.Models;
 using EvtaNex.TheMissingLink.Service.Core.BAL;
 using EvtaNex.TheMissingLink.Service.Econnect;
+using Microsoft.CSharp;
+using Microsoft.VisualBasic;
 using File = System.IO.File;
 using IImportType = EvtaNex.TheMissingLink.InterFaces.IImportType;
 using ProcessingEventArgs = EvtaNex.TheMissingLink.EventArgz.ProcessingEventArgs;
@@ -181,7 +186,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
                 connClass.Init(true, true);
             }
             company.ChangeDatabase(company.DbID);
-            var reader = new Reader(ConfigData);
+            var reader = new Reader(ConfigData, RunScript);
             using (var econnect = new EconnectProcessor(ConfigData))
             {
                 econnect.ChangeDatabase(company.DbID);
@@ -225,7 +230,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
             try
             {
                 bundle = reader.ReadFile(company, importType, folders, file);
-                econnect.ProcessEconnectBundle(econnect.CopyFromDataToEconnectObject(new[] { bundle }), null);
+                econnect.ProcessEconnectBundle(econnect.CopyFromDataToEconnectObject(new[] { bundle }), CustomEconnectXmls(bundle));
             }
             catch (Exception ex)
             {
@@ -288,6 +293,60 @@ namespace EvtaNex.TheMissingLink.Service.Core
                     }
                 });
             }
+        }
+
+        /// <summary>
+        /// What the eConnect processor reads to merge custom eConnect types (Processing/CustomEconnectTypes):
+        /// for each related bundle whose layout is a custom type, a document &lt;Name&gt;s with one
+        /// &lt;Name&gt; element per record holding the type's fields, each from its source field
+        /// (else its configured value); and the configured types. Null when the file has none.
+        /// </summary>
+        private object[] CustomEconnectXmls(IProcessingBundle bundle)
+        {
+            var customTypes = ConfigData.Processing.CustomEconnectTypes;
+            var documents = bundle.RelatedBundles.Where(b => b.Layout.CustomEconnectType).Select(b =>
+            {
+                var customType = customTypes.Single(t => t.Name == b.EconnectNode);
+                return (object)new XDocument(new XElement(customType.Name + "s",
+                    ((IList<IList<IList<IField>>>)b.Data).SelectMany(s => s).Select(record => new XElement(customType.Name,
+                        customType.Fields.Select(f => new XElement(f.Name, record.SingleOrDefault(r => r.FieldName == f.srcName)?.Value ?? f.Value))))));
+            }).ToArray();
+            return documents.Length == 0 ? null : new object[] { documents, customTypes };
+        }
+
+        /// <summary>
+        /// Runs a C# or VB calculation for the reader: the formula text (its markers already
+        /// replaced) is an expression compiled with CodeDom, and its value goes back under
+        /// DataKeyResult. A formula that does not compile or throws sets the result's error and
+        /// fails the file.
+        /// </summary>
+        private static void RunScript(object sender, IScriptExecutionArgs e)
+        {
+            var formula = e.Calculation.Formula;
+            var visualBasic = formula.FormulaType == FormulaTypes.VisualBasic;
+            var source = visualBasic
+                ? $"Public Module Formula\r\nPublic Function Value() As Object\r\nReturn {formula.Value}\r\nEnd Function\r\nEnd Module"
+                : $"public static class Formula {{ public static object Value() {{ return {formula.Value}; }} }}";
+            try
+            {
+                using (var provider = visualBasic ? (CodeDomProvider)new VBCodeProvider() : new CSharpCodeProvider())
+                {
+                    var results = provider.CompileAssemblyFromSource(new CompilerParameters(new[] { "System.dll", "System.Core.dll" }) { GenerateInMemory = true }, source);
+                    if (!results.Errors.HasErrors)
+                    {
+                        e.ScriptingResult.Data[Messages.DataKeyResult] = results.CompiledAssembly.GetType("Formula").GetMethod("Value").Invoke(null, null);
+                        return;
+                    }
+                    e.ScriptingResult.ScriptingErrorType = ScriptingErrorTypes.SyntaxFailure;
+                    e.ScriptingResult.ErrorMessage = string.Join(" ", results.Errors.Cast<CompilerError>().Where(r => !r.IsWarning).Select(r => r.ErrorText));
+                }
+            }
+            catch (Exception ex)
+            {
+                e.ScriptingResult.ScriptingErrorType = ScriptingErrorTypes.CriticleFailure;
+                e.ScriptingResult.ErrorMessage = (ex as TargetInvocationException)?.InnerException?.Message ?? ex.Message;
+            }
+            throw new ImportScriptException(ScriptTypes.FieldPreScript, $"Formula of field {e.Field.FieldName} ({formula.Value}): {e.ScriptingResult.ErrorMessage}");
         }
 
         private static IEnumerable<string> RelatedFiles(IProcessingBundle bundle)

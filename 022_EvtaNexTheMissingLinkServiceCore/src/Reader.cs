@@ -24,10 +24,15 @@ namespace EvtaNex.TheMissingLink.Service.Core
     {
         #region Constructors
 
-        public Reader(IConfigData configData) : base(configData)
+        /// <param name="scriptHandler">runs the C# and VB calculations of every file this reader reads</param>
+        public Reader(IConfigData configData, EventHandler<IScriptExecutionArgs> scriptHandler = null) : base(configData)
         {
             Exceptions = new List<Exception>();
+            _scriptHandler = scriptHandler;
+            ScriptExecutionCall += scriptHandler;
         }
+
+        private readonly EventHandler<IScriptExecutionArgs> _scriptHandler;
 
         #endregion
 
@@ -180,7 +185,7 @@ namespace EvtaNex.TheMissingLink.Service.Core
         /// <summary>A reader keeps its position and last key between lines, so each file gets its own.</summary>
         private Reader NewReader(ICompany company, IImportType importType, IProcessingFolders processingFolders)
         {
-            return new Reader(_configData)
+            return new Reader(_configData, _scriptHandler)
             {
                 _currentCompany = company,
                 _currentImportType = importType,

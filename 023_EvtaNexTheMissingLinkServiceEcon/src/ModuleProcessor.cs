@@ -82,9 +82,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect.Modules
             PropertyInfo nodePropInfo = nodeType.GetType().GetProperty(docTypeFieldName);
             if (nodePropInfo != null)
             {
-                // The doc type property must hold an int here; an unboxing cast from short or
-                // another type throws.
-                docType = (int)Convert.ChangeType(nodePropInfo.GetValue(nodeType), nodePropInfo.PropertyType);
+                docType = Convert.ToInt32(nodePropInfo.GetValue(nodeType));
                 PropertyInfo controlNumberPropInfo = nodeType.GetType().GetProperty(controlFieldName);
                 if (controlNumberPropInfo != null)
                 {

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using EvtaNex.TheMissingLink.Service;
 using EvtaNex.TheMissingLink.Service.Core;
 using Tests.Common;
 using Xunit;
@@ -42,7 +44,7 @@ namespace Tests.TheMissingLink
         }
 
         /// <summary>Writes the sample config with this test's folders and changes, drops the file and runs one import.</summary>
-        private void Run(string csv, Action<XElement> change = null, string fileName = "je.csv")
+        private void Run(string csv, Action<XElement> change = null, string fileName = "je.csv", string header = Header)
         {
             var config = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TheMissingLink.Config.xml"));
             foreach (var location in config.Descendants("Location"))
@@ -51,7 +53,7 @@ namespace Tests.TheMissingLink
             change?.Invoke(config.Root);
             config.Save(Path.Combine(_root, "TheMissingLink.Config.xml"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TheMissingLink.Config.xsd"), Path.Combine(_root, "TheMissingLink.Config.xsd"), true);
-            File.WriteAllText(Path.Combine(_root, "Import", fileName), Header + "\r\n" + csv);
+            File.WriteAllText(Path.Combine(_root, "Import", fileName), header + "\r\n" + csv);
             ImportUtility.MainEntryPoint(new[] { "/C" + Path.Combine(_root, "TheMissingLink.Config.xml"), "/DFalse", "/EFalse" }, _eventLog);
         }
 
@@ -64,6 +66,25 @@ namespace Tests.TheMissingLink
 
         private static XElement Field(XElement config, string layout, string field) => Layout(config, layout).Descendants("Field").Single(f => (string)f.Element("FieldName") == field);
 
+        /// <summary>
+        /// Turns the sample's header and line layouts into another document kind. A field is
+        /// Name[:EconField[:Constant]]; JE stays the key that relates the two.
+        /// </summary>
+        private static void Kind(XElement config, string kind, string header, string headerFields, string lines, string lineFields)
+        {
+            foreach (var (name, node, fields) in new[] { ("GLHeader", header, headerFields), ("GLLines", lines, lineFields) })
+            {
+                var layout = Layout(config, name);
+                layout.Element("EconnectDocumentType").Value = kind;
+                layout.Element("EconnectNodeType").Value = node;
+                layout.Element("EconnectParentNodeType")?.SetValue(header);
+                layout.Element("Field").ReplaceNodes(fields.Split(',').Select(f => f.Split(':')).Select(f => new XElement("Field", new XElement("FieldName", f[0]),
+                    f[0] == "JE" ? new XElement("KeyField", new XAttribute("Order", 1), true) : null,
+                    f.Length > 1 ? new XElement("EconField", f[1]) : null,
+                    f.Length > 2 ? new[] { new XElement("FieldType", "Virtual"), new XElement("Constant", f[2]) } : null)));
+            }
+        }
+
         private const string TwoEntries = "1,2024-01-05,Rent,000-6100-00,100.00,0\r\n1,2024-01-05,Rent,000-1100-00,0,100.00\r\n"
                                         + "2,2024-01-06,Fee,000-6200-00,5.00,0\r\n2,2024-01-06,Fee,000-1100-00,0,5.00";
 
@@ -75,7 +96,10 @@ namespace Tests.TheMissingLink
             var headers = Documents().SelectMany(d => d.Descendants("taGLTransactionHeaderInsert")).ToArray();
             Assert.Equal(new[] { "1", "2" }, headers.Select(h => (string)h.Element("JRNENTRY")));
             Assert.Equal(new[] { "TML", "TML" }, headers.Select(h => (string)h.Element("BACHNUMB")));
-            Assert.Equal(2, Documents().Single().Descendants("GLTransactionType").Single(t => (string)t.Element("taGLTransactionHeaderInsert").Element("REFRENCE") == "Rent").Descendants("taGLTransactionLineInsert").Count());
+            var rent = Documents().Single().Descendants("GLTransactionType").Single(t => (string)t.Element("taGLTransactionHeaderInsert").Element("REFRENCE") == "Rent").Descendants("taGLTransactionLineInsert");
+            Assert.Equal(new[] { "000-6100-00", "000-1100-00" }, rent.Select(l => (string)l.Element("ACTNUMST")));
+            Assert.Equal(new[] { 100m, 0m }, rent.Select(l => (decimal)l.Element("DEBITAMT")));
+            Assert.Equal(new[] { 0m, 100m }, rent.Select(l => (decimal)l.Element("CRDTAMNT")));
             Assert.Equal("je.csv", Path.GetFileName(Files("Processed").Single()));
             Assert.Empty(Files("Import"));
             Assert.Empty(Files("ErrorLog"));
@@ -152,6 +176,72 @@ namespace Tests.TheMissingLink
 
             Assert.Empty(Documents());
             Assert.Single(Files("Failed"));
+        }
+    
+        [Fact]
+        public void CSharpFormulaSetsEachLinesValue()
+        {
+            Run(TwoEntries, c => Field(c, "GLLines", "Debit").Add(XElement.Parse(
+                "<Calculations><Calculation><Formula Type=\"cSharp\"><Text>$Debit$ * 2</Text></Formula></Calculation></Calculations>")));
+
+            Assert.Equal(new[] { 200m, 0m, 10m, 0m }, Documents().Single().Descendants("DEBITAMT").Select(d => (decimal)d));
+        }
+
+        [Fact]
+        public void FormulaThatDoesNotCompileFailsTheFile()
+        {
+            Run(TwoEntries, c => Field(c, "GLLines", "Debit").Add(XElement.Parse(
+                "<Calculations><Calculation><Formula Type=\"cSharp\"><Text>$Debit$ *</Text></Formula></Calculation></Calculations>")));
+
+            Assert.Empty(Documents());
+            Assert.Single(Files("Failed"));
+            Assert.Contains("Formula of field Debit", _smtp.Messages.Single());
+        }
+
+        [Fact]
+        public void ScheduledStartWaitsForTheScheduledTime()
+        {
+            using (var controller = new ProcessorController(new EvtaNex.TheMissingLink.Service.DataModel.Models.ConfigData(), _eventLog, DateTime.Now.AddHours(1), 60000))
+            {
+                controller.StopTimer();
+                Assert.InRange(controller.Timer1.Interval, 3590000, 3600000);
+            }
+        }
+
+        [Fact]
+        public void InventoryAdjustmentIsOneDocumentWithItsLines()
+        {
+            Run("1,2024-02-01,WIDGET,5,2.50\r\n1,2024-02-01,GADGET,-2,4.00", c => Kind(c, "IV",
+                "taIVTransactionHeaderInsert", "JE,Date:DOCDATE,Item,Qty,Cost,Type:IVDOCTYP:1,Batch:BACHNUMB:TML",
+                "taIVTransactionLineInsert_Items", "JE,Date,Item:ITEMNMBR,Qty:TRXQTY,Cost:UNITCOST"), header: "JE,Date,Item,Qty,Cost");
+
+            var document = Documents().Single().Elements("IVInventoryTransactionType").Single();
+            Assert.Equal("IV00000001", (string)document.Element("taIVTransactionHeaderInsert").Element("IVDOCNBR"));
+            var lines = document.Descendants("taIVTransactionLineInsert").ToArray();
+            Assert.Equal(new[] { "IV00000001", "IV00000001" }, lines.Select(l => (string)l.Element("IVDOCNBR")));
+            Assert.Equal(new[] { "WIDGET", "GADGET" }, lines.Select(l => (string)l.Element("ITEMNMBR")));
+            Assert.Equal(new[] { 5m, -2m }, lines.Select(l => (decimal)l.Element("TRXQTY")));
+            Assert.Equal(new[] { 2.5m, 4m }, lines.Select(l => (decimal)l.Element("UNITCOST")));
+        }
+
+        [Fact]
+        public void CustomEconnectTypeIsMergedIntoTheDocument()
+        {
+            Run("PMT1,2024-03-01,AARON,100.00,INV100,60.00\r\nPMT1,2024-03-01,AARON,100.00,INV101,40.00", c =>
+            {
+                Kind(c, "RMOpenCashReceipt", "taRMCashReceiptInsert", "JE:DOCNUMBR,Date:DOCDATE,Customer:CUSTNMBR,Total:ORTRXAMT,Invoice,Amount",
+                    "taApplyToInvoice", "JE,Date,Customer,Total,Invoice,Amount");
+                Layout(c, "GLLines").Add(new XElement("CustomEconnectType", true));
+                c.Element("Processing").Add(XElement.Parse("<CustomEconnectTypes><CustomEconnectType><Name>taApplyToInvoice</Name><Fields>"
+                    + "<Field><Name>CUSTNMBR</Name><srcName>Customer</srcName></Field><Field><Name>APFRDCNM</Name><srcName>JE</srcName></Field>"
+                    + "<Field><Name>APTODCNM</Name><srcName>Invoice</srcName></Field><Field><Name>APPTOAMT</Name><srcName>Amount</srcName></Field>"
+                    + "</Fields></CustomEconnectType></CustomEconnectTypes>"));
+            }, header: "JE,Date,Customer,Total,Invoice,Amount");
+
+            var receipt = Documents().Single().Elements("RMCashReceiptsType").Single();
+            Assert.Equal("PMT1", (string)receipt.Element("taRMCashReceiptInsert").Element("DOCNUMBR"));
+            Assert.Equal(new[] { "INV100", "INV101" }, receipt.Elements("taApplyToInvoice").Select(a => (string)a.Element("APTODCNM")));
+            Assert.Equal(new[] { "60.00", "40.00" }, receipt.Elements("taApplyToInvoice").Select(a => (string)a.Element("APPTOAMT")));
         }
     }
 }

@@ -1,7 +1,7 @@
 // Stand-in for Microsoft.Dynamics.GP.eConnect.Serialization: the ta* nodes inside the eConnect
 // document kinds. Written from the callers' use; each node carries only the fields the callers
-// read or write (the GL header and line also carry the usual ledger names a config maps by
-// reflection). Item classes of an *_Items array are named <array><Node> as the callers spell them.
+// read or write, and the keys, dates, amounts, quantities, items and accounts an import layout maps
+// by name. Item classes of an *_Items array are named <array><Node> as the callers spell them.
 using System;
 
 namespace Microsoft.Dynamics.GP.eConnect.Serialization
@@ -16,7 +16,13 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     }
 
     [Serializable] public class taMdaUpdate_ItemsTaMdaUpdate { }
-    [Serializable] public class taUpdateCreateItemRcd { }
+    [Serializable]
+    public class taUpdateCreateItemRcd
+    {
+        public string ITEMNMBR { get; set; }
+        public string ITEMDESC { get; set; }
+        public decimal CURRCOST { get; set; }
+    }
 
     [Serializable]
     public class taCreateInternetAddresses_ItemsTaCreateInternetAddresses
@@ -34,6 +40,8 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     {
         public string CUSTNMBR { get; set; }
         public string CUSTNAME { get; set; }
+        public string CUSTCLAS { get; set; }
+        public string PHNUMBR1 { get; set; }
     }
 
     [Serializable]
@@ -41,6 +49,10 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     {
         public string CUSTNMBR { get; set; }
         public string ADRSCODE { get; set; }
+        public string ADDRESS1 { get; set; }
+        public string CITY { get; set; }
+        public string STATE { get; set; }
+        public string ZIPCODE { get; set; }
     }
 
     [Serializable] public class taCreateParentID { }
@@ -68,6 +80,7 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     public class taUpdateCreateVendorRcd
     {
         public string VENDORID { get; set; }
+        public string VENDNAME { get; set; }
     }
 
     [Serializable]
@@ -75,6 +88,10 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     {
         public string VENDORID { get; set; }
         public string ADRSCODE { get; set; }
+        public string ADDRESS1 { get; set; }
+        public string CITY { get; set; }
+        public string STATE { get; set; }
+        public string ZIPCODE { get; set; }
     }
 
     [Serializable]
@@ -92,7 +109,11 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     {
         public short RMDTYPAL { get; set; }
         public string DOCNUMBR { get; set; }
+        public string DOCDATE { get; set; }
+        public string BACHNUMB { get; set; }
         public string CUSTNMBR { get; set; }
+        public decimal DOCAMNT { get; set; }
+        public decimal SLSAMNT { get; set; }
         public string SLPRSNID { get; set; }
     }
 
@@ -103,6 +124,10 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         public string CUSTNMBR { get; set; }
         public string DOCNUMBR { get; set; }
         public short RMDTYPAL { get; set; }
+        public short DISTTYPE { get; set; }
+        public string ACTNUMST { get; set; }
+        public decimal DEBITAMT { get; set; }
+        public decimal CRDTAMNT { get; set; }
     }
 
     [Serializable]
@@ -135,6 +160,18 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         public string APPLYDATE { get; set; }
     }
 
+    [Serializable]
+    public class taRMCashReceiptInsert
+    {
+        public string CUSTNMBR { get; set; }
+        public string DOCNUMBR { get; set; }
+        public string DOCDATE { get; set; }
+        public decimal ORTRXAMT { get; set; }
+        public short CSHRCTYP { get; set; }
+        public string CHEKBKID { get; set; }
+        public string BACHNUMB { get; set; }
+    }
+
     #endregion
 
     #region Payables transactions
@@ -142,10 +179,14 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     [Serializable]
     public class taPMTransactionInsert
     {
+        public string BACHNUMB { get; set; }
         public string VCHNUMWK { get; set; }
         public string VENDORID { get; set; }
         public string DOCNUMBR { get; set; }
         public short DOCTYPE { get; set; }
+        public string DOCDATE { get; set; }
+        public decimal DOCAMNT { get; set; }
+        public decimal PRCHAMNT { get; set; }
     }
 
     [Serializable]
@@ -154,6 +195,10 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         public string VCHRNMBR { get; set; }
         public string VENDORID { get; set; }
         public short DOCTYPE { get; set; }
+        public short DISTTYPE { get; set; }
+        public string ACTNUMST { get; set; }
+        public decimal DEBITAMT { get; set; }
+        public decimal CRDTAMNT { get; set; }
     }
 
     [Serializable]
@@ -187,12 +232,26 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     public class taSopHdrIvcInsert : SopCustomerNode
     {
         public string DOCID { get; set; }
+        public string BACHNUMB { get; set; }
         public string DOCDATE { get; set; }
         public string CUSTNAME { get; set; }
         public string CURNCYID { get; set; }
+        public string LOCNCODE { get; set; }
+        public decimal SUBTOTAL { get; set; }
+        public decimal DOCAMNT { get; set; }
     }
 
-    [Serializable] public class taSopLineIvcInsert_ItemsTaSopLineIvcInsert { }
+    [Serializable]
+    public class taSopLineIvcInsert_ItemsTaSopLineIvcInsert : SopCustomerNode
+    {
+        public string DOCDATE { get; set; }
+        public string ITEMNMBR { get; set; }
+        public string ITEMDESC { get; set; }
+        public decimal QUANTITY { get; set; }
+        public decimal UNITPRCE { get; set; }
+        public decimal XTNDPRCE { get; set; }
+        public string LOCNCODE { get; set; }
+    }
     [Serializable] public class taSopUserDefined : SopDocumentNode { }
     [Serializable] public class taSopUpdateCreateProcessHold : SopDocumentNode { }
     [Serializable] public class taCreateSOPTrackingInfo : SopDocumentNode { }
@@ -227,20 +286,66 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
     [Serializable]
     public class taPoHdr
     {
+        public short POTYPE { get; set; }
         public string PONUMBER { get; set; }
+        public string VENDORID { get; set; }
+        public string DOCDATE { get; set; }
     }
 
-    [Serializable] public class taPoLine_ItemsTaPoLine { }
+    [Serializable]
+    public class taPoLine_ItemsTaPoLine
+    {
+        public string PONUMBER { get; set; }
+        public string VENDORID { get; set; }
+        public string ITEMNMBR { get; set; }
+        public decimal QUANTITY { get; set; }
+        public decimal UNITCOST { get; set; }
+        public string LOCNCODE { get; set; }
+    }
+
+    [Serializable]
+    public class taPopRcptHdrInsert
+    {
+        public short POPTYPE { get; set; }
+        public string POPRCTNM { get; set; }
+        public string VENDORID { get; set; }
+        public string receiptdate { get; set; }
+        public string BACHNUMB { get; set; }
+    }
+
+    [Serializable]
+    public class taPopRcptLineInsert_ItemsTaPopRcptLineInsert
+    {
+        public string POPRCTNM { get; set; }
+        public string PONUMBER { get; set; }
+        public string VENDORID { get; set; }
+        public string ITEMNMBR { get; set; }
+        public decimal QTYSHPPD { get; set; }
+        public decimal UNITCOST { get; set; }
+        public string LOCNCODE { get; set; }
+    }
     [Serializable] public class taPopIvcTaxInsert_ItemsTaPopIvcTaxInsert { }
     [Serializable] public class taPopDistribution_ItemsTaPopDistribution { }
 
     [Serializable]
     public class taIVTransactionHeaderInsert
     {
+        public string BACHNUMB { get; set; }
         public string IVDOCNBR { get; set; }
+        public short IVDOCTYP { get; set; }
+        public string DOCDATE { get; set; }
     }
 
-    [Serializable] public class taIVTransactionLineInsert_ItemsTaIVTransactionLineInsert { }
+    [Serializable]
+    public class taIVTransactionLineInsert_ItemsTaIVTransactionLineInsert
+    {
+        public string IVDOCNBR { get; set; }
+        public short IVDOCTYP { get; set; }
+        public string ITEMNMBR { get; set; }
+        public decimal TRXQTY { get; set; }
+        public decimal UNITCOST { get; set; }
+        public string TRXLOCTN { get; set; }
+    }
     [Serializable] public class taIVTransactionLotInsert_ItemsTaIVTransactionLotInsert { }
     [Serializable] public class taIVTransactionSerialInsert_ItemsTaIVTransactionSerialInsert { }
     [Serializable] public class taIVTransactionMultiBinInsert_ItemsTaIVTransactionMultiBinInsert { }

@@ -18,13 +18,16 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         [XmlElement] public RMDeleteCustomerAddressType[] RMDeleteCustomerAddressType { get; set; }
         [XmlElement] public RMTransactionType[] RMTransactionType { get; set; }
         [XmlElement] public RMApplyType[] RMApplyType { get; set; }
+        [XmlElement] public RMCashReceiptsType[] RMCashReceiptsType { get; set; }
         [XmlElement] public PMVendorMasterType[] PMVendorMasterType { get; set; }
         [XmlElement] public PMVendorAddressType[] PMVendorAddressType { get; set; }
         [XmlElement] public PMTransactionType[] PMTransactionType { get; set; }
         [XmlElement] public SOPTransactionType[] SOPTransactionType { get; set; }
         [XmlElement] public SOPtoPOPTransactionType[] SOPtoPOPTransactionType { get; set; }
         [XmlElement] public POPTransactionType[] POPTransactionType { get; set; }
+        [XmlElement] public POPReceivingsType[] POPReceivingsType { get; set; }
         [XmlElement] public IVInventoryTransactionType[] IVInventoryTransactionType { get; set; }
+        [XmlElement] public IVItemMasterType[] IVItemMasterType { get; set; }
         [XmlElement] public GLTransactionType[] GLTransactionType { get; set; }
         [XmlElement] public GLAccountType[] GLAccountType { get; set; }
         [XmlElement] public GLFixedAllocationAccountType[] GLFixedAllocationAccountType { get; set; }
@@ -95,6 +98,12 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         [XmlArrayItem("taAnalyticsDistribution", IsNullable = false)]
         public taAnalyticsDistribution_ItemsTaAnalyticsDistribution[] taAnalyticsDistribution_Items { get; set; }
         public taRMApply taRMApply { get; set; }
+    }
+
+    [Serializable]
+    public class RMCashReceiptsType
+    {
+        public taRMCashReceiptInsert taRMCashReceiptInsert { get; set; }
     }
 
     #endregion
@@ -207,6 +216,14 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         public taPoHdr taPoHdr { get; set; }
     }
 
+    [Serializable]
+    public class POPReceivingsType
+    {
+        [XmlArrayItem("taPopRcptLineInsert", IsNullable = false)]
+        public taPopRcptLineInsert_ItemsTaPopRcptLineInsert[] taPopRcptLineInsert_Items { get; set; }
+        public taPopRcptHdrInsert taPopRcptHdrInsert { get; set; }
+    }
+
     #endregion
 
     #region Inventory, ledger, bank and payroll
@@ -226,6 +243,12 @@ namespace Microsoft.Dynamics.GP.eConnect.Serialization
         [XmlArrayItem("taAnalyticsDistribution", IsNullable = false)]
         public taAnalyticsDistribution_ItemsTaAnalyticsDistribution[] taAnalyticsDistribution_Items { get; set; }
         public taIVTransactionHeaderInsert taIVTransactionHeaderInsert { get; set; }
+    }
+
+    [Serializable]
+    public class IVItemMasterType
+    {
+        public taUpdateCreateItemRcd taUpdateCreateItemRcd { get; set; }
     }
 
     [Serializable]

@@ -273,8 +273,9 @@ namespace EvtaNex.Common.Descriptor
         UPRDeleteEmployeeType,
         UPRManualTrxType,
 
-        // Short names of the import kinds the eConnect processor switches on; each names the
-        // document class it builds, so ToString gives that class's name.
+        // Short names of the import kinds the eConnect processor switches on; each shares the
+        // value of the document class it builds (ToString may give either name, so the processor
+        // maps each kind to its class).
         GL = GLTransactionType,
         PM = PMTransactionType,
         IV = IVInventoryTransactionType,

@@ -186,6 +186,8 @@ namespace EvtaNex.TheMissingLink.Abstracts
 			try
 			{
 				// Replace PK markers with values.  PK: Primary Key from previous or another section.  
+				// They are replaced in a copy, so the layout's formula keeps its markers for the next record.
+				calculation = (ICalculation)calculation.Clone();
 				calculation.Formula.Value = UpdateFieldMarkers(record, field, calculation);
 
 				IScriptExecutionArgs scriptExecutionArgs = new ScriptExecutionArgs

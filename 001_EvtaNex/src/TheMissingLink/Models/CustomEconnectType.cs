@@ -23,7 +23,7 @@ namespace EvtaNex.TheMissingLink.Models
     /// </summary>
     public class CustomEconnectType : ICustomEconnectType
     {
-        [XDravonixSerialize(CollectionTypes.List, typeof(ICustomEconnectTypeField))]
+        [XDravonixSerialize(CollectionTypes.List, typeof(ICustomEconnectTypeField), nameof(Fields))]
         public IList<ICustomEconnectTypeField> Fields { get; set; }
 
         [Description("The name of the Custom eConnect Proc.")]

@@ -652,7 +652,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 IList<IList<IList<IField>>> data = (IList<IList<IList<IField>>>)bundle.Data;
                 IList<IList<IKeyField>> dataGroup = data.ToGroup();
 
-                object eConType = ActivatorCreateInstance(bundle.ParentEconnectObject.ToString()).Unwrap();
+                object eConType = ActivatorCreateInstance(DocumentClassName(bundle.ParentEconnectObject)).Unwrap();
 
                 // One document per key group. Three distinct key groups give an array of three,
                 // filled in group order.
@@ -688,8 +688,8 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                     ndTypeArray.SetValue(eConnectObj, index);
                     ++index;
 
-                    //Request child related data objects
-                    foreach (var relatedBundle in bundle.RelatedBundles)
+                    //Request child related data objects (custom eConnect types are merged as XML when submitted)
+                    foreach (var relatedBundle in bundle.RelatedBundles.Where(r => !r.Layout.CustomEconnectType))
                     {
                         try
                         {
@@ -722,7 +722,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 serializationMsg = string.Format($@"{M.ExceptionEconnectDocType}", bundle.ParentEconnectObject.ToString());
                 SetProperty(
                     econnType,
-                    bundle.ParentEconnectObject.ToString(),
+                    DocumentClassName(bundle.ParentEconnectObject),
                     ndTypeArray,
                     serializationMsg,
                     ProcessingErrorTypes.Validation);
@@ -965,7 +965,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
             foreach (IList<IField> subRec in data)
             {
                 index++;
-                object eConnect = Activator.CreateInstance("Microsoft.Dynamics.GP.eConnect.Serialization", "Microsoft.Dynamics.GP.eConnect.Serialization" + "." + bundle.ParentEconnectObject.ToString()).Unwrap();
+                object eConnect = Activator.CreateInstance("Microsoft.Dynamics.GP.eConnect.Serialization", "Microsoft.Dynamics.GP.eConnect.Serialization" + "." + DocumentClassName(bundle.ParentEconnectObject)).Unwrap();
 
                 int y = 0;
 
@@ -1616,6 +1616,34 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
             {
                 SeriLogLogging.WriteLineException(e, nameof(ActivatorCreateInstance));
                 throw;
+            }
+        }
+
+        /// <summary>
+        /// The document class of an import kind. The short kinds share their values with the
+        /// document types, so ToString may give either name; each is mapped here explicitly.
+        /// </summary>
+        private static string DocumentClassName(EconnectImportTypes kind)
+        {
+            switch (kind)
+            {
+                case EconnectImportTypes.GL: return nameof(GLTransactionType);
+                case EconnectImportTypes.PM: return nameof(PMTransactionType);
+                case EconnectImportTypes.IV:
+                case EconnectImportTypes.BMATrans: return nameof(IVInventoryTransactionType);
+                case EconnectImportTypes.POPPO: return nameof(POPTransactionType);
+                case EconnectImportTypes.POPReceipt: return nameof(POPReceivingsType);
+                case EconnectImportTypes.RMApply: return nameof(RMApplyType);
+                case EconnectImportTypes.RMOpenCashReceipt: return nameof(RMCashReceiptsType);
+                case EconnectImportTypes.RMCreditMemo:
+                case EconnectImportTypes.RMDebitMemo: return nameof(RMTransactionType);
+                case EconnectImportTypes.SOPInvoice:
+                case EconnectImportTypes.SOPOrder: return nameof(SOPTransactionType);
+                case EconnectImportTypes.CustomerMaster: return nameof(RMCustomerMasterType);
+                case EconnectImportTypes.VendorMaster: return nameof(PMVendorMasterType);
+                case EconnectImportTypes.VendorAddressMaster: return nameof(PMVendorAddressType);
+                case EconnectImportTypes.InventoryItemMSTR: return nameof(IVItemMasterType);
+                default: return kind.ToString();
             }
         }
 
