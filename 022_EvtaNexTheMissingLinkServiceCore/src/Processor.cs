@@ -325,8 +325,8 @@ namespace EvtaNex.TheMissingLink.Service.Core
             var formula = e.Calculation.Formula;
             var visualBasic = formula.FormulaType == FormulaTypes.VisualBasic;
             var source = visualBasic
-                ? $"Public Module Formula\r\nPublic Function Value() As Object\r\nReturn {formula.Value}\r\nEnd Function\r\nEnd Module"
-                : $"public static class Formula {{ public static object Value() {{ return {formula.Value}; }} }}";
+                ? $"Imports System\r\nPublic Module Formula\r\nPublic Function Value() As Object\r\nReturn {formula.Value}\r\nEnd Function\r\nEnd Module"
+                : $"using System; public static class Formula {{ public static object Value() {{ return {formula.Value}; }} }}";
             try
             {
                 using (var provider = visualBasic ? (CodeDomProvider)new VBCodeProvider() : new CSharpCodeProvider())
