@@ -46,11 +46,22 @@ namespace Tests.Common
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { process.Kill(); } catch { } };
+            var reader = new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true };
+            // xunit unloads the test app domain before the process exits (ProcessExit then never comes here):
+            // stop the stand-in, its reader and its handle before the unload, so none is left to the unloader or behind.
+            EventHandler stop = (s, e) =>
+            {
+                try { process.Kill(); } catch { }
+                process.WaitForExit();
+                if (reader.IsAlive) reader.Join();
+                process.Dispose();
+            };
+            AppDomain.CurrentDomain.DomainUnload += stop;
+            AppDomain.CurrentDomain.ProcessExit += stop;
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
             if (line == null) throw new InvalidOperationException("the database stand-in did not start: " + dll);
-            new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            reader.Start();
             return "127.0.0.1," + port;
         }
     }
