@@ -51,6 +51,7 @@ namespace Tests.Common
             // stop the stand-in, its reader and its handle before the unload, so none is left to the unloader or behind.
             EventHandler stop = (s, e) =>
             {
+                SqlConnection.ClearAllPools();
                 try { process.Kill(); } catch { }
                 process.WaitForExit();
                 if (reader.IsAlive) reader.Join();

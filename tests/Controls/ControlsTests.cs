@@ -136,11 +136,13 @@ namespace Tests.Controls
         [Fact]
         public void AccountNumber_SetAccountNumberShowsTheAccountAndRejectsNull()
         {
-            var account = new GPAccountNumber { Format = "###-####-##" };
-            account.SetAccountNumber(new EvtaNex.Models.AccountNumber { AccountNumberString = "100-2000-01  " });
-            Assert.True(account.IsAccountPopulated);
-            Assert.Equal("100200001", account.Value);
-            Assert.Throws<ArgumentNullException>(() => account.SetAccountNumber(null));
+            using (var account = new GPAccountNumber { Format = "###-####-##" })
+            {
+                account.SetAccountNumber(new EvtaNex.Models.AccountNumber { AccountNumberString = "100-2000-01  " });
+                Assert.True(account.IsAccountPopulated);
+                Assert.Equal("100200001", account.Value);
+                Assert.Throws<ArgumentNullException>(() => account.SetAccountNumber(null));
+            }
         }
     }
 }

@@ -38,6 +38,7 @@ namespace Tests.TheMissingLink
         public void Dispose()
         {
             _smtp.Dispose();
+            _eventLog.Dispose();
             Directory.Delete(_root, true);
         }
 
