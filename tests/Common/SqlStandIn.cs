@@ -47,8 +47,8 @@ namespace Tests.Common
                 RedirectStandardOutput = true,
             });
             var reader = new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true };
-            // xunit unloads the test app domain before the process exits (ProcessExit then never comes here):
-            // stop the stand-in, its reader and its handle before the unload, so none is left to the unloader or behind.
+            // Stopped when the run ends: at ProcessExit, or at DomainUnload where a runner unloads the tests' app domain
+            // first (ProcessExit never comes there); the stand-in, its reader and its handle are not left to an unloader.
             EventHandler stop = (s, e) =>
             {
                 SqlConnection.ClearAllPools();

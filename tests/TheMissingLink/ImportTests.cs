@@ -28,7 +28,7 @@ namespace Tests.TheMissingLink
             foreach (var folder in new[] { "Import", "Processed", "Failed", "ErrorLog", "eConnect" })
                 Directory.CreateDirectory(Path.Combine(_root, folder));
             Environment.SetEnvironmentVariable("ECONNECT_STANDIN_FOLDER", Path.Combine(_root, "eConnect"));
-            // The processor loads the eConnect document classes from Libraries beside the program (shadow copied by the runner).
+            // The processor loads the eConnect document classes from Libraries beside the program (the test output folder).
             var library = Path.Combine(Path.GetDirectoryName(typeof(ImportUtility).Assembly.Location), "Libraries", "Microsoft.Dynamics.GP.eConnect.Serialization.Reference.dll");
             Directory.CreateDirectory(Path.GetDirectoryName(library));
             File.Copy(typeof(Microsoft.Dynamics.GP.eConnect.Serialization.eConnectType).Assembly.Location, library, true);
