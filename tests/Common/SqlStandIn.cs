@@ -46,11 +46,23 @@ namespace Tests.Common
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             });
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { process.Kill(); } catch { } };
+            var reader = new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true };
+            // Stopped when the run ends: at ProcessExit, or at DomainUnload where a runner unloads the tests' app domain
+            // first (ProcessExit never comes there); the stand-in, its reader and its handle are not left to an unloader.
+            EventHandler stop = (s, e) =>
+            {
+                SqlConnection.ClearAllPools();
+                try { process.Kill(); } catch { }
+                process.WaitForExit();
+                if (reader.IsAlive) reader.Join();
+                process.Dispose();
+            };
+            AppDomain.CurrentDomain.DomainUnload += stop;
+            AppDomain.CurrentDomain.ProcessExit += stop;
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && !line.Contains("listening")) { }
             if (line == null) throw new InvalidOperationException("the database stand-in did not start: " + dll);
-            new System.Threading.Thread(() => process.StandardOutput.ReadToEnd()) { IsBackground = true }.Start();
+            reader.Start();
             return "127.0.0.1," + port;
         }
     }
