@@ -57,7 +57,7 @@ namespace EvtaNex.Shared
         }
 
         /// <summary>
-        /// Logs the exception and, unless testMode is set or there is no user, shows its message.
+        /// Logs the exception and, unless testMode is set or no message loop runs (a service), shows its message.
         /// </summary>
         public static void StandardErrorMessage(Exception ex, bool testMode = false)
         {
@@ -65,7 +65,7 @@ namespace EvtaNex.Shared
 
             SeriLogLogging.WriteLineException(ex, "StandardErrorMessage");
 
-            if (!testMode && Environment.UserInteractive)
+            if (!testMode && Application.MessageLoop)
             {
                 MessageBox.Show(ex.Message, Messages.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
