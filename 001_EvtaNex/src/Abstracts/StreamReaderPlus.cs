@@ -73,9 +73,10 @@ namespace EvtaNex.Abstracts
         public override int Read()
         {
             if (_msMirror == null) { _msMirror = new MemoryStream(); }
-            // Reads are served from the mirror only when its position is past the count read from
-            // the base reader. Otherwise the base reader advances.
-            if (_msMirror.Position > _srBytesRead)
+            // As in Peek, while the mirror's position differs from the count read from the base
+            // reader (after a Seek back), reads are served from the mirror. Otherwise the base
+            // reader advances.
+            if (_msMirror.Position != _srBytesRead)
             {
                 int bb = _msMirror.ReadByte();
                 if (bb != -1) { _msBytesRead += 1; }

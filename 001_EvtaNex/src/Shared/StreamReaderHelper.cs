@@ -94,6 +94,8 @@ namespace EvtaNex.Shared
                 chars.Add(c);
                 i++;
             } while (reader.Peek() != -1);
+            // The stream ended without a line terminator: the field read so far is the row's last.
+            yield return new string(chars.ToArray());
         }
 
         /// <summary>
