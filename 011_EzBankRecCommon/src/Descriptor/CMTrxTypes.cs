@@ -5,7 +5,8 @@ namespace EzBankRec.Common.Descriptor
     /// <summary>
     /// Checkbook transaction types. The values 1-7 and 101-104 are the checkbook's own type numbers;
     /// the description is the short type code written to the bank rows. Bank reconciliation type
-    /// names (BankRecTypes) are the descriptions of the deposit and payment side types.
+    /// names (BankRecTypes) are the names or descriptions of the deposit and payment side types;
+    /// the slip and misc deposits are the checkbook's deposit and receipt.
     /// </summary>
     public enum CMTrxTypes
     {
@@ -25,8 +26,8 @@ namespace EzBankRec.Common.Descriptor
         [Description("EVAL")] Eval = 999,
 
         // Deposit side
-        [Description("Deposit")] SlipDeposit = 201,
-        [Description("Receipt")] MiscDeposit = 202,
+        [Description("DEP")] SlipDeposit = Deposit,
+        [Description("REC")] MiscDeposit = Receipt,
         [Description("Increase")] ReceiptCorrection = 203,
         [Description("CheckReversal")] CheckReversal = 204,
         [Description("PaymentCreditCard")] PaymentCreditCard = 205,

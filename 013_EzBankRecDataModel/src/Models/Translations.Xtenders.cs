@@ -12,8 +12,8 @@ namespace EzBankRec.DataModel.Models
     {
         /// <summary>
         /// The BankRecType of the first translation (in the Translations' order) whose Source holds
-        /// trxType, compared trimmed and ignoring case; with none, the member named by the text
-        /// itself (Deposit when the text names none).
+        /// trxType, compared trimmed and ignoring case; with none, the member the text names or
+        /// codes (Deposit when it names none).
         /// </summary>
         public static BankRecTypes ToBankRecType(this string trxType, Translations translations)
         {
