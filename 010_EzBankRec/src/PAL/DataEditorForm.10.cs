@@ -391,10 +391,10 @@ namespace EzBankRec.PAL
                 // A zero handle in the AccountLookup slot means no lookup window is open. Any
                 // other value is the handle of the open lookup, which is brought to the front
                 // instead of opening a second one.
-                if ((int) ChildFormWindowHandle[(int) DescriptionTypeSetupWindowHandleTypes.AccountLookup] == 0)
+                if ((int) ChildFormWindowHandle[(int) DataEditorWindowHandleTypes.AccountLookup] == 0)
                 {
                     var form = new AccountLookupForm(Criteria.ConnClass, this, _accountFormat,
-                        DescriptionTypeSetupWindowHandleTypes.AccountLookup);
+                        DataEditorWindowHandleTypes.AccountLookup);
                     form.AccountSelected += frmAccountSelectedRecord;
                     form.Show();
                     // The current entry is passed in after Show(), so the lookup opens already set
@@ -403,12 +403,12 @@ namespace EzBankRec.PAL
                     // The handle is stored only after Show(). That call creates the window, so
                     // Handle holds a real value from there on. Whatever clears the slot must put
                     // it back to zero, or the lookup can never be opened again.
-                    ChildFormWindowHandle[(int) DescriptionTypeSetupWindowHandleTypes.AccountLookup] = form.Handle;
+                    ChildFormWindowHandle[(int) DataEditorWindowHandleTypes.AccountLookup] = form.Handle;
                 }
                 else
                 {
                     Shared.Common.SetForegroundWindow(
-                        ChildFormWindowHandle[(int) DescriptionTypeSetupWindowHandleTypes.AccountLookup]);
+                        ChildFormWindowHandle[(int) DataEditorWindowHandleTypes.AccountLookup]);
                 }
             }
             catch (Exception ex)

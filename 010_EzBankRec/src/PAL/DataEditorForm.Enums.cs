@@ -10,7 +10,8 @@ namespace EzBankRec.PAL
         FormatLookup,
         AccountLookup,
         FilterInquiry,
-        PreviewEdit
+        PreviewEdit,
+        PasswordManagement
     }
 
 }

@@ -11,6 +11,6 @@ namespace EzBankRec.PAL
         /// <summary>The master password check PasswordManagement opens (the slot PasswordVerificationForm frees).</summary>
         MasterPasswordVerification = PasswordVerificationForm,
         /// <summary>PasswordManagement in its parent, DataEditorForm (the slot ChildHandles.ChildPassword).</summary>
-        PasswordManagement = 1
+        PasswordManagement = 6
     }
 }

@@ -3,12 +3,12 @@ using System.ComponentModel;
 namespace EzBankRec.Common.Descriptor
 {
     /// <summary>
-    /// Slots of the child window handles.
+    /// Slots of the data editor's child window handles, as DataEditorWindowHandleTypes numbers them.
     /// </summary>
     public enum ChildHandles
     {
-        ChildDescriptions = 0,
-        ChildPassword,
-        ChildPreprocessor
+        ChildPreprocessor = 0,
+        ChildDescriptions = 1,
+        ChildPassword = 6
     }
 }
