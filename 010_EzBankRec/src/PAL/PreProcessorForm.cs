@@ -108,6 +108,8 @@ namespace EzBankRec.PAL
                 _filters = EbrPreCommandsMaster.Get(Criteria.ConnClass, sqlConn, 0, int.MaxValue)
                     .Where(r => r.Sequence == 1)
                     .ToList()
+                    // Get yields each command set once per range it holds.
+                    .GroupBy(r => r.PreProcessID).Select(g => g.First())
                     .Select(cmd => new PreProcessorFilter
                     {
                         PreProcessID = cmd.PreProcessID,
