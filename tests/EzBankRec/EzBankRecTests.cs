@@ -2,6 +2,8 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 
 using EvtaNex;
 using EvtaNex.Authentication;
@@ -188,7 +190,46 @@ namespace Tests.EzBankRec
                     var rows = BankRecTrxImportsWork.Get(form.Criteria.ConnClass, sqlConn, form.Criteria.CheckbookID).ToList();
                     Assert.Equal(2, rows.Count);
                     Assert.Contains(rows, r => r.DSCRIPTN.Trim() == "CHECK 1001 OFFICE SUPPLY" && r.TRXAMNT == 250m);
+                    // A CSV deposit (type DEP) publishes as a deposit, as an OFX one does.
+                    Assert.Contains(rows, r => r.DSCRIPTN.Trim() == "ACH DEPOSIT ACME CORP" && r.DepAmt == 1500m);
                 }
+            }
+        }
+
+        [Fact]
+        public void Import_ReadsEveryLineOfAnLfFile()
+        {
+            // LF line ends, and the last line has none.
+            var connClass = GpRows.Connection(GpRows.Server);
+            using (var writer = new TextFormatter(connClass, "LF BANK") { FileFormat = FormatHelper.FormatHandler(GpRows.Config(), GpRows.Sample("lf.csv")) })
+                Assert.Equal(2, writer.Process(GpRows.Sample("lf.csv"), CalledByWindowTypes.ICalledByForm));
+            using (var sqlConn = connClass.CreateSqlConnection(false, false))
+                Assert.Contains(EbrBankTransactionsWork.Get(connClass, sqlConn, "LF BANK"), r => r.Descripton == "CHECK 1002 RENT" && r.CreditAmount == 975.50m);
+        }
+
+        [Fact]
+        public void DescriptionTypeSetup_OpensAgainAfterItCloses()
+        {
+            using (var form = GpRows.Editor(GpRows.Checkbook))
+            {
+                form.Show();
+                for (int i = 0; i < 2; i++)
+                {
+                    typeof(DataEditorForm).GetMethod("DescriptionTypeSetupToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    Application.OpenForms.OfType<DescriptionTypeSetupForm>().Single().Close();
+                }
+            }
+        }
+
+        [Fact]
+        public void DescriptionFilterList_ShowsEachFilterOnce()
+        {
+            using (var form = new PreProcessorForm(new Criteria { CheckbookID = GpRows.Checkbook, ConnClass = GpRows.Connection(GpRows.Server) }))
+            {
+                form.SetFields("LISTED ONCE", "ONCE");
+                form.Save();
+                var list = (ListBox)typeof(PreProcessorForm).GetField("lstFilters", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Single(list.Items.Cast<string>(), s => s.StartsWith("LISTED ONCE"));
             }
         }
     }
