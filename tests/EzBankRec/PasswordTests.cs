@@ -86,7 +86,15 @@ namespace Tests.EzBankRec
                 Assert.False(entry.txtPassword.Enabled);
 
                 entry.txtConfirm.Text = "master-1";
-                entry.pbAccept.PerformClick();
+                // The refusal is shown in a message box while the window is open; it is answered here.
+                string shown = null;
+                using (var answer = new Timer { Interval = 300 })
+                {
+                    answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList().ForEach(f => { shown = f.Text; f.Close(); });
+                    answer.Start();
+                    entry.pbAccept.PerformClick();
+                }
+                Assert.NotNull(shown);
                 Assert.False(form.PasswordVerified);
                 Assert.True(form.Visible);
 

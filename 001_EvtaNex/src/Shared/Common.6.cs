@@ -57,7 +57,8 @@ namespace EvtaNex.Shared
         }
 
         /// <summary>
-        /// Logs the exception and, unless testMode is set or no message loop runs (a service), shows its message.
+        /// Logs the exception and, unless testMode is set or the program has no message loop and no open
+        /// window (a service), shows its message. Mono reports no loop after a modal dialog, hence the windows.
         /// </summary>
         public static void StandardErrorMessage(Exception ex, bool testMode = false)
         {
@@ -65,7 +66,7 @@ namespace EvtaNex.Shared
 
             SeriLogLogging.WriteLineException(ex, "StandardErrorMessage");
 
-            if (!testMode && Application.MessageLoop)
+            if (!testMode && (Application.MessageLoop || Application.OpenForms.Count > 0))
             {
                 MessageBox.Show(ex.Message, Messages.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
