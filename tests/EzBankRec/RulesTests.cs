@@ -124,9 +124,7 @@ namespace Tests.EzBankRec
             var form = GpRows.Editor(checkbook);
             GpRows.ImportCsv(form.Criteria);
             form.Show();
-            var refresh = form.RefreshAllAsync();
-            while (!refresh.IsCompleted) Application.DoEvents();
-            refresh.Wait();
+            Refresh(form);
             return form;
         }
 
@@ -143,8 +141,15 @@ namespace Tests.EzBankRec
             }
         }
 
-        [Fact]
-        public void Rules_AppliedToABankStringClearedAndDeleted()
+        /// <summary>A new checkbook for the editor to reserve a recon on.</summary>
+        static string Checkbook(string id)
+        {
+            SqlStandIn.Execute(GpRows.Company, "INSERT INTO CM00100 (CHEKBKID, DSCRIPTN, CURNCYID, ACTINDX) VALUES (@id, @id, 'Z-US$', 1)", "@id", id);
+            return id;
+        }
+
+        /// <summary>The editor with the check line's rule applied as the user does it: the Office description type set up first; double-click the line, the type and the line's type, Apply.</summary>
+        static readonly Lazy<bool> office = new Lazy<bool>(() =>
         {
             var criteria = NewCriteria();
             criteria.InitDescriptionTypeGridViewCells();
@@ -152,21 +157,32 @@ namespace Tests.EzBankRec
             {
                 F<TextBox>(setup, "txtDescription").Text = "Office";
                 F<TextBox>(setup, "txtContolField").Text = "OFFICE";
-                Assert.True(setup.saveRecord());
+                return setup.saveRecord();
             }
-            using (var form = ShownEditor("RULES BANK"))
+        });
+
+        static DataEditorForm RuledEditor(string checkbook)
+        {
+            Assert.True(office.Value);
+            var form = ShownEditor(checkbook);
+            var grid = F<DataGridView>(form, "dgvBankData");
+            grid.CurrentCell = grid.Rows[1].Cells["BankDescription"];
+            Click(form, "dgvBankData_DoubleClick");
+            Assert.Equal("CHECK 1001 OFFICE SUPPLY", form.OrigStringField.Text);
+            form.DDLDescriptionTypesField.SelectedItem = form.DDLDescriptionTypesField.Items.Cast<object>().Single(i => i.ToString().StartsWith("OFFICE"));
+            form.DDLTransactionTypesField.SelectedItem = form.DDLTransactionTypesField.Items.Cast<DataContainer>().Single(d => d.ID == "CHK");
+            Click(form, "pbApplyRule_Click");
+            return form;
+        }
+
+        [Fact]
+        public void Rules_AppliedToABankStringClearedAndDeleted()
+        {
+            using (var form = RuledEditor("RULES BANK"))
             {
                 var grid = F<DataGridView>(form, "dgvBankData");
-                // The bank grid shows the imported strings.
-                Assert.Equal("CHECK 1001 OFFICE SUPPLY", grid.Rows[1].Cells["BankDescription"].FormattedValue);
                 void DoubleClick() { grid.CurrentCell = grid.Rows[1].Cells["BankDescription"]; Click(form, "dgvBankData_DoubleClick"); }
 
-                // Double-click the check line, choose the description type and the line's type, apply.
-                DoubleClick();
-                Assert.Equal("CHECK 1001 OFFICE SUPPLY", form.OrigStringField.Text);
-                form.DDLDescriptionTypesField.SelectedItem = form.DDLDescriptionTypesField.Items.Cast<object>().Single(i => i.ToString().StartsWith("OFFICE"));
-                form.DDLTransactionTypesField.SelectedItem = form.DDLTransactionTypesField.Items.Cast<DataContainer>().Single(d => d.ID == "CHK");
-                Click(form, "pbApplyRule_Click");
                 Assert.Equal(1, Count("SelreRioRulesMaster", "RULES BANK"));
                 Assert.Equal(1, Count("SelreRioRulesApplied", "RULES BANK"));
                 Assert.Equal("Office", Row(grid, 1).NewString.Value);
@@ -185,6 +201,49 @@ namespace Tests.EzBankRec
                 Assert.Equal(0, Count("SelreRioRulesMaster", "RULES BANK") + Count("SelreRioRulesApplied", "RULES BANK") + Count("SelreRioSnapShotRules", "RULES BANK"));
                 Assert.Equal(Guid.Empty, Row(grid, 1).RuleID);
                 Assert.Equal("CHECK 1001 OFFICE SUPPLY", Row(grid, 1).NewString.Value);
+            }
+        }
+
+        /// <summary>Refreshes the editor as the Refresh button does.</summary>
+        static void Refresh(DataEditorForm form)
+        {
+            var refresh = form.RefreshAllAsync();
+            while (!refresh.IsCompleted) Application.DoEvents();
+            refresh.Wait();
+        }
+
+        [Fact]
+        public void Rules_ShowAfterRefreshAndTheNextStart()
+        {
+            using (var form = RuledEditor(Checkbook("RELOAD BANK")))
+            {
+                Refresh(form);
+                Assert.Equal("Office", ((CurrentRulesGridViewRecord)F<DataGridView>(form, "dgvCurrentRules").Rows.Cast<DataGridViewRow>().Single().DataBoundItem).NewString.Value);
+            }
+            // The next start loads the same rule.
+            using (var form = GpRows.Editor("RELOAD BANK"))
+            {
+                form.Show();
+                Refresh(form);
+                Assert.True(form.Visible);
+                Assert.Equal("Office", ((CurrentRulesGridViewRecord)F<DataGridView>(form, "dgvCurrentRules").Rows.Cast<DataGridViewRow>().Single().DataBoundItem).NewString.Value);
+                Assert.Equal("Office", Row(F<DataGridView>(form, "dgvBankData"), 1).NewString.Value);
+            }
+        }
+
+        [Fact]
+        public void Publish_AfterARuleWritesEveryLine()
+        {
+            using (var form = RuledEditor(Checkbook("RULEPUB BANK")))
+            {
+                form.GetType().GetMethod("PublishData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                using (var sqlConn = SqlHelper.CreateSqlConnection(form.Criteria.ConnClass, true, false))
+                {
+                    var rows = BankRecTrxImportsWork.Get(form.Criteria.ConnClass, sqlConn, "RULEPUB BANK").ToList();
+                    Assert.Equal(2, rows.Count);
+                    // The rule swaps its new text into the document number; the description keeps the bank's.
+                    Assert.Contains(rows, r => r.DOCNUMBR.Trim() == "Office" && r.DSCRIPTN.Trim() == "CHECK 1001 OFFICE SUPPLY");
+                }
             }
         }
 

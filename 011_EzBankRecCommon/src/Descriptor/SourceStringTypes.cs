@@ -12,7 +12,6 @@ namespace EzBankRec.Common.Descriptor
         PreProcessor = 0,
         [Description("Records used for rules managment.  A pre-processed string should be saved as a processor string when used with rules management.  Should be in Cache after BankDataPopulation")]
         Processor,
-        Original,
         OriginalString,
         ORIGINAL_SOURCE_STRING,
         CLEAN_REDACTED,
@@ -28,6 +27,7 @@ namespace EzBankRec.Common.Descriptor
         GeneralSourceString,
         TransactionFilter,
         // The rules' own strings, saved and read under these names, are the processor strings.
+        Original = Processor,
         Adjustment = Processor,
         Bankrec = Processor,
         Note = Processor,

@@ -1,7 +1,8 @@
 -- Creates dbo.selreRioViewBankDataSource: the bank lines as the editor's bank grid reads them
 -- (selreRioViewBankTransactions with the rule's description type). FilteredString is 0: no import writes a
 -- cleaned string on the line, so the editor runs the description filters (commander) itself.
--- PostProcessorStringID is the string after the rules: the rule's new string, else the line's own.
+-- PostProcessorString is the filtered text, PostProcessorStringID the string after the rules: the rule's
+-- new string, else the line's own.
 CREATE VIEW [dbo].[selreRioViewBankDataSource] AS
 SELECT v.ProcessID, CAST(v.NativeStringID AS uniqueidentifier) AS SourceStringID, v.CheckBookID,
        CAST(ISNULL(rm.DescrTypeCode, '') AS varchar(30)) AS DescrTypeCode,
@@ -10,7 +11,7 @@ SELECT v.ProcessID, CAST(v.NativeStringID AS uniqueidentifier) AS SourceStringID
        CAST(0 AS bit) AS FilteredString,
        CAST(v.RuleStringID AS uniqueidentifier) AS RuleStringID,
        CAST(v.RuleID AS uniqueidentifier) AS RuleID,
-       CAST(v.PostProcessorString AS varchar(500)) AS PostProcessorString,
+       CAST(v.FilteredString AS varchar(500)) AS PostProcessorString,
        CAST(ISNULL(rm.NewStringID, v.PostProcessorStringID) AS uniqueidentifier) AS PostProcessorStringID,
        v.ProcessStatus
 FROM [dbo].[selreRioViewBankTransactions] v

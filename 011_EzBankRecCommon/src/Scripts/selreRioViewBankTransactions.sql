@@ -1,7 +1,8 @@
 -- Creates dbo.selreRioViewBankTransactions: every bank line after the description filters
--- (PostProcessorString) with the rule that belongs to it: the rule applied to the line, else the first
--- rule of the checkbook whose original string is the line's filtered or native text and whose type is
--- the line's type or ALL. FilteredString is the filter result text, NULL when no filter applied.
+-- (FilteredString, the native text when none applied) with the rule that belongs to it: the rule applied
+-- to the line, else the first rule of the checkbook whose original string is the line's filtered or
+-- native text and whose type is the line's type or ALL. PostProcessorString is the rule's new text, else
+-- the filtered text.
 CREATE VIEW [dbo].[selreRioViewBankTransactions] AS
 SELECT y.ProcessID, y.CheckBookID, y.TransactionDate, y.CheckNumber, y.Descripton, y.TransTypeString,
        CAST(y.TrxType AS int) AS TrxType,
@@ -9,7 +10,8 @@ SELECT y.ProcessID, y.CheckBookID, y.TransactionDate, y.CheckNumber, y.Descripto
        CAST(ISNULL(rm.NewStringID, CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier)) AS uniqueidentifier) AS RuleStringID,
        CAST(y.CacheResultStringID AS uniqueidentifier) AS CacheResultStringID,
        CAST(y.RuleID AS uniqueidentifier) AS RuleID,
-       CAST(y.PostProcessorString AS varchar(500)) AS PostProcessorString,
+       CAST(ISNULL((SELECT TOP 1 LTRIM(RTRIM(n.SourceString)) FROM [dbo].[SelreRioDataEditorSourceStrings] n
+                    WHERE n.SourceStringID = rm.NewStringID ORDER BY n.DEX_ROW_ID), y.PostProcessorString) AS varchar(500)) AS PostProcessorString,
        CAST(y.PostProcessorStringID AS uniqueidentifier) AS PostProcessorStringID,
        CAST(y.FilteredString AS varchar(500)) AS FilteredString,
        y.ProcessStatus,
@@ -30,7 +32,7 @@ FROM (SELECT p.ProcessID, p.CheckBookID, p.TransactionDate, p.CheckNumber, p.Des
                   ORDER BY m.Sequence, m.DEX_ROW_ID)), CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier)) AS RuleID,
              p.SourceString AS PostProcessorString,
              ISNULL(p.CacheResultStringID, ISNULL(p.NativeStringID, CAST('00000000-0000-0000-0000-000000000000' AS uniqueidentifier))) AS PostProcessorStringID,
-             CAST(CASE WHEN p.CacheResultStringID IS NULL THEN NULL ELSE p.SourceString END AS varchar(500)) AS FilteredString,
+             p.SourceString AS FilteredString,
              p.ProcessStatus, p.NativeStringID
       FROM [dbo].[two_vw_ebrRulesAppliedToPreProcessedStrings] p
       LEFT JOIN [dbo].[selreRioViewBankRecTrxTypes] t ON t.TRXTYPESTRING = p.TransType) y
