@@ -195,6 +195,7 @@ namespace EzBankRec.PAL
 				TransType = item.TransType.Trim(),
 				DEX_ROW_ID = item.DEX_ROW_ID,
 				RuleID = item.AppliedRuleID,
+				AccountNumber = item.RuleAccountNumber,
 				Selected = true
 			};
 			previewDataGridViewRecordList.Add(dgvRecord);
@@ -470,7 +471,7 @@ namespace EzBankRec.PAL
 
 			// The password prompt runs before anything else. A failed check throws
 			// SecurityException, which the catch below logs and shows, and no rows are touched.
-			if (configData.ProcessSettings.SecuritySettings.HistoricalPasswordRequired)
+			if (configData.ProcessSettings.SecuritySettings.PreviewPasswordRequired)
 			{
 				using SecurityManager.SecurityManager securityManager = new(configData);
 				PasswordVerificationForm passwordForm = new PasswordVerificationForm(securityManager.PreviewDeletePassword,

@@ -326,6 +326,7 @@ namespace EzBankRec.PAL
                         : newString.Value.Substring(0, Math.Min(30, newString.Value.Length));
                     previewRecord.TransType = rule.TransactionType.ToString();
                     previewRecord.RuleID = rule.ID;
+                    previewRecord.AccountNumber = rule.AccountNumber?.AccountNumberString;
                     previewRecord.Selected = true;
                 }
 

@@ -50,6 +50,8 @@ namespace EzBankRec.DataModel.Models
         public DateTime YearTrxDate => TransactionDate;
         public string BankDescription => Description;
         public string GPDocumentNbr => CheckNumber;
+        // The rule's account (the applied rules view's RuleAccountNumber).
+        public string AccountNumber { get; set; }
 
         #endregion
 
