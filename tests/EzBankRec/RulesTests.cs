@@ -226,6 +226,8 @@ namespace Tests.EzBankRec
                 form.Show();
                 Refresh(form);
                 Assert.True(form.Visible);
+                // The load and the refresh derive the line's applied rule anew.
+                Assert.Equal(1, Count("SelreRioRulesApplied", "RELOAD BANK"));
                 Assert.Equal("Office", ((CurrentRulesGridViewRecord)F<DataGridView>(form, "dgvCurrentRules").Rows.Cast<DataGridViewRow>().Single().DataBoundItem).NewString.Value);
                 Assert.Equal("Office", Row(F<DataGridView>(form, "dgvBankData"), 1).NewString.Value);
             }

@@ -141,11 +141,10 @@ namespace EzBankRec.PAL
                         // leaves the earlier rows in place.
                         DmControllers.EbrRulesApplieds.Delete(connClass, sqlConn, _currentProcessID);
 
-                        // Each distinct pair of row ID and description becomes one entry; because
-                        // DEX_ROW_ID is part of the key, the same description on two bank rows
-                        // yields two entries.
+                        // Each distinct pair of transaction type and description becomes one
+                        // entry; the type is what the rule lookup matches the rule's type against.
                         List<RbModels.ResultsStringString> results = DmControllers.EbrBankTransactionsWork.Get(connClass, sqlConn, Criteria.CheckbookID)
-                            .Select(r => new { Code = r.DEX_ROW_ID.ToString(), Description = r.Descripton }).Distinct().OrderBy(r => r.Description).Select(r => new RbModels.ResultsStringString(r.Description, r.Code))
+                            .Select(r => new { Code = r.TransType, Description = r.Descripton }).Distinct().OrderBy(r => r.Description).Select(r => new RbModels.ResultsStringString(r.Description, r.Code))
                             .ToList();
 
                         // Filtered descriptions must be substituted before rule matching, since

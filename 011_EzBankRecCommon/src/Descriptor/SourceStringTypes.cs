@@ -16,7 +16,6 @@ namespace EzBankRec.Common.Descriptor
         ORIGINAL_SOURCE_STRING,
         CLEAN_REDACTED,
         Source,
-        Description,
         MatchText,
         // The filter scripts (Scripts/two_ProcessorCommanderMain.sql) name it by its number.
         CommanderResult = 14,
@@ -28,6 +27,7 @@ namespace EzBankRec.Common.Descriptor
         TransactionFilter,
         // The rules' own strings, saved and read under these names, are the processor strings.
         Original = Processor,
+        Description = Processor,
         Adjustment = Processor,
         Bankrec = Processor,
         Note = Processor,
