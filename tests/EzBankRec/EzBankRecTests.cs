@@ -63,6 +63,10 @@ namespace Tests.EzBankRec
                 Run(Company, "INSERT INTO GL00105 (ACTINDX, ACTNUMST) VALUES (@i, @n)", "@i", index, "@n", number);
             }
 
+            Run(Company, "INSERT INTO CM40100 (CMRECNUM, NXTNUM, CMHISTORY, USRDFPR1, USRDRPR2, CHEKBKID) VALUES (1, 1, 1, '', '', '')");
+            foreach (var (type, name, abbreviation) in new[] { (102, "Other Income", "OIN"), (103, "Other Expense", "OEX") })
+                Run(Company, "INSERT INTO CM40101 (CMSortType, CMTrxType, DOCTYNAM, DOCABREV) VALUES (@t, @t, @n, @a)", "@t", type, "@n", name, "@a", abbreviation);
+
             var connClass = Connection(server);
             using (var sqlConn = connClass.CreateSqlConnection(false, false))
             {

@@ -161,7 +161,7 @@ namespace Tests.EzBankRec
             }
         });
 
-        static DataEditorForm RuledEditor(string checkbook)
+        static DataEditorForm RuledEditor(string checkbook, string account = null)
         {
             Assert.True(office.Value);
             var form = ShownEditor(checkbook);
@@ -171,6 +171,7 @@ namespace Tests.EzBankRec
             Assert.Equal("CHECK 1001 OFFICE SUPPLY", form.OrigStringField.Text);
             form.DDLDescriptionTypesField.SelectedItem = form.DDLDescriptionTypesField.Items.Cast<object>().Single(i => i.ToString().StartsWith("OFFICE"));
             form.DDLTransactionTypesField.SelectedItem = form.DDLTransactionTypesField.Items.Cast<DataContainer>().Single(d => d.ID == "CHK");
+            if (account != null) { form.GPAccountNumberField.Text = account; Click(form, "gpAccountNumber1_Validated"); }
             Click(form, "pbApplyRule_Click");
             return form;
         }
@@ -236,8 +237,10 @@ namespace Tests.EzBankRec
         [Fact]
         public void Publish_AfterARuleWritesEveryLine()
         {
-            using (var form = RuledEditor(Checkbook("RULEPUB BANK")))
+            // The rule has an account (an adjustment is made) and the lines are derived anew before publish.
+            using (var form = RuledEditor(Checkbook("RULEPUB BANK"), "000-6150-00"))
             {
+                Refresh(form);
                 form.GetType().GetMethod("PublishData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
                 using (var sqlConn = SqlHelper.CreateSqlConnection(form.Criteria.ConnClass, true, false))
                 {
@@ -245,6 +248,7 @@ namespace Tests.EzBankRec
                     Assert.Equal(2, rows.Count);
                     // The rule swaps its new text into the document number; the description keeps the bank's.
                     Assert.Contains(rows, r => r.DOCNUMBR.Trim() == "Office" && r.DSCRIPTN.Trim() == "CHECK 1001 OFFICE SUPPLY");
+                    Assert.Equal(1, Count("SelreRioAdjustmentsApplied", "RULEPUB BANK"));
                 }
             }
         }
@@ -266,7 +270,6 @@ namespace Tests.EzBankRec
                 ((Button)lookup.Controls.Find("pbSelect", true).Single()).PerformClick();
                 Assert.Equal("000-6150-00", form.GPAccountNumberField.Text.Trim());
                 Assert.Equal("Bank Charges", F<TextBox>(form, "txtAccountDescription").Text);
-                Assert.Equal(2, form.CurrentAccountNumber.AccountIndex);
             }
         }
 

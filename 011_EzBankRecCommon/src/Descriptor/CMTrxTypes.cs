@@ -39,8 +39,9 @@ namespace EzBankRec.Common.Descriptor
         [Description("Withdrawl")] EFT = 303,
         [Description("Returns")] Returns = 304,
 
-        [Description("MISCDEPOSIT")] MISCDEPOSIT = 401,
-        [Description("SALES")] SALES = 402,
+        // The adjustments a rule's account makes (101 and up, as posting takes them): other income, other expense.
+        [Description("OINC")] MISCDEPOSIT = DividendType,
+        [Description("OEXP")] SALES = TaxType,
         [Description("SalesReceipt")] SalesReceipt = 403,
         [Description("SalesReceiptVoid")] SalesReceiptVoid = 404,
         [Description("ReceiptVoid")] ReceiptVoid = 405,
