@@ -214,6 +214,18 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void Close_WithABankLinePickedEndsTheEditor()
+        {
+            var form = ShownEditor(Checkbook("CLOSE BANK"));
+            var grid = F<DataGridView>(form, "dgvBankData");
+            grid.CurrentCell = grid.Rows[1].Cells["BankDescription"];
+            Click(form, "dgvBankData_DoubleClick");
+            // The close runs none of the rules panel's handlers: no box, and it returns.
+            Assert.Equal("", Answering(DialogResult.OK, form.Close));
+            Assert.True(form.IsDisposed);
+        }
+
+        [Fact]
         public void Rules_ShowAfterRefreshAndTheNextStart()
         {
             using (var form = RuledEditor(Checkbook("RELOAD BANK")))

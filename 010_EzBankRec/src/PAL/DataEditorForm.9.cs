@@ -81,6 +81,14 @@ namespace EzBankRec.PAL
             Logger.WriteLine(Messages.LogStartMethod, System.Reflection.MethodBase.GetCurrentMethod().Name, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         }
 
+        /// <summary>
+        /// Mono's close (its only caller) validates every child, so all the rules panel's
+        /// Validating/Validated handlers would run at once. A close on Windows validates only the
+        /// focused control, which Mono's Validate does not do, so a close validates nothing beyond
+        /// what leaving each field did.
+        /// </summary>
+        public override bool ValidateChildren() => true;
+
         private void DataEditorForm_Load(object sender, EventArgs e)
         {
             try
