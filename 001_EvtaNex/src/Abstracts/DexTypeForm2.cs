@@ -328,10 +328,11 @@ namespace EvtaNex.Abstracts
             get => _changed;
             set
             {
+                var wasChanged = _changed;
                 _changed = value;
-                // Only setting true raises OldValueChanged. Setting false raises nothing, so
+                // Only a change from false to true raises OldValueChanged. Setting false raises nothing, so
                 // ClearChanges and ClearForm reset the flag quietly.
-                if (value)
+                if (value && !wasChanged)
                 {
                     //Event raised here to let calling forms know that the form
                     //has changed.
