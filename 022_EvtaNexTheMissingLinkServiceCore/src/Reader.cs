@@ -77,7 +77,6 @@ namespace EvtaNex.TheMissingLink.Service.Core
                     {
                         foreach (var section in ReadLines(schema, true, fileProperties.HasHeader))
                         {
-                            // ReadLines hands back the same list for every section, so each is copied.
                             var records = section.ToList();
                             TranslateMappings(records);
                             UpdateConstants(records);

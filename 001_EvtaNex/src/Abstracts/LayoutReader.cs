@@ -255,11 +255,12 @@ namespace EvtaNex.Abstracts
 					if (_lastKeyField != _currentKeyField)
 					{
 						yield return _data;
-						_data.Clear();
+						_data = new List<IList<ILayout>>();
 					}
 
 					_data.Add(trecord);
 					yield return _data;
+					_data = new List<IList<ILayout>>();
 				}
 				else if (_lastKeyField == _currentKeyField)
 				{
@@ -268,7 +269,7 @@ namespace EvtaNex.Abstracts
 				else
 				{
 					yield return _data;
-					_data.Clear();
+					_data = new List<IList<ILayout>>();
 					_data.Add(trecord);
 				}
 
@@ -291,6 +292,8 @@ namespace EvtaNex.Abstracts
 			{
 				yield return record;
 			}
+
+			if (!yieldAdditionalData) yield break;
 
 			foreach (List<IList<ILayout>> record in _additionalData)
 			{
@@ -551,7 +554,7 @@ namespace EvtaNex.Abstracts
 
 					foreach (List<ILayout> fld in dataSet)
 					{
-						var fields = fld.Where(r => r.FieldName == otherFieldNames.First());
+						var fields = fld.Where(r => r.FieldType == FieldTypes.Summary && r.FieldName == field.FieldName);
 						foreach (ILayout item in fields)
 						{
 							item.Value = summaryFieldValue;
@@ -590,7 +593,7 @@ namespace EvtaNex.Abstracts
 
 				foreach (ILayout fld in record.Where(r => r.FieldName.ToUpper().Trim() == calculation.MappingField.ToUpper().Trim()))
 				{
-					fld.Value = resultSet.SelectMany(subResult => subResult).First();
+					fld.Value = resultSet.SelectMany(subResult => subResult).DefaultIfEmpty(fld.Value).First();
 				}
 
 			}
