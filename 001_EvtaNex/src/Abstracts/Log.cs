@@ -258,7 +258,7 @@ namespace EvtaNex.Abstracts
         {
             // The default goes to the temp folder. On access or IO failure it moves to
             // CommonApplicationData under the same file name, and the recursive call tests that
-            // location too.
+            // location too and throws if it fails as well.
             string logFile = origFile ?? Path.Combine(Path.GetTempPath(), $"{_applicationName}_ProcessingLogger.log");
 
             //validate path
@@ -268,7 +268,7 @@ namespace EvtaNex.Abstracts
             }
             catch (Exception ex)
             {
-                if (ex is UnauthorizedAccessException || ex is IOException)
+                if (origFile == null && (ex is UnauthorizedAccessException || ex is IOException))
                 {
                     string newLogFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
                                                 Path.GetFileName(logFile));
@@ -319,8 +319,8 @@ namespace EvtaNex.Abstracts
         }
 
         /// <summary>
-        /// Returns true only when an ExtendedDebugAttribute is found on the calling method or its
-        /// type and it allows output. Returns false when there is none, and the caller then logs
+        /// Returns true when an ExtendedDebugAttribute is found on the calling method or its
+        /// type. Returns false when there is none, and the caller then logs
         /// normally.
         /// </summary>
         private static bool TryParseCallerExtendedAttribute(string callerName, out ExtendedDebugAttribute attr)
@@ -373,7 +373,7 @@ namespace EvtaNex.Abstracts
 
             isActive = attr?.IsActive ?? isActive;
 
-            return isActive;
+            return true;
         }
 
         /// <summary>
@@ -486,8 +486,8 @@ namespace EvtaNex.Abstracts
             try
             {
                 string testMsg = $"{DateTime.Now} - Test Write";
-                string path = Path.GetFullPath(filename);
-                string logFile = Path.GetTempFileName();
+                string path = Path.GetDirectoryName(Path.GetFullPath(filename));
+                string logFile = Path.GetRandomFileName();
 
                 var fs2 = new FileStream(Path.Combine(path, logFile), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
