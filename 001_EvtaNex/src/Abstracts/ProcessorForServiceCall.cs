@@ -408,9 +408,16 @@ namespace EvtaNex.Abstracts
         /// <param name="disposing">flag: does it need to be disposed?  If it has not been, it will.</param>
         protected virtual void Dispose(bool disposing)
         {
-            // Repeated calls return at once; the flag is the only state this method changes.
+            // Repeated calls return at once; a managed call also stops and releases the timer.
             if (_disposed)
                 return;
+
+            if (disposing)
+            {
+                _timer1.Enabled = false;
+                _timer1.Elapsed -= Timer_Elapsed;
+                _timer1.Dispose();
+            }
 
             _disposed = true;
         }
