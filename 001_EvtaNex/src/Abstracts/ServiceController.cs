@@ -133,7 +133,7 @@ namespace EvtaNex.Abstracts
                 args = new string[2];
                 args[1] = command;
             }
-            else if (args[1] == null)
+            else if (args.Length < 2 || args[1] == null)
             {
                 Array.Resize(ref args, 2);
                 args[1] = command;
