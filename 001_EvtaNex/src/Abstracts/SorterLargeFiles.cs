@@ -180,7 +180,7 @@ namespace EvtaNex.Abstracts
             for (int i = 0; i < fileCnt; i++)
             {
                //done with this chunk - all records read
-               if (queue[i] == null)
+               if (queue[i] == null || queue[i].Count == 0)
                   continue;
 
                if (lowest_index < 0 || string.CompareOrdinal(queue[i].Peek(), lowest_value) < 0)
@@ -190,7 +190,7 @@ namespace EvtaNex.Abstracts
                }
             }
 
-            // Every queue is null, so every chunk is exhausted.
+            // Every queue is null or empty, so every chunk is exhausted.
             if (lowest_index == -1)
             {
                done = true;
@@ -293,10 +293,10 @@ namespace EvtaNex.Abstracts
             // must have at least one line, or the sort range length is -1 and Array.Sort throws.
             if (header == true)
             {
-               Array.Sort(records, 1, records.Length - 1);
+               Array.Sort(records, 1, records.Length - 1, StringComparer.Ordinal);
                header = false;
             }
-            else Array.Sort(records);
+            else Array.Sort(records, StringComparer.Ordinal);
 
             // The sorted copy keeps the chunk number under the sorted prefix, which is the pattern
             // MergeTheChunks looks for.
