@@ -36,6 +36,9 @@ namespace EvtaNex.Abstracts
       [Description("The schema from the schema file.")]
       private XmlSchema _xmlSchemaObject;
 
+      [Description("Did reading the schema file report errors?")]
+      private bool _schemaReadFailed;
+
       #endregion Private Members
 
       #region Public Properties
@@ -100,6 +103,7 @@ namespace EvtaNex.Abstracts
             // Problems reading the schema go to the same callback, so a bad XSD also marks the
             // document invalid.
             _xmlSchemaObject = XmlSchema.Read(reader2, ValidationCallBack);
+            _schemaReadFailed = !Valid;
 
             Validate();
          }
@@ -121,8 +125,8 @@ namespace EvtaNex.Abstracts
 
             Valid = true;
 
-            // The stream is disposed when this block ends, so validation has to run inside it.
-            using (_memoryStream = new MemoryStream())
+            // The stream is kept for later Validate calls and released in Dispose.
+            _memoryStream = new MemoryStream();
             {
                xDocument.Save(_memoryStream);
                _memoryStream.Flush();
@@ -132,6 +136,7 @@ namespace EvtaNex.Abstracts
                using XmlTextReader reader2 = new(schemaFilename);
 
                _xmlSchemaObject = XmlSchema.Read(reader2, ValidationCallBack);
+               _schemaReadFailed = !Valid;
 
                Validate();
             }
@@ -173,7 +178,7 @@ namespace EvtaNex.Abstracts
 
             if (_xmlSchemaObject == null) throw new ArgumentNullException(nameof(_xmlSchemaObject));
 
-            Valid = true;
+            Valid = !_schemaReadFailed;
 
             XmlReaderSettings readerSettings = new();
             readerSettings.ValidationType = ValidationType.Schema;
@@ -190,6 +195,7 @@ namespace EvtaNex.Abstracts
             // A non-empty stream takes precedence over the file name.
             if (_memoryStream != null && _memoryStream.Length > 0)
             {
+               _memoryStream.Position = 0;
                using XmlReader reader = XmlReader.Create(_memoryStream, readerSettings);
                while (reader.Read()) { };
             }
