@@ -117,10 +117,10 @@ namespace EvtaNex.Attributes
         }
 
         /// <summary>
-        /// The chained call sets _xmlName to ".ctor"; the Type-plus-name constructor overwrites it,
-        /// but used alone this constructor keeps ".ctor" as the XML name.
+        /// The chained call leaves _xmlName null; the Type-plus-name constructor overwrites it,
+        /// and used alone this constructor lets XmlName fall back to the data type's name.
         /// </summary>
-        public XDravonixSerialize(Type dataType) : this(".ctor")
+        public XDravonixSerialize(Type dataType) : this((string)null)
         {
             _dataType = ToType(dataType);
         }
