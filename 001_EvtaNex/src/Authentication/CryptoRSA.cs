@@ -64,7 +64,7 @@ namespace EvtaNex.Authentication
                     throw new ArgumentNullException("keyName");
                 }
                 CspParameters.KeyContainerName = keyName;
-                RsaProvider = new RSACryptoServiceProvider();
+                RsaProvider = new RSACryptoServiceProvider(CspParameters);
                 RsaProvider.FromXmlString(publicKey);
                 RsaProvider.PersistKeyInCsp = true;
                 if (RsaProvider.PublicOnly)
@@ -90,7 +90,8 @@ namespace EvtaNex.Authentication
                     throw new ArgumentNullException("privateKey");
                 }
                 CspParameters = new CspParameters();
-                RsaProvider = new RSACryptoServiceProvider();
+                CspParameters.KeyContainerName = this.KeyName;
+                RsaProvider = new RSACryptoServiceProvider(CspParameters);
                 RsaProvider.FromXmlString(privateKey);
                 RsaProvider.PersistKeyInCsp = true;
                 if (RsaProvider.PublicOnly)
