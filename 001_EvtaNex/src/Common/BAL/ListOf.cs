@@ -50,9 +50,8 @@ namespace EvtaNex.Common.BAL
 
         public int FindIndex(object field)
         {
-            // Because == on object compares references, a boxed value equal to a stored one gives
-            // -1. Exists uses Equals and would find it.
-            return _listObject.FindIndex(r => r == field);
+            // Compares with Equals, as Exists does, so a boxed value equal to a stored one is found.
+            return _listObject.FindIndex(r => Equals(r, field));
         }
 
         #region IDisposable Members
