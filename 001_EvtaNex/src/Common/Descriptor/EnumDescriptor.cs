@@ -569,7 +569,7 @@ namespace EvtaNex.Common.Descriptor
     }
 
     /// <summary>
-    /// Flags enum with bit values 1, 2 and 4. Standard's description says it means trimmed and
+    /// Flags enum with bit values 1, 2, 4, 8, 0x10 and 0x20. Standard's description says it means trimmed and
     /// case-insensitive together.
     /// </summary>
     [Flags]
@@ -580,7 +580,7 @@ namespace EvtaNex.Common.Descriptor
         [Description("Trimmed and CaseInsensitive")]
         Standard = 0x2,
         [Description("Converts value to upper case for comparison")]
-        CaseInsensitive = 0x0,
+        CaseInsensitive = 0x20,
         [Description("Trims the value for comparison")]
         Trimmed = 0x4,
         [Description("Ordinal (exact, case sensitive) comparison")]
