@@ -99,7 +99,8 @@ namespace EvtaNex.Common.Models.TheMissingLink
             try
             {
                 // Values are joined as they stand, so a semicolon inside any of them changes how
-                // the string is parsed. id is not assigned here.
+                // the string is parsed. id is stored as the record ID.
+                ID = id;
                 _connectionString = "Server=" + server + ";Database=" + database + ";User Id=" + user + ";Password=" + password;
 
                 this.SetConnClass(_connectionString);
@@ -122,11 +123,10 @@ namespace EvtaNex.Common.Models.TheMissingLink
 
             try
             {
-                // The check reads the ConnectionString property, not the argument, so the backing
-                // field must be set before this call.
-                if (string.IsNullOrEmpty(this.ConnectionString))
+                // The check reads the argument that the connection is built from.
+                if (string.IsNullOrEmpty(connectionString))
                 {
-                    throw new ArgumentNullException(nameof(ConnectionString));
+                    throw new ArgumentNullException(nameof(connectionString));
                 }
 
                 // The connection is built from the string with the default schema "dbo".
@@ -176,8 +176,9 @@ namespace EvtaNex.Common.Models.TheMissingLink
             {
                 ISQLConnector values = (ISQLConnector)Shared.Common.GetInstance(this.GetType()); 
 
-                // The clone gets a copy of the connection object, but its ConnectionString field
-                // is not copied.
+                // The clone gets a copy of the connection object and of the ConnectionString
+                // field.
+                ((SQLConnector)values)._connectionString = this._connectionString;
                 values.SetConnClass(this.ConnClass);
                 values.TimeOut = this.TimeOut;
                 values.ID = ID;
