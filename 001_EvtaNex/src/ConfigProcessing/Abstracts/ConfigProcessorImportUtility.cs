@@ -237,24 +237,24 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 			// untouched. File names are upper-cased and trimmed so later comparisons ignore case
 			// and padding.
 			if (! subXml.IsNull(xsubPath, Messages.TagsFileName))
-				file.FileName = subXml.GetXAttribute(Messages.TagsFileName).Value.ToString().ToUpper().Trim();
+				file.FileName = subXml.GetXAttribute(xsubPath, Messages.TagsFileName).Value.ToString().ToUpper().Trim();
 
 			if (! subXml.IsNull(xsubPath, Messages.TagsHasHeader))
-				file.HasHeader = Shared.Common.ToBool(subXml.GetXAttribute(Messages.TagsHasHeader).Value);
+				file.HasHeader = Shared.Common.ToBool(subXml.GetXAttribute(xsubPath, Messages.TagsHasHeader).Value);
 
 			if (! subXml.IsNull(xsubPath, Messages.TagsLayoutName))
-				file.LayoutName = subXml.GetXAttribute(Messages.TagsLayoutName).Value.ToString();
+				file.LayoutName = subXml.GetXAttribute(xsubPath, Messages.TagsLayoutName).Value.ToString();
 
 			if (! subXml.IsNull(xsubPath, Messages.TagsDelimiter))
-				file.Delimiter = Shared.Common.ToEnumValue<DelimiterTypes, string>(subXml.GetXAttribute(Messages.TagsDelimiter).Value.ToString());
+				file.Delimiter = Shared.Common.ToEnumValue<DelimiterTypes, string>(subXml.GetXAttribute(xsubPath, Messages.TagsDelimiter).Value.ToString());
 
 			// RecordsAreUnique is inverted. "true" means records are already unique, so no
 			// de-duplication is needed and MakeRecordsUnique becomes false.
 			if (! subXml.IsNull(xsubPath, Messages.TagsRecordsAreUnique))
-				file.MakeRecordsUnique = !Shared.Common.ToBool(subXml.GetXAttribute(Messages.TagsRecordsAreUnique).Value);
+				file.MakeRecordsUnique = !Shared.Common.ToBool(subXml.GetXAttribute(xsubPath, Messages.TagsRecordsAreUnique).Value);
 
             if (! subXml.IsNull(xsubPath, Messages.TagsSortRecordsByKeyFieldsFirst))
-                file.SortRecordsByKeyFieldsFirst = Shared.Common.ToBool(subXml.GetXAttribute(Messages.TagsSortRecordsByKeyFieldsFirst).Value);
+                file.SortRecordsByKeyFieldsFirst = Shared.Common.ToBool(subXml.GetXAttribute(xsubPath, Messages.TagsSortRecordsByKeyFieldsFirst).Value);
         }
 
 		public virtual void GetRelatedFiles(XElement xml, IProcessingFile file)
@@ -298,14 +298,12 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 						try
 						{
 							XDocument _xmltest = XDocument.Load(file);
+							_configFileNameFull = file;
+							break;
 						}
 						catch (Exception)
 						{
 							_configFileNameFull = string.Empty;
-						}
-						finally
-						{
-							_configFileNameFull = file;
 						}
 					}
 				}
@@ -445,7 +443,7 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 				configData.Instructions = new ProcessingInstructions()
 				{
 					DebugMode = new ProcessingDebugMode(),
-					Companies = new List<IProcessingCompany>(),
+					Companies = _companies,
 					ImportInstructions = new List<IProcessingImport>()
 				};
 				var _eleList = new List<XElement>()
@@ -469,13 +467,13 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 				foreach (var xml_company in xml.GetXElements(_eleList))
 				{
 					IProcessingCompany _company = new ProcessingCompany();
-					if (!xml.IsNull(_eleList, Messages.TagsDbID))
+					if (xml_company.Attribute(Messages.TagsDbID) != null)
 					{
-						_company.DbID = xml.GetXAttribute(Messages.TagsDbID).Value.ToString().ToUpper().Trim();
+						_company.DbID = xml_company.GetXAttribute(Messages.TagsDbID).Value.ToString().ToUpper().Trim();
 					}
-					if (!xml.IsNull(_eleList, Messages.TagsActive))
+					if (xml_company.Attribute(Messages.TagsActive) != null)
 					{
-						_company.Active = Shared.Common.ToBool(xml.GetXAttribute(Messages.TagsActive).Value);
+						_company.Active = Shared.Common.ToBool(xml_company.GetXAttribute(Messages.TagsActive).Value);
 					}
 					// The duplicate test uses ProcessingCompany's own equality. A repeated company
 					// raises CollectionDuplicateException instead of being added twice.
@@ -496,19 +494,19 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 				foreach (var import in xml.GetXElements(_eleList))
 				{
 					var _import = new ProcessingImport();
-					if (!xml.IsNull(_eleList, Messages.TagsName))
+					if (import.Attribute(Messages.TagsName) != null)
 					{
-						_import.Name = xml.GetXAttribute(Messages.TagsName).Value.ToString().ToUpper().Trim();
+						_import.Name = import.GetXAttribute(Messages.TagsName).Value.ToString().ToUpper().Trim();
 					}
-					if (!xml.IsNull(_eleList, Messages.TagsActive))
+					if (import.Attribute(Messages.TagsActive) != null)
 					{
-						_import.Active = Shared.Common.ToBool(xml.GetXAttribute(Messages.TagsActive).Value);
+						_import.Active = Shared.Common.ToBool(import.GetXAttribute(Messages.TagsActive).Value);
 					}
-					if (!xml.IsNull(_eleList, Messages.TagsType))
+					if (import.Attribute(Messages.TagsType) != null)
 					{
-						_import.ImportType = Shared.Common.ToEnumValue<EconnectImportTypes, string>(xml.GetXAttribute(Messages.TagsType).Value.ToString());
+						_import.ImportType = Shared.Common.ToEnumValue<EconnectImportTypes, string>(import.GetXAttribute(Messages.TagsType).Value.ToString());
 					}
-					foreach (XElement sourceFolder in HandleXmlLoop(xml, new List<string> { Messages.TagsFolders, Messages.TagsSourceFolder }))
+					foreach (XElement sourceFolder in HandleXmlLoop(import, new List<string> { Messages.TagsFolders, Messages.TagsSourceFolder }))
 					{
 						var _sourceFileFolderEleList = new List<XElement>()
 						{
@@ -538,8 +536,9 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 							}
 						}
 					}
-					_eleList.RemoveLastElement();
+					configData.Instructions.ImportInstructions.Add(_import);
 				}
+				_eleList.RemoveLastElement();
 			}
 			catch (Exception)
 			{
