@@ -348,11 +348,15 @@ namespace EvtaNex.ConfigProcessing
         cbCollapsall.CheckStateChanged += cbCollapsall_CheckedChanged;
 
         WriteLine( $"Filename = {_fileName}" );
-        // Setting Text does not raise Validated, so the file loads only when focus leaves the box,
-        // on Reload, or through EnableConfigFile(false).
+        // Setting Text does not raise Validated, so the file loads when focus leaves the box, on
+        // Reload, or here when the box is hidden.
         if( !string.IsNullOrEmpty( _fileName ) )
         {
           txtConfigFilename.Text = _fileName.Trim();
+          if( !_showConfigFile )
+          {
+            TxtConfigFilename_Validated( txtConfigFilename, new EventArgs() );
+          }
         }
       }
       catch( Exception ex )
@@ -636,11 +640,13 @@ namespace EvtaNex.ConfigProcessing
           //  Delete value of any removed element
           if( _deletedElements.Count() != 0 )
           {
-            // Deletions run after all writes. The list is not emptied here, so the same paths are
-            // tried again on the next save; DeleteXpathFromXdoc skips any that no longer resolve.
+            // Deletions run after all writes. The list is emptied once the save has completed;
+            // DeleteXpathFromXdoc skips any path that no longer resolves.
             _deletedElements.ForEach( r => DeleteXpathFromXdoc( configProcessor, r ) );
           }
         }
+
+        _deletedElements.Clear();
 
         // Raised only after the processor is disposed and every write and delete succeeded; any
         // exception skips it and the message.
@@ -1016,6 +1022,11 @@ namespace EvtaNex.ConfigProcessing
 
         // Kept for any button so Add and Rename act on the last clicked node.
         _currentTreeNode = e.Node;
+        if( e.Button == MouseButtons.Right )
+        {
+          tvXml.SelectedNode = e.Node;
+        }
+
         if( ( e.Button == MouseButtons.Right ) && ( e.Node.Tag != null ) )
         {
           var tag = e.Node.Tag as TreeviewTag;
@@ -1278,8 +1289,8 @@ namespace EvtaNex.ConfigProcessing
       WriteLine( $"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}" );
       try
       {
-        var tag = tvXml.SelectedNode.Parent.Tag as TreeviewTag;
-        return tag.DeleteAllowed;
+        var tag = tvXml.SelectedNode?.Parent?.Tag as TreeviewTag;
+        return ( tag != null ) && tag.DeleteAllowed;
       }
       catch( Exception ex )
       {
@@ -1358,8 +1369,8 @@ namespace EvtaNex.ConfigProcessing
       WriteLine( $"{Messages.LogStartMethod}, {GetCurrentMethod().Name}, {GetCurrentMethod().DeclaringType}" );
       try
       {
-        var tag = tvXml.SelectedNode.Parent.Tag as TreeviewTag;
-        return tag.AddAllowed;
+        var tag = tvXml.SelectedNode?.Parent?.Tag as TreeviewTag;
+        return ( tag != null ) && tag.AddAllowed;
       }
       catch( Exception ex )
       {
