@@ -493,9 +493,9 @@ namespace EvtaNex.ConfigProcessing
                     }
 
                     XElement newEl = xmlDoc.XPathSelectElement(xpath);
-                    // The parent's first child serves as the template for the new element, so it
-                    // must be an element; otherwise the cast below throws.
-                    XNode tmpNode = newEl.FirstNode;
+                    // The parent's first child element serves as the template for the new element;
+                    // comments and text before it are passed over.
+                    XNode tmpNode = newEl.Elements().FirstOrDefault();
 
                     if (tmpNode == null)
                     {
@@ -515,8 +515,8 @@ namespace EvtaNex.ConfigProcessing
                     }
 
 
-                    // An index of -1 appends. Otherwise index counts the existing children from 0,
-                    // and the new child is placed before the one at that position.
+                    // An index of -1 appends. Otherwise index counts the existing child elements
+                    // from 0, and the new child is placed before the one at that position.
                     if (index == -1)
                     {
                         newEl.Add(newChild);
@@ -526,14 +526,18 @@ namespace EvtaNex.ConfigProcessing
                         int i = 0;
                         XElement tmpRoot = new XElement("root", string.Empty);
                         IEnumerable<XNode> children = xmlDoc.XPathSelectElements(xpath).Nodes();
-                        foreach (XElement nodeElement in children)
+                        foreach (XNode nodeElement in children)
                         {
-                            if (i == index)
+                            if (i == index && nodeElement is XElement)
                             {
                                 tmpRoot.Add(newChild);
                             }
                             tmpRoot.Add(nodeElement);
-                            i++;
+                            if (nodeElement is XElement) i++;
+                        }
+                        if (index >= i)
+                        {
+                            tmpRoot.Add(newChild);
                         }
                         // The children were copied into the scratch element in the new order, so
                         // the originals can be removed before the copies are added back.
