@@ -65,7 +65,7 @@ namespace EvtaNex.Data
                         {
                             // Values are compared as trimmed strings, so "A " and "A" count as
                             // equal. Properties found only on one object are ignored.
-                            if (Tlpi.Name == Slpi.Name && Tlpi.GetValue(T, null).ToString().Trim() != Slpi.GetValue(S, null).ToString().Trim())
+                            if (Tlpi.Name == Slpi.Name && Tlpi.GetValue(T, null)?.ToString().Trim() != Slpi.GetValue(S, null)?.ToString().Trim())
                             {
                                 return false;
                             }
@@ -97,7 +97,7 @@ namespace EvtaNex.Data
                         {
                             // Compares with Equals on the boxed values, without the trimming done
                             // by the bool overload.
-                            if (Tlpi.Name == Slpi.Name && !Tlpi.GetValue(T, null).Equals(Slpi.GetValue(S, null)))
+                            if (Tlpi.Name == Slpi.Name && !object.Equals(Tlpi.GetValue(T, null), Slpi.GetValue(S, null)))
                             {
                                 Result.Add(Slpi.Name);                                
                             }
@@ -140,7 +140,8 @@ namespace EvtaNex.Data
                                 // Nullable targets are converted to their underlying type, because
                                 // Convert.ChangeType does not accept Nullable<T>.
                                 Type type = Shared.Common.IsNullableType(Tlpi.PropertyType) ? Nullable.GetUnderlyingType(Tlpi.PropertyType) : Tlpi.PropertyType;
-                                Tlpi.SetValue(T, Convert.ChangeType(Slpi.GetValue(S, null), type));                                                              
+                                var value = Slpi.GetValue(S, null);
+                                Tlpi.SetValue(T, value == null && type != Tlpi.PropertyType ? null : Convert.ChangeType(value, type));
                             }
                         }
                     }
