@@ -51,7 +51,7 @@ namespace EvtaNex
         /// <summary>
         /// TimeOut is a short, so it can hold at most 32767.
         /// </summary>
-        [DispId(14)]
+        [DispId(18)]
         [XDravonixSerialize("TimeOut")]
         short TimeOut { get; set; }
         [DispId(3)]
