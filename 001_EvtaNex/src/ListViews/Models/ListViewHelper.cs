@@ -93,7 +93,14 @@ namespace EvtaNex.ListViews.Models
 				if (list.Count() >= 1)
 				{
 					IColumnSort[] arrSortState = lv.ClearSortStates(columnSortState);
-					columnSortState = arrSortState;
+					if (arrSortState.Length == columnSortState.Length)
+					{
+						Array.Copy(arrSortState, columnSortState, arrSortState.Length);
+					}
+					else
+					{
+						columnSortState = arrSortState;
+					}
 				}
 
 				#endregion Reset the state for multicolumn sorting
