@@ -754,7 +754,7 @@ namespace EvtaNex.Logging
             {
                 // Only access and I/O failures switch to CommonApplicationData under the same file
                 // name, probed by the recursive call. Other failures are logged and rethrown.
-                if (ex is UnauthorizedAccessException || ex is IOException)
+                if (origFile == null && (ex is UnauthorizedAccessException || ex is IOException))
                 {
                     var appDataPath = Environment.GetFolderPath(
                     Environment.SpecialFolder.CommonApplicationData);
@@ -778,8 +778,8 @@ namespace EvtaNex.Logging
             try
             {
                 var content = $"{DateTime.Now} - Test Write";
-                var log = Path.GetFullPath(filename);
-                var currentFile = Path.GetTempFileName();
+                var log = Path.GetDirectoryName(Path.GetFullPath(filename));
+                var currentFile = Path.GetRandomFileName();
 
                 using (var writer =
                     new StreamWriter(new FileStream(Path.Combine(log, currentFile), FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite)))
