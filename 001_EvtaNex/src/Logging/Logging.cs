@@ -28,7 +28,7 @@ namespace EvtaNex.Logging
 
         public static void LogMessage(string debugFile, string message)
         {
-            if (!Directory.Exists(Path.GetDirectoryName(debugFile)))
+            if (!string.IsNullOrEmpty(Path.GetDirectoryName(debugFile)) && !Directory.Exists(Path.GetDirectoryName(debugFile)))
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(debugFile));
             }
