@@ -143,11 +143,12 @@ namespace EvtaNex.Logging.SeriLog
             if (maxFileSizeMB <= _keepXHistoryMB)
                 _keepXHistoryMB = maxFileSizeMB;
 
-            Init(debug: debug, filename: filename);
-
-            // Overrides the ID after the file was set up, so the file stays registered under the
-            // generated ID while the caller-supplied loggerID is returned and becomes current.
+            // The caller-supplied loggerID becomes current before the file is set up, so the file
+            // is registered under the returned ID.
             _currentGuid = loggerID;
+            if (!string.IsNullOrEmpty(filename))
+                SetFile(filename, _currentGuid);
+
             return _currentGuid;
         }
 
@@ -337,34 +338,33 @@ namespace EvtaNex.Logging.SeriLog
                 // single sink; the old logger is not flushed first.
                 _fileName = new Dictionary<Guid, string>() { { logID, filename } };
                 
-                // Files roll daily or at 1 GiB (1073741824 bytes) and keep 31 files; shared: true
-                // lets several processes write one file. The logger minimum is Information, so
-                // Verbose writes from WriteLine are dropped.
+                // Files roll daily or at _maxFileSizeMB megabytes and keep 31 files; shared: true
+                // lets several processes write one file. The logger minimum is Verbose, so
+                // Verbose writes from WriteLine are kept.
                 Log.Logger = new LoggerConfiguration()
-                   .MinimumLevel.Information()
+                   .MinimumLevel.Verbose()
                    .WriteTo.File(filename,
                                 rollingInterval: RollingInterval.Day,
                                 rollOnFileSizeLimit: true,
                                 retainedFileCountLimit: 31,
                                 restrictedToMinimumLevel: Serilog.Events.LogEventLevel.Verbose,
                                 flushToDiskInterval: new TimeSpan(3, 0, 0),
-                                fileSizeLimitBytes: 1073741824,
+                                fileSizeLimitBytes: _maxFileSizeMB * 1024L * 1024L,
                                 shared: true,
                                 outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}")
                    .CreateLogger();
             }
             else
             {
+                // Throws ArgumentException if logID is already a key, even for a different path.
+                _fileName.Add(logID, filename);
+
                 //Flush the results first.
 
                 Log.CloseAndFlush();
 
-                // Throws ArgumentException if logID is already a key, even for a different path.
-                _fileName.Add(logID, filename);
-
-                // The builder sets no minimum level, so Serilog's default of Information applies
-                // here too.
-                var logger = new LoggerConfiguration();
+                // The builder sets the minimum level to Verbose, so Verbose writes reach the sinks.
+                var logger = new LoggerConfiguration().MinimumLevel.Verbose();
                 foreach (var logs in _fileName)
                 {
                     logger.WriteTo.File(logs.Value,
@@ -373,7 +373,7 @@ namespace EvtaNex.Logging.SeriLog
                                   retainedFileCountLimit: 31,
                                   restrictedToMinimumLevel: Serilog.Events.LogEventLevel.Verbose,
                                   flushToDiskInterval: new TimeSpan(3, 0, 0),
-                                  fileSizeLimitBytes: 1073741824,
+                                  fileSizeLimitBytes: _maxFileSizeMB * 1024L * 1024L,
                                   shared: true,
                                   outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}");
                 }
@@ -412,7 +412,7 @@ namespace EvtaNex.Logging.SeriLog
             }
             // Rebuilds the logger from the remaining files; with none left, the logger has no
             // sinks and writes are discarded.
-            var logger = new LoggerConfiguration();
+            var logger = new LoggerConfiguration().MinimumLevel.Verbose();
 
             foreach (var logs in _fileName)
             {
@@ -422,7 +422,7 @@ namespace EvtaNex.Logging.SeriLog
                               retainedFileCountLimit: 31,
                               restrictedToMinimumLevel: Serilog.Events.LogEventLevel.Verbose,
                               flushToDiskInterval: new TimeSpan(3, 0, 0),
-                              fileSizeLimitBytes: 1073741824,
+                              fileSizeLimitBytes: _maxFileSizeMB * 1024L * 1024L,
                               shared: true,
                               outputTemplate: "{Timestamp:yyyy-MM-dd HH:mm:ss.fff zzz} [{Level:u3}] {Message:lj}{NewLine}{Exception}");
             }
