@@ -86,7 +86,7 @@ namespace EvtaNex.SMTP
             {
                 var fields = addresses.Split(delimiter);
 
-                foreach (var field in fields)
+                foreach (var field in fields.Where(f => !string.IsNullOrWhiteSpace(f)))
                     mailAddresses.Add(field.Trim());
             }
             else
