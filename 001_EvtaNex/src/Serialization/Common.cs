@@ -285,7 +285,7 @@ namespace EvtaNex.Serialization
             object obj,
             XElement childXml, IXDravonixSerialize attr)
         {
-            if (obj == null || childXml == null)
+            if (childXml == null)
             {
                 return null;
             }
@@ -316,7 +316,7 @@ namespace EvtaNex.Serialization
                 else
                 {
                     // check if there is not object type... (non-collection version==
-                    var pi = GetPropertyInfo<IXDravonixSerialize>(obj, item.Name.LocalName);
+                    var pi = obj == null ? null : GetPropertyInfo<IXDravonixSerialize>(obj, item.Name.LocalName);
 
                     // When obj has a marked property with the leaf element's name, no value is
                     // stored, so that array slot stays null.
@@ -515,7 +515,7 @@ namespace EvtaNex.Serialization
                         }
                         else
                         {
-                            piParent.SetValue(obj, Convert.ChangeType(t, piParent.PropertyType));
+                            piParent.SetValue(obj, Convert.ChangeType(xml.Value, piParent.PropertyType));
                         }
                     }
                 }
@@ -952,11 +952,14 @@ namespace EvtaNex.Serialization
                                 if (prop.IsDravonixSerializable(out IXDravonixSerialize propAttr))
                                 {
                                     // Attribute-flagged properties become XML attributes of
-                                    // subele; a null value throws on ToString.
+                                    // subele; a null value is left out.
                                     if (propAttr.IsAttribute)
                                     {
-                                        var atribName = new XAttribute(propAttr.XmlName ?? prop.Name, prop.GetValue(obj).ToString());
-                                        subele.Add(atribName);
+                                        if (prop.GetValue(obj) != null)
+                                        {
+                                            var atribName = new XAttribute(propAttr.XmlName ?? prop.Name, prop.GetValue(obj).ToString());
+                                            subele.Add(atribName);
+                                        }
                                     }
                                     else
                                     {
@@ -1229,13 +1232,14 @@ namespace EvtaNex.Serialization
         {
             var element1 = obj.GetType();
             // Interface-typed properties are registered as known types by their current runtime
-            // type; a null value in such a property throws here.
+            // type; such properties holding null are skipped.
             Type[] knownObjects =
 
                 element1
                    .GetProperties()
                    .Where(p => p.PropertyType.IsInterface)
-                   .Select(p => p.GetValue(obj, null).GetType())
+                   .Select(p => p.GetValue(obj, null)?.GetType())
+                   .Where(kt => kt != null)
                    .ToArray();
 
             DataContractSerializer serializer = new DataContractSerializer(element1, knownObjects);
