@@ -440,16 +440,15 @@ namespace EvtaNex.Shared
                     }
                     else
                     {
-                        // For the last delimiter, the length is whatever remLen still holds. In
-                        // the example, 7 - (4 + 1) = 2, giving "-b".
-                        currSubStrLen = nextSubStrStart;
+                        // For the last delimiter, the piece runs to the end of the text. In
+                        // the example, 7 - 5 = 2, giving "-b".
+                        currSubStrLen = inputArgs.Length - substrStart;
                     }
 
                     if (remLen > 0)
                     {
                         final.Add(inputArgs.Substring(substrStart, currSubStrLen));
-                        // Removes the piece plus one delimiter position from the remaining length,
-                        // which sizes the final piece.
+                        // Removes the piece plus one delimiter position from the remaining length.
                         remLen -= (currSubStrLen + delimLen);
                     }
                 }
