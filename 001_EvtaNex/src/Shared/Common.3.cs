@@ -163,9 +163,8 @@ namespace EvtaNex.Shared
                 // reference when its AssemblyQualifiedName is read.
                 return Activator.CreateInstance(Type.GetType(AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).Where(t => t.Name == type.Name.Substring(1, type.Name.Length - 1)).SingleOrDefault().AssemblyQualifiedName));
             }
-            // Types are matched by simple name only, across every loaded assembly, so a same-named
-            // type in another namespace makes SingleOrDefault throw.
-            return Activator.CreateInstance(Type.GetType(AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).Where(t => t.Name == type.Name).SingleOrDefault().AssemblyQualifiedName));
+            // Any other type is created directly from the given type.
+            return Activator.CreateInstance(type);
         }
 
         public static object GetInstance(this Type t)
