@@ -74,7 +74,7 @@ namespace EvtaNex.Shared
 
                 // The length is the digits of the mapped DbType. For example, "NVarChar(50) NOT
                 // NULL" gives "50". A type with no digits, such as "NVarChar(MAX)", is skipped.
-                foreach (char c in found.DatabaseType)
+                foreach (char c in found.DatabaseType ?? string.Empty)
                     if (IsNumeric(c.ToString())) digits += c.ToString();
 
                 if (digits == string.Empty)
@@ -85,7 +85,7 @@ namespace EvtaNex.Shared
                 if (item.MaxLength != size2)
                 {
                     columnsTooLong.Add(GetTableName(linqTableClass));
-                    throw new TableStructureException(GetTableName(linqTableClass)) { ColumnsDiffer = true, OffendingItems = cols.Select(r => r.ColumnName.ToUpper().Trim()).Except(dbCols.Select(r => r.ColumnName.ToUpper().Trim())) };
+                    throw new TableStructureException(GetTableName(linqTableClass)) { ColumnsDiffer = false, SizesDiffer = true, OffendingItems = columnsTooLong };
                 }
             }
 
@@ -120,9 +120,9 @@ namespace EvtaNex.Shared
                 // include every required right.
                 if (ContainsAllItems(perms.Where(p => CompareStrings(p.Grantee, group, Descriptor.CompareMethodTypes.Standard)).Select(p => p.Action.ToUpper()), reqSqlRights) == false)
                 {
-                    // Each failing group replaces the whole list, so it keeps only that group's
-                    // granted actions that are not in the required set.
-                    violations = perms.Where(p => CompareStrings(p.Grantee, group, Descriptor.CompareMethodTypes.Standard)).Select(p => p.Action).Except(reqSqlRights).Select(r => new TablePermissionsException("Access Right violation", tbl, r)).ToList();
+                    // Each failing group replaces the whole list, so it keeps only the required
+                    // rights that group lacks.
+                    violations = reqSqlRights.Except(perms.Where(p => CompareStrings(p.Grantee, group, Descriptor.CompareMethodTypes.Standard)).Select(p => p.Action.ToUpper())).Select(r => new TablePermissionsException("Access Right violation", tbl, r)).ToList();
                 }
             }
 
@@ -165,33 +165,46 @@ namespace EvtaNex.Shared
                                                      null, null, new object[] { mt }).ToString();
                 tempDc.ExecuteCommand(tblCreate);
 
-                StringBuilder grantRight = new StringBuilder("GRANT");
-                if (tableAccessRights.HasFlag(TableAccessTypes.Select))
-                    grantRight.Append(" " + TableAccessTypes.Select.ToString().ToUpper() + ",");
-                if (tableAccessRights.HasFlag(TableAccessTypes.Update))
-                    grantRight.Append(" " + TableAccessTypes.Update.ToString().ToUpper() + ",");
-                if (tableAccessRights.HasFlag(TableAccessTypes.Delete))
-                    grantRight.Append(" " + TableAccessTypes.Delete.ToString().ToUpper() + ",");
-                if (tableAccessRights.HasFlag(TableAccessTypes.Insert))
-                    grantRight.Append(" " + TableAccessTypes.Insert.ToString().ToUpper() + ",");
-                // This drops the trailing comma left by the last appended right. It expects at
-                // least one of the four flags to be set. For example, Select | Insert gives "GRANT
-                // SELECT, INSERT on T to [DYNGRP]".
-                grantRight.Remove(grantRight.Length - 1, 1);
-                // The group name goes inside brackets with any "]" doubled, so it stays one
-                // identifier. The table name is appended as mapped.
-                grantRight.Append(" on " + mt.TableName.Trim() + " to [" + accessGroup.Trim().Replace("]", "]]") + "]");
-
-                tempDc.ExecuteCommand(grantRight.ToString());
+                GrantTableAccess(tempDc, linqTableClass, tableAccessRights, accessGroup);
             }
         }
 
         public static void CreateTable(this DataContext tempDc, Type linqTableClass, IList<string> accessGroups, TableAccessTypes tableAccessRights = TableAccessTypes.Select)
         {
-            // Each group is passed on to the single-group overload, one at a time and in list
+            // The first group goes to the single-group overload, which creates the table. When
+            // the table was created here, each later group is granted the same rights, in list
             // order.
+            bool tableExisted = linqTableClass.TableExists(tempDc);
             foreach (string accessGroup in accessGroups)
-                CreateTable(tempDc, linqTableClass, tableAccessRights, accessGroup);
+            {
+                if (tableExisted == false && linqTableClass.TableExists(tempDc))
+                    GrantTableAccess(tempDc, linqTableClass, tableAccessRights, accessGroup);
+                else
+                    CreateTable(tempDc, linqTableClass, tableAccessRights, accessGroup);
+            }
+        }
+
+        private static void GrantTableAccess(DataContext tempDc, Type linqTableClass, TableAccessTypes tableAccessRights, string accessGroup)
+        {
+            MetaTable mt = tempDc.Mapping.GetTable(linqTableClass);
+            StringBuilder grantRight = new StringBuilder("GRANT");
+            if (tableAccessRights.HasFlag(TableAccessTypes.Select))
+                grantRight.Append(" " + TableAccessTypes.Select.ToString().ToUpper() + ",");
+            if (tableAccessRights.HasFlag(TableAccessTypes.Update))
+                grantRight.Append(" " + TableAccessTypes.Update.ToString().ToUpper() + ",");
+            if (tableAccessRights.HasFlag(TableAccessTypes.Delete))
+                grantRight.Append(" " + TableAccessTypes.Delete.ToString().ToUpper() + ",");
+            if (tableAccessRights.HasFlag(TableAccessTypes.Insert))
+                grantRight.Append(" " + TableAccessTypes.Insert.ToString().ToUpper() + ",");
+            // This drops the trailing comma left by the last appended right. It expects at
+            // least one of the four flags to be set. For example, Select | Insert gives "GRANT
+            // SELECT, INSERT on T to [DYNGRP]".
+            grantRight.Remove(grantRight.Length - 1, 1);
+            // The group name goes inside brackets with any "]" doubled, so it stays one
+            // identifier. The table name is appended as mapped.
+            grantRight.Append(" on " + mt.TableName.Trim() + " to [" + accessGroup.Trim().Replace("]", "]]") + "]");
+
+            tempDc.ExecuteCommand(grantRight.ToString());
         }
 
         /// <summary>
