@@ -109,7 +109,7 @@ namespace EvtaNex.Shared
             {
                 result = bool.Parse(parm);
             }
-            return result;
+            return true;
         }
         [DllImport("User32")]
         public static extern int SetForegroundWindow(this IntPtr hwnd);
@@ -389,7 +389,7 @@ namespace EvtaNex.Shared
                 {
                     foreach (var ks in keyFieldsSetA)
                     {
-                        var kset = (IKeyField)ks;
+                        var kset = (IList<IKeyField>)ks;
                     }
                 }
             }
@@ -593,11 +593,11 @@ namespace EvtaNex.Shared
                             // A clone is stored, so later changes to the record's field leave the
                             // collected key value as it was.
                             recordKeyFields.Add((IKeyField)kf.Clone());
-
-                            relatedKeyFields.Add(recordKeyFields);
                         }
                     }
                 }
+                if (recordKeyFields.Count > 0)
+                    relatedKeyFields.Add(recordKeyFields);
             }
 
             return relatedKeyFields;
