@@ -47,9 +47,10 @@ namespace EvtaNex.Shared
                 {
                     enclosedIdentifiers.Enqueue(i);
                 }
-                // A terminator character ends the row even inside quotes, because the quote count
-                // is not consulted here.
+                // A terminator character ends the row only outside quotes, judged by an even quote
+                // count in the current field.
                 if (terminators.Count() != 0
+                    && enclosedIdentifiers.Count() % 2 == 0
                     && StreamReaderHelper.IsThisATerminatorChar(terminators, c, lineTermEncountered))
                 {
                     // Advances past a two-character terminator such as "\r\n" so its second
