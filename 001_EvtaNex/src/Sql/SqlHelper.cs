@@ -159,7 +159,7 @@ namespace EvtaNex.Sql
                 // Only a "dbo." prefix is removed. For example, "dbo.Orders" becomes "Orders"
                 // while "sales.Orders" stays as it is. A Table attribute with no Name set gives
                 // null here.
-                return attribs[0].Name.Replace("dbo.", "");
+                return attribs[0].Name?.Replace("dbo.", "");
             }
         }
 
@@ -227,8 +227,8 @@ namespace EvtaNex.Sql
         }
 
         /// <summary>
-        /// The query returns 1 or 0 as one row. With Take(1), enumeration stops before the iterator
-        /// reaches its close step.
+        /// The query returns 1 or 0 as one row. The rows are read in full before Take(1), so the
+        /// iterator reaches its close step.
         /// </summary>
         static public bool TableExists(this SqlConnection sqlConn, string tableName)
         {
@@ -245,7 +245,7 @@ namespace EvtaNex.Sql
             }
 
             // read only the first record
-            var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30).Take<bool>(1);
+            var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30).ToList().Take<bool>(1);
 
             return results.SingleOrDefault();
         }
@@ -373,10 +373,9 @@ namespace EvtaNex.Sql
             char space = ' ';
             StringBuilder sb = new StringBuilder();
 
-            // The loop runs to Count() - 1, so the last element is never appended. Identity
-            // columns are skipped as well. For example, with Id (identity), A, B, C and alias t,
-            // the result is "t.[A], t.[B]".
-            for (int i = 0; i < dbColumns.Count() - 1; i++ )
+            // The loop covers every element, and identity columns are skipped. For example, with
+            // Id (identity), A, B, C and alias t, the result is "t.[A], t.[B], t.[C]".
+            for (int i = 0; i < dbColumns.Count(); i++ )
             {
                 var column = dbColumns.ElementAt(i);
 
@@ -520,7 +519,7 @@ namespace EvtaNex.Sql
                 throw new ArgumentNullException(nameof(tablename));
             }
 
-            string query = $"select c2.name as ColumnName, t.name as DatabaseType, c2.max_length as MaxLength, c2.precision as Precision, c2.scale as Scale, c2.is_identity as IsIdentity, c2.column_id as ColumnID, c2.system_type_id as SystemTypeID from sys.objects o join sys.indexes i on o.object_id = i.object_id join sys.index_columns c on i.object_id = c.object_id join sys.columns c2 on c.index_column_id = c2.column_id and c2.object_id = c.object_id join sys.types t on c2.user_type_id = t.user_type_id where o.name = '{tablename.SqlFormat()}' and o.type = 'U' order by c.column_id";
+            string query = $"select c2.name as ColumnName, t.name as DatabaseType, c2.max_length as MaxLength, c2.precision as Precision, c2.scale as Scale, c2.is_identity as IsIdentity, c2.column_id as ColumnID, c2.system_type_id as SystemTypeID from sys.objects o join sys.indexes i on o.object_id = i.object_id join sys.index_columns c on i.object_id = c.object_id join sys.columns c2 on c.column_id = c2.column_id and c2.object_id = c.object_id join sys.types t on c2.user_type_id = t.user_type_id where o.name = '{tablename.SqlFormat()}' and o.type = 'U' order by c.column_id";
 
             var results = sqlConn.SqlExecuteQuery<DbColumnInfo>(ConnectionState.Open, database, query);
 
