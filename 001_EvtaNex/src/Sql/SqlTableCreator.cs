@@ -10,10 +10,10 @@ namespace EvtaNex.Sql
     public class SqlTableCreator
     {
         /// <summary>
-        /// The flag is static, so setting TempTable on any instance changes the prefix GetCreateSQL
-        /// uses for every instance until it is set again.
+        /// The flag belongs to this instance and decides whether its Create calls put the table
+        /// in tempdb.
         /// </summary>
-        private static bool _tempTable = false;
+        private bool _tempTable = false;
         private SqlConnection _connection;
         private SqlTransaction _transaction;
         private string _tableName;
@@ -84,8 +84,8 @@ namespace EvtaNex.Sql
         /// <param name="deleteExisting">if set to <c>true</c> [delete existing].</param>
         public object Create(string tableName, DataTable schema, bool tempTable=false, bool deleteExisting = true)
         {
-            // This writes the shared static flag, so it stays in effect for later calls on other
-            // instances as well.
+            // This writes the instance flag, so it stays in effect for later calls on this
+            // instance as well.
             TempTable = tempTable;
             return Create(tableName, schema, null, deleteExisting);
         }
@@ -120,7 +120,7 @@ namespace EvtaNex.Sql
             _tableName = schema.TableName.Trim();
             // The SQL is built before any existing table is dropped, so a schema that maps to an
             // unsupported type throws without deleting anything.
-            string sql = GetCreateSQL(_tableName, schema, primaryKeys);
+            string sql = GetCreateSQL(_tableName, schema, primaryKeys, _tempTable);
 
             // The existence check and the delete run on the connection alone and are not given the
             // transaction.
@@ -151,7 +151,7 @@ namespace EvtaNex.Sql
         public object Create(string tableName, DataTable schema, int[] primaryKeys, bool deleteExisting = true)
         {
             _tableName = tableName.Trim();
-            string sql = GetCreateSQL(_tableName, schema, primaryKeys);
+            string sql = GetCreateSQL(_tableName, schema, primaryKeys, _tempTable);
 
             if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName)))
             {
@@ -211,9 +211,14 @@ namespace EvtaNex.Sql
         /// <param name="primaryKeys">The primary keys.</param>
         public static string GetCreateSQL(string tableName, DataTable schema, int[] primaryKeys)
         {
+            return GetCreateSQL(tableName, schema, primaryKeys, false);
+        }
+
+        private static string GetCreateSQL(string tableName, DataTable schema, int[] primaryKeys, bool tempTable)
+        {
             // The "tempdb.." prefix puts the table in tempdb under the default schema instead of
             // making a "#" temporary table.
-            string tables = (_tempTable) ? "tempdb.." : string.Empty;
+            string tables = (tempTable) ? "tempdb.." : string.Empty;
 
             string sql = "CREATE TABLE " + tables + "[" + EscapeName(tableName) + "] (\n";
 
@@ -321,15 +326,16 @@ namespace EvtaNex.Sql
                     // 8000 become VARCHAR(MAX).
                     return "VARCHAR(" + ((columnSize == -1) ? "255" : (columnSize > 8000 ? "MAX" : columnSize.ToString())) + ")";
                 case ("System.Decimal"):
-                    // A decimal with any scale becomes REAL, which loses exact precision; whole
-                    // numbers need precision above 10 to become BIGINT.
+                    // A decimal with any scale becomes DECIMAL with the given precision and scale;
+                    // whole numbers need precision above 10 to become BIGINT.
                     if (numericScale > 0)
-                        return "REAL";
+                        return "DECIMAL(" + numericPrecision + ", " + numericScale + ")";
                     else if (numericPrecision > 10)
                         return "BIGINT";
                     else
                         return "INT";
                 case ("System.Double"):
+                    return "FLOAT";
                 case ("System.Single"):
                     return "REAL";
                 case ("System.Int64"):
@@ -363,7 +369,7 @@ namespace EvtaNex.Sql
 
         public static string SQLGetType(DataColumn column)
         {
-            // A fixed precision of 10 and scale of 2 mean every decimal DataColumn maps to REAL.
+            // A fixed precision of 10 and scale of 2 mean every decimal DataColumn maps to DECIMAL(10, 2).
             return SQLGetType(column.DataType, column.MaxLength, 10,2);
         }
 
