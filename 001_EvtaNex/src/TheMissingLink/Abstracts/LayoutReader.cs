@@ -512,11 +512,12 @@ namespace EvtaNex.TheMissingLink.Abstracts
 					if (_lastKeyField != _currentKeyField)
 					{
 						yield return _data;
-						_data.Clear();
+						_data = new List<SectionRecord>();
 					}
 
 					_data.Add(record);
 					yield return _data;
+					_data = new List<SectionRecord>();
 				}
 				else
 				{
@@ -527,12 +528,12 @@ namespace EvtaNex.TheMissingLink.Abstracts
 					else
 					{
 						yield return _data;
-						_data.Clear();
+						_data = new List<SectionRecord>();
 						_data.Add(record);
 					}
 
 				}
-				_lastKeyField = string.Join("|", record.Where(r => r.KeyField).Select(r => r.Value.ToString()));
+				_lastKeyField = string.Join("|", record.Where(r => r.KeyField).OrderBy(r => r.KeyFieldOrder).Select(r => r.Value.ToString()));
 			}
 		}
 		[ExtendedDebug(true, false)]
