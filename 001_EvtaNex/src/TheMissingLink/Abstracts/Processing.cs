@@ -119,10 +119,10 @@ namespace EvtaNex.TheMissingLink.Abstracts
 
       /// <summary>
       /// The element name here is "DataConnector", not the property name, and the item type given
-      /// is IImportType while the list holds IDataConnector; any change here also changes which XML
+      /// is IDataConnector, matching the list; any change here also changes which XML
       /// this reads and writes.
       /// </summary>
-      [XDravonixSerialize(CollectionTypes.List, typeof(IImportType), "DataConnector")]
+      [XDravonixSerialize(CollectionTypes.List, typeof(IDataConnector), "DataConnector")]
       public IList<IDataConnector> DataConnectors { get; set; }
 
       [XDravonixSerialize(CollectionTypes.List, typeof(ICustomEconnectType), nameof(CustomEconnectTypes))]
