@@ -402,7 +402,7 @@ namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
                     new XElement(EvtaNex.Common.Descriptor.Messages.TagsRelatedFile),
                     new XElement(EvtaNex.Common.Descriptor.Messages.TagsRelatedFiles)
                 };
-                if (!EvtaNex.Xml.Common.IsNull(subXml, xsubPath1))
+                bool hasNestedRelatedFiles = !EvtaNex.Xml.Common.IsNull(subXml, xsubPath1);
                 {
                     List<XElement> xsubPath2 = new List<XElement>
                     {
@@ -420,7 +420,7 @@ namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
                     XElement xrelLink = EvtaNex.Xml.Common.GetXElement(subXml, xsubPath1);
                     // The recursion runs before CopyTo, so the nested files are already on
                     // xfile.RelatedFiles when CopyTo reads them.
-                    if (this.GetRelatedFiles(xrelLink, xfile))
+                    if (hasNestedRelatedFiles && this.GetRelatedFiles(xrelLink, xfile))
                     {
                         EvtaNex.TheMissingLink.InterFaces.IRelatedFile xcopy = CopyTo(xfile);
                         xcopy.UseParentFile = xrelatedLinks.UseParentFile;
@@ -482,12 +482,12 @@ namespace EvtaNex.TheMissingLink.ConfigProcessing.Abstracts
                         try
                         {
                             _ = XDocument.Load(fileName);
+                            _configFileNameFull = fileName;
                         }
                         catch (Exception)
                         {
                             _configFileNameFull = string.Empty;
                         }
-                        finally { _configFileNameFull = fileName; }
                     }
 
                 }
