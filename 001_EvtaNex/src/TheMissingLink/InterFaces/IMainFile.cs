@@ -15,7 +15,7 @@ namespace EvtaNex.TheMissingLink.InterFaces
     /// </summary>
     public interface IMainFile : IFile, ICloneable, IXDravonixSerializable, IXmlSerializable, IXDravonixCustomSerializable
     {
-        [Attributez.XDravonixSerialize( Common.Descriptor.CollectionTypes.List, typeof( IMainFile ), "RelatedFiles" )]
+        [Attributez.XDravonixSerialize( Common.Descriptor.CollectionTypes.List, typeof( IRelatedFile ), "RelatedFiles" )]
         IList<IRelatedFile> RelatedFiles { get; set; }
 
         /// <summary>
