@@ -24,7 +24,7 @@ namespace EvtaNex.TheMissingLink.InterFaces
         [Attributez.XDravonixSerialize( Common.Descriptor.CollectionTypes.List, typeof( ICustomEconnectType ), "CustomEconnectTypes" )]
         IList<ICustomEconnectType> CustomEconnectTypes { get; set; }
 
-        [Attributez.XDravonixSerialize( Common.Descriptor.CollectionTypes.List, typeof( IImportType ), "ImportType" )]
+        [Attributez.XDravonixSerialize( Common.Descriptor.CollectionTypes.List, typeof( IDataConnector ), "DataConnector" )]
         IList<IDataConnector> DataConnectors { get; set; }
 
         /// <summary>
