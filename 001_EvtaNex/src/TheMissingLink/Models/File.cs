@@ -127,13 +127,13 @@ namespace EvtaNex.TheMissingLink.Models
             try
             {
                 var doc = new XDocument(new XDeclaration("1.0", "utf-8", "no"));
-                // Each attribute takes its property value directly, and SearchPattern or
-                // LayoutName is often null.
+                // Each attribute takes its property value; SearchPattern or LayoutName is often
+                // null and is then written as an empty string.
                 var xFields = new XElement(Messages.TagsFiles
                                            , new XAttribute(Messages.TagsFileName, FileName)
-                                           , new XAttribute(Messages.TagsSearchPatten, SearchPattern)
+                                           , new XAttribute(Messages.TagsSearchPatten, SearchPattern ?? string.Empty)
                                            , new XAttribute(Messages.TagsHasHeader, HasHeader.ToString())
-                                           , new XAttribute(Messages.TagsLayout, LayoutName)
+                                           , new XAttribute(Messages.TagsLayout, LayoutName ?? string.Empty)
                                            , new XAttribute(Messages.TagsDelimiter, Delimiter.GetEnumDescription())
                                            , new XAttribute(Messages.TagsRecordsAreUnique, (AllowDuplicates.ToString()))
                                            , new XAttribute(Messages.TagsSortRecordsByKeyFieldsFirst, SortByKeyFieldsFirst.ToString()));
@@ -175,14 +175,20 @@ namespace EvtaNex.TheMissingLink.Models
                 // untouched and does not move the reader.
                 if (reader.Name != typeof(File).Name)
                     return;
+                var depth = reader.Depth;
                 reader.Read();
                 // An element name and the text after it are paired in order; once both queues hold
-                // one item, they are taken as a name/value pair. An element with no text adds a
-                // name but no value, so later names pair with the wrong values.
+                // one item, they are taken as a name/value pair. An element with no text is given
+                // an empty value.
                 var names = new Queue<string>();
                 var values = new Queue<object>();
                 while (!reader.EOF)
                 {
+                    if (reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth)
+                    {
+                        reader.Read();
+                        break;
+                    }
                     if (reader.NodeType == XmlNodeType.Element)
                     {
                         if (string.IsNullOrEmpty(reader.Name))
@@ -190,9 +196,13 @@ namespace EvtaNex.TheMissingLink.Models
                             throw new ArgumentNullException("Name");
                         }
                         names.Enqueue(reader.Name);
+                        if (reader.IsEmptyElement)
+                            values.Enqueue(string.Empty);
                     }
                     else if (reader.NodeType == XmlNodeType.Text)
                         values.Enqueue(reader.Value);
+                    else if (reader.NodeType == XmlNodeType.EndElement && names.Count > values.Count)
+                        values.Enqueue(string.Empty);
                     if (names.Count == values.Count && names.Count > 0)
                         {
                         string nm = names.Dequeue();
@@ -211,8 +221,7 @@ namespace EvtaNex.TheMissingLink.Models
                         else
                             pi.SetValue(layout, Convert.ChangeType(vlu, pi.PropertyType));
                     }
-                    // Reading goes on to the end of the document, not only to the closing File
-                    // element.
+                    // Reading stops after the closing File element.
                     reader.Read();
                 }
             }
