@@ -77,6 +77,7 @@ namespace EvtaNex.TheMissingLink.Models
                 dstObj.BatchMode 			= BatchMode;
                 dstObj.Name 				= Name;
                 dstObj.ProcessingFolders 	= (IProcessingFolders)ProcessingFolders.Clone();
+                dstObj.Smtp 				= Smtp;
                 // Items are added to the lists the new instance's constructor created, so that
                 // constructor must keep initialising them.
                 Shared.Common.ForEach(Companies, (r => dstObj.Companies.Add((IImportTypeCompany)r.Clone())));
