@@ -201,6 +201,7 @@ namespace EvtaNex.TheMissingLink.Models
 
                 xe.Add(attributes);
                 xe.Add(relatedFilesXml);
+                xmlMainFile.Add(xe);
 
                 return xmlMainFile.Root;
             }
