@@ -215,8 +215,11 @@ namespace EvtaNex.TheMissingLink.Models
             // caller's type.
             Type type = this.GetType();
             IProcessingBundle dstObj = (IProcessingBundle)Shared.Common.GetInstance(type);
-            // EconnectParentNode, BatchMode and ProcessingFolders are not copied, so the clone
-            // keeps its constructor defaults for them.
+            // EconnectParentNode, BatchMode and ProcessingFolders are copied from the source
+            // bundle; ProcessingFolders is shared by reference.
+            dstObj.EconnectParentNode = bundle.EconnectParentNode;
+            dstObj.BatchMode = bundle.BatchMode;
+            dstObj.ProcessingFolders = bundle.ProcessingFolders;
             dstObj.BundleType = bundle.BundleType;
             dstObj.CompanyDatabase = bundle.CompanyDatabase;
             // Data is an untyped object, so its copy depends entirely on Shared.Common.Clone;
