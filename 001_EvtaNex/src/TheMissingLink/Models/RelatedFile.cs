@@ -164,9 +164,8 @@ namespace EvtaNex.TheMissingLink.Models
                 // Serialize, which is a separate method from this public Serialize.
                 var retAtts = ((IXDravonixCustomSerializable)this).Serialize().Attributes();
                 retVal.Add(retAtts);
-                // xDoc was created without a root element, so this returns xDoc.Root, which is
-                // null, and retVal is not returned.
-                return xDoc.Root;
+                // xDoc was created without a root element, so retVal is returned directly.
+                return retVal;
             }
             catch (Exception e)
             {
