@@ -95,9 +95,9 @@ namespace EvtaNex.TheMissingLink.Models
                 dstObj.CodeType = this.CodeType;
                 dstObj.ScriptModelType = this.ScriptModelType;
 
-                // DomCode is shared by reference, unlike SourceCode, so parameter or include
-                // changes on the clone reach the source.
-                dstObj.DomCode = this.DomCode;
+                // DomCode is cloned, so parameter or include changes on the clone stay separate
+                // from the original.
+                dstObj.DomCode = (IDomCode)((ICloneable)this.DomCode).Clone();
                 dstObj.MappingField = this.MappingField;
 
                 // SourceCode is cloned, so edits to the copy's source text stay separate from the
