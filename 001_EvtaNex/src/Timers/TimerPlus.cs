@@ -137,7 +137,9 @@ namespace EvtaNex.Timers
             #region update values
 
             IntervalType = intervalType;
-            Interval = CalculateInterval(nextRun, currentTime);
+            var calculatedInterval = CalculateInterval(nextRun, currentTime);
+            if (calculatedInterval > 0)
+                Interval = calculatedInterval;
 
             #endregion update values
         }
@@ -267,8 +269,7 @@ namespace EvtaNex.Timers
             }
             else
             {
-                // Interval is set to 0 before Enabled is set to false.
-                Interval = 0;
+                // The due time is marked as spent before Enabled is set to false.
                 _duetime = new DateTime(1900, 1, 1);
                 this.Enabled = false;
             }
@@ -344,7 +345,7 @@ namespace EvtaNex.Timers
                         // Feb going to 28 Mar.
                         if (Shared.Common.EndOfMonth(nextRun).Date == Shared.Common.EndOfMonth(currentTime).Date) //** Bodge for last day for monthly where next run is feb/28 and current is feb/29 **//
                         {
-                            retDate = nextRun <= Shared.Common.EndOfMonth(currentTime) ? Shared.Common.EndOfMonth(nextRun.AddMonths(1)) : nextRun; //** Put us into next month if true. **//
+                            retDate = nextRun <= currentTime ? Shared.Common.EndOfMonth(nextRun.AddMonths(1)) : nextRun; //** Put us into next month if true. **//
                         }
                         else
                         {
@@ -409,7 +410,8 @@ namespace EvtaNex.Timers
                     case IntervalTypes.Interval:
                     default:
 
-                        Interval = _intervalTimeSpan.TotalMilliseconds; //reset Interval
+                        if (_intervalTimeSpan > TimeSpan.Zero)
+                            Interval = _intervalTimeSpan.TotalMilliseconds; //reset Interval
                         _duetime = baseTime + TimeSpan.FromMilliseconds(Interval); //reset Timer for next due date
 
                         break;
