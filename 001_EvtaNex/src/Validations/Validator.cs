@@ -193,12 +193,9 @@ namespace EvtaNex.Validations
                     ComboBox dependent = item.Control as ComboBox;
                     if (item.InvalidData != null)
                     {
-                        foreach (var item2 in dependent.Items)
+                        if (item.InvalidData.Contains(dependent.SelectedValue))
                         {
-                            if (item.InvalidData.Contains(item2))
-                            {
-                                return true;
-                            }
+                            return true;
                         }
                     }
                 }
