@@ -107,12 +107,14 @@ namespace EvtaNex.Validations
 
                     foreach (TableCheckerTable tbl in Tables.Where(r => r.CRUD == TableOperationTypes.Alter && r.AlterScript != null))
                     {
-                        // A table without its own Database runs against whatever database the
-                        // shared connection was last switched to. After the first switch that is
-                        // the previous table's database, not connClass.Database.
+                        // A table without its own Database runs against connClass.Database.
                         if (!string.IsNullOrEmpty(tbl.Database))
                         {
                             dc.Connection.ChangeDatabase(tbl.Database);
+                        }
+                        else
+                        {
+                            dc.Connection.ChangeDatabase(connClass.Database);
                         }
 
                         // The table name is read from the Type, so Alter entries are expected to
@@ -216,7 +218,7 @@ namespace EvtaNex.Validations
                     // Checking for Roles
                     var offenses = (from t in Tables
                                     from g in t.AccessGroup.Distinct()
-                                    select new Tuple<string, string>(t.Database, g)).Distinct();
+                                    select new Tuple<string, string>(string.IsNullOrEmpty(t.Database) ? connClass.Database : t.Database, g)).Distinct();
 
                     foreach (var offense in offenses)
                     {
@@ -237,7 +239,7 @@ namespace EvtaNex.Validations
                         }
                         foreach (var accessGroup in tbl.AccessGroup)
                         {
-                            ApplyRole(tbl.Database, tblName, accessGroup, dc, tbl.AccessRights);
+                            ApplyRole(string.IsNullOrEmpty(tbl.Database) ? connClass.Database : tbl.Database, tblName, accessGroup, dc, tbl.AccessRights);
                         }
                     }
                 }// data context dc
@@ -365,6 +367,10 @@ namespace EvtaNex.Validations
                         if (!string.IsNullOrEmpty(tbl.Database))
                         {
                             dc.Connection.ChangeDatabase(tbl.Database);
+                        }
+                        else
+                        {
+                            dc.Connection.ChangeDatabase(connClass.Database);
                         }
 
                         // A missing table is only recorded, and its structure and permissions are
@@ -494,6 +500,8 @@ namespace EvtaNex.Validations
 
                             throw new AggregateException(string.Format(Messages.TablesNeedPermissionsCreatedParm1, string.Join("\r\n", offendingItems.Select(p => p.ToString()))), exceptions);
                         }
+
+                        return false;
                     }
 
 
@@ -575,7 +583,7 @@ namespace EvtaNex.Validations
                     // already exist.
                     var offenses = (from t in Tables
                                     from g in t.AccessGroup.Distinct()
-                                    select new Tuple<string, string>(t.Database, g)).Distinct();
+                                    select new Tuple<string, string>(string.IsNullOrEmpty(t.Database) ? connClass.Database : t.Database, g)).Distinct();
 
                     foreach (var offense in offenses)
                     {
@@ -604,6 +612,10 @@ namespace EvtaNex.Validations
                         if (!string.IsNullOrEmpty(tbl.Database))
                         {
                             dc.Connection.ChangeDatabase(tbl.Database);
+                        }
+                        else
+                        {
+                            dc.Connection.ChangeDatabase(connClass.Database);
                         }
                         // A resource script takes precedence when useResource is set; otherwise
                         // only Type entries can be created. Existing tables are left untouched in
