@@ -254,9 +254,9 @@ namespace EvtaNex.Xml
             {
                 if (item.Name.LocalName.ToLower() != RootOfElement) { sb.Append("/" + item.Name.LocalName); }
             }
-            // The list part starts with its own slash, so the joined path contains "//", e.g.
-            // "/r/a" plus "/b" gives "/r/a//b", which matches descendants at any depth.
-            return element.GetXPath() + "/" + sb.ToString();
+            // The list part starts with its own slash, so it is joined directly, e.g.
+            // "/r/a" plus "/b" gives "/r/a/b".
+            return element.GetXPath() + sb.ToString();
         }
         /// <summary>
         /// Returns the 1-based position among siblings with the same name, or -1 for an element
