@@ -250,6 +250,7 @@ namespace EvtaNex.CustomControls
         /// <param name="e">Empty</param>
         void ButtonLogin_Click(object sender, EventArgs e)
         {
+            bool bLoginRaised = false;
             try
             {
                 // Connected comes only from a company list fill that worked. Without one the
@@ -294,10 +295,11 @@ namespace EvtaNex.CustomControls
                                    };
 
                     if (LoginButton_Clicked != null) LoginButton_Clicked(sender, data);
+                    bLoginRaised = true;
                 }
             }
             catch (Exception ex) { MessageBox.Show(string.Format("{0}", ex.Message), Descriptor.Messages.ErrorMessage, MessageBoxButtons.OK, MessageBoxIcon.Error); }
-            finally { if (Form_Closed != null) Form_Closed(this, new FormClosedEventArgs(CloseReason.UserClosing)); }
+            finally { if (bLoginRaised && Form_Closed != null) Form_Closed(this, new FormClosedEventArgs(CloseReason.UserClosing)); }
         }
 
 
