@@ -119,8 +119,11 @@ namespace EvtaNex.CustomControls
         {
             // The Graphics comes from the window handle, not a paint event, so this can run
             // outside OnPaint. Reading Handle creates the handle if there is none yet.
-            ControlPaint.DrawBorder(Graphics.FromHwnd(this.Handle), this.ClientRectangle, Color.Black, 0, ButtonBorderStyle.Inset, Color.Black, 0, ButtonBorderStyle.Inset, Color.Black, 0, ButtonBorderStyle.Inset,
-                this.BorderColor, 1, ButtonBorderStyle.Solid);
+            using (Graphics g = Graphics.FromHwnd(this.Handle))
+            {
+                ControlPaint.DrawBorder(g, this.ClientRectangle, Color.Black, 0, ButtonBorderStyle.Inset, Color.Black, 0, ButtonBorderStyle.Inset, Color.Black, 0, ButtonBorderStyle.Inset,
+                    this.BorderColor, 1, ButtonBorderStyle.Solid);
+            }
         }
 
         /// <summary>
