@@ -25,11 +25,11 @@ namespace EvtaNex.CustomControls
         {
             get
             {
-                return this.LastSystemDatabase_;
+                return (string)this["LastSystemDatabase"];
             }
             set
             {
-                this.LastSystemDatabase_ = value;
+                this["LastSystemDatabase"] = value;
             }
         }
 
