@@ -65,7 +65,7 @@ namespace EvtaNex.DataModel
         internal static extern IntPtr GetAncestor(IntPtr hwnd, uint gaFlags);
 
         [DllImport("gdi32.dll", EntryPoint = "GetDeviceCaps")]
-        private static extern long GetDeviceCaps(IntPtr hdc, int x);
+        private static extern int GetDeviceCaps(IntPtr hdc, int x);
 
         /// <summary>
         /// Callers must set cbSize to LASTINPUTINFO.SizeOf before the call, or the call fails. On
@@ -99,6 +99,7 @@ namespace EvtaNex.DataModel
         /// Field order and types must match the native struct layout, because Marshal.SizeOf and
         /// the native call rely on it.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
         internal class LASTINPUTINFO
         {
             public static readonly int SizeOf;
