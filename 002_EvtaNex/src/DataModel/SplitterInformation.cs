@@ -174,9 +174,11 @@ namespace EvtaNex.DataModel
             {
                 if (allowAdjustMargin)
                 {
-                    Control.Margin = originalControlMargin - marginAdjustment;
+                    Control.Margin = originalControlMargin;
                 }
             }
+
+            allowAdjustMargin = enable;
 
             if (enable)
             {
