@@ -395,7 +395,7 @@ namespace EvtaNex.Econnect
                         });
                     }
 
-                    econnObj.RMCustomerMasterType[connectCustomerCount] = CreateRMCustomerType(tType.RMCustomerMasterType);
+                    econnObj.RMCustomerMasterType[batchMode ? connectCustomerCount : 0] = CreateRMCustomerType(tType.RMCustomerMasterType);
 
                     if (!batchMode)
                     {
