@@ -122,11 +122,10 @@ namespace EvtaNex.Econnect
                 var newEmployeeMasterType
                     = EvtaNex.Data.Common.CopyTo(uprEmployeeMasterType.UPRCreateEmployeeType, new UPRCreateEmployeeType(), true);
                 
-                // Only the taCreateEmployee section of the copy is carried into the wrapper. Other
-                // sections of the incoming type are not passed on from here.
+                // The whole copy, with all of its sections, is carried into the wrapper.
                 var newUPREmployeeMasterType = new UPREmployeeCustomMasterType
                 {
-                    UPRCreateEmployeeType = new UPRCreateEmployeeType { taCreateEmployee = newEmployeeMasterType.taCreateEmployee },
+                    UPRCreateEmployeeType = newEmployeeMasterType,
                     Data = uprEmployeeMasterType.Data.Clone()
                 };
 
