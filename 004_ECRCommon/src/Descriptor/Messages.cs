@@ -60,7 +60,7 @@ namespace ECR.Common.Descriptor {
     /// Each table name is also used as its own alias, so the WHERE and GROUP BY templates can refer
     /// to [{0}] and [{1}] whatever the join looks like.
     /// </summary>
-    public static string SqlReportSelectParm2 = "select [{0}].Crystal_Source_file from [{0}] join [{1}] [{1}] on [{0}].CUSTNMBR = [{1}].EmailCardID";
+    public static string SqlReportSelectParm2 = "select [{1}].Crystal_Source_file from [{0}] join [{1}] [{1}] on [{0}].CUSTNMBR = [{1}].EmailCardID";
     /// <summary>
     /// The leading space lets this be appended straight after a FROM clause without a separator.
     /// </summary>
