@@ -32,6 +32,7 @@ namespace ECRViewer2018.BAL
             Logger.WriteLine(
                 $"Starting Constructor1 - {MethodInfo.GetCurrentMethod().Name} Class {MethodInfo.GetCurrentMethod().DeclaringType}");
             Init();
+            EmailOptions = new EmailOptions();
         }
 
         public CRViewer2018(EmailOptions emailOptions = null)
@@ -168,8 +169,7 @@ namespace ECRViewer2018.BAL
         #region Properties
 
         /// <summary>
-        /// These wrappers read and write EmailOptions directly and throw when it is null, as it is
-        /// after the parameterless constructor.
+        /// These wrappers read and write EmailOptions directly and throw when it is null.
         /// </summary>
         [Obsolete]
         public bool DeleteFileOnExit
@@ -769,8 +769,8 @@ namespace ECRViewer2018.BAL
             try
             {
                 var connectionString = "Dynamics GP 2016";
-                var username = "sa";
-                var password = "<password>";
+                var username = ConnClass.User;
+                var password = Security.ConvertToUnsecureString(ConnClass.Password);
                 var db = "TWO05";
 
                 var clientDoc = new CrystalDecisions.ReportAppServer.ReportClientDocumentWrapper();
@@ -972,9 +972,13 @@ namespace ECRViewer2018.BAL
 
             if (disposing)
             {
-                // The report document is disposed here only when there is no viewer. Once Show has
-                // run, the viewer holds it as its ReportSource.
-                if (viewer == null) ReportDocument?.Dispose();
+                // The report document and viewer are disposed here only when the viewer is not
+                // open. While it is shown, the viewer holds the document as its ReportSource.
+                if (viewer == null || !viewer.Visible)
+                {
+                    viewer?.Dispose();
+                    ReportDocument?.Dispose();
+                }
                 ConnClass?.Dispose();
             }
 
