@@ -304,7 +304,7 @@ namespace ECRViewer2018.BAL
                     DestinationType = 2;
                 }
                 var hasRecords = reportDocument.HasRecords;
-                var s = Directory.Exists(Path.GetDirectoryName(FileName));
+                var s = string.IsNullOrEmpty(Path.GetDirectoryName(FileName)) || Directory.Exists(Path.GetDirectoryName(FileName));
                 var b = hasRecords;
                 // The target folder is created only when the report has records, so a report with
                 // no data never creates directories.
