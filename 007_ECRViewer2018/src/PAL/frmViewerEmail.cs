@@ -183,6 +183,8 @@ namespace ECRViewer2018.PAL
                 po.CopyTo(printDialog1.PrinterSettings, pageSetupDialog1.PageSettings);
                 var pd = new PrintDialog
                 {
+                    PrinterSettings = printDialog1.PrinterSettings,
+                    UseEXDialog = true,
                     AllowCurrentPage = true,
                     AllowSelection = true,
                     AllowSomePages = true
