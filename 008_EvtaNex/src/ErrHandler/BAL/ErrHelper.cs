@@ -161,6 +161,7 @@ namespace EvtaNex.ErrHandler.BAL
                 MyXmlCreateXmlIfXmlIsNull(ref myErr);
             }
 
+            CreateTempDir(ref myErr);
             try
             {
                 myErr.MyXml = XDocument.Load(myErr.ErrLogLocation);
@@ -206,6 +207,7 @@ namespace EvtaNex.ErrHandler.BAL
                 MyXmlCreateXmlIfXmlIsNull(ref myErr);
             }
 
+            CreateTempDir(ref myErr);
             try
             {
                 myErr.MyXml = XDocument.Load(myErr.ErrLogLocation);
@@ -361,9 +363,9 @@ namespace EvtaNex.ErrHandler.BAL
 
                     foreach (DataRow item in dataRowRecord.GetChildRows(Msg.TagRecordType_Error))
                     {
-                        // Error numbers must fit in a 16-bit value and be numeric, or
-                        // Convert.ToInt16 throws.
-                        if (showNonErrors || Convert.ToInt16(item[Msg.TagErrorNumber]) != 0)
+                        // Error numbers must fit in a 64-bit value and be numeric, or
+                        // Convert.ToInt64 throws.
+                        if (showNonErrors || Convert.ToInt64(item[Msg.TagErrorNumber]) != 0)
                             ds.Tables[Msg.TagRecordView].Rows.Add(new object[] {
                                 dataRowRecord[Msg.TagRecordType_ID],
                                 dataRowRecord[Msg.TagID],
