@@ -270,6 +270,7 @@ namespace EzBankRec.BAL
                     // a GP side already written before a bank-side total fails.
                     using (TransactionScope ts = Sql.SqlHelper.BuildTransactionScope(_connection, TimeSpan.FromMinutes(_connection.TimeOut)))
                     {
+                        _sqlConnection.EnlistTransaction(System.Transactions.Transaction.Current);
                         if (isBidirectionalLink)
                         {
                             MultiSidedLink(gpItems, bkItems);
@@ -598,6 +599,7 @@ namespace EzBankRec.BAL
                     if (_sqlConnection.State != ConnectionState.Open)
                     {
                         _sqlConnection.Open();
+                        _sqlConnection.ChangeDatabase(_connection.Database);
                     }
 
                     foreach (var twO_BankTrxMatchingTemp in dm.GetTrxMatchingTemp(reconNumber).ToList())
@@ -810,6 +812,7 @@ namespace EzBankRec.BAL
 
                     using (TransactionScope ts = Sql.SqlHelper.BuildTransactionScope(connClass))
                     {
+                        sqlConn.EnlistTransaction(System.Transactions.Transaction.Current);
                         CM20500 reconMasterRecord = null;
 
                         // The last master record returned for the checkbook is kept. Its RECONUM
@@ -1025,12 +1028,12 @@ namespace EzBankRec.BAL
                             .ForEach(r =>
                                          {
                                              r.LinkID = _linkId;
-                                             BankRecTrxImportsWork.Write(_connection, _sqlConnection, r);
 
                                              bkLvItem.SubItems[ColumnHeaderNames.BTXLID.ToString()].Text = _linkId.ToString();
 
                                              r.ReconStat = (short) reconciled.ToInt();
                                              r.RANKINGVALUE = (decimal) ((short) reconciled.ToInt()*5);
+                                             BankRecTrxImportsWork.Write(_connection, _sqlConnection, r);
                                          });
                     }
 
@@ -1040,7 +1043,6 @@ namespace EzBankRec.BAL
                         .ForEach(r =>
                                      {
                                          r.LinkID = _linkId;
-                                         BankRecTrxsWork.Write(_connection, _sqlConnection, r);
 
                                          gpLvItem.SubItems[ColumnHeaderNames.BTXLID.ToString()].Text = _linkId.ToString();
 
@@ -1052,6 +1054,7 @@ namespace EzBankRec.BAL
                                          // clear date.
                                          r.clearedate = reconciled ? _reconInfo.StatementDate : new DateTime();
                                          r.RANKINGVALUE = (decimal) (reconciled.ToInt()*5);
+                                         BankRecTrxsWork.Write(_connection, _sqlConnection, r);
                                      });
                 }
             }
@@ -1136,12 +1139,12 @@ namespace EzBankRec.BAL
                                 .ForEach(r =>
                                              {
                                                  r.LinkID = _linkId;
-                                                 BankRecTrxImportsWork.Write(_connection, _sqlConnection, r);
 
                                                  item.SubItems[ColumnHeaderNames.BTXLID.ToString()].Text = _linkId.ToString();
 
                                                  r.ReconStat = (short) reconciled.ToInt();
                                                  r.RANKINGVALUE = (decimal) ((short) reconciled.ToInt()*5);
+                                                 BankRecTrxImportsWork.Write(_connection, _sqlConnection, r);
                                              });
                             break;
                         case Common.Descriptor.ListViewSelectionType.GPView:
@@ -1151,7 +1154,6 @@ namespace EzBankRec.BAL
                                 .ForEach(r =>
                                              {
                                                  r.LinkID = _linkId;
-                                                 BankRecTrxsWork.Write(_connection, _sqlConnection, r);
 
                                                  item.SubItems[ColumnHeaderNames.BTXLID.ToString()].Text = _linkId.ToString();
 
@@ -1160,6 +1162,7 @@ namespace EzBankRec.BAL
                                                  r.ClrdAmt = ((decimal) (reconciled.ToInt()*r.TRXAMNT)) + r.DepAmt;
                                                  r.clearedate = reconciled ? _reconInfo.StatementDate : new DateTime();
                                                  r.RANKINGVALUE = (decimal) (reconciled.ToInt()*5);
+                                                 BankRecTrxsWork.Write(_connection, _sqlConnection, r);
                                              });
                             break;
                     }
