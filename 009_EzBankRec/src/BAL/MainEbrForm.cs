@@ -65,8 +65,7 @@ namespace EzBankRec.BAL
                 {
                     try
                     {
-                        // If this call throws, _reconNumber is not assigned. It keeps the value
-                        // from an earlier call, or zero on the first call, and the catch below
+                        // If this call throws, the catch below sets _reconNumber to zero and
                         // checks that number.
                         _reconNumber = dm.GetCheckBookRecon(_checkbookID);
                         if (dm.ReconIsInProgress(_checkbookID, _reconNumber))
@@ -81,6 +80,7 @@ namespace EzBankRec.BAL
                     }
                     catch (DataSetEmptyException)
                     {
+                        _reconNumber = 0;
                         if (dm.ReconIsInProgress(_checkbookID, _reconNumber))
                             throw new Exception(ECR.Common.Descriptor.Messages.ExceptionReconInProgress);
                         var r = dm.GetReconInfo(_checkbookID);
@@ -141,13 +141,13 @@ namespace EzBankRec.BAL
                 using (var dm = new DataManager(_connClass, _sqlConn))
                 {
                     Reconciliation retRecord;
-                    retRecord = dm.ReserveRecon(_checkbookID, cutoffDate);
+                    retRecord = dm.ReserveRecon(checkbookID, cutoffDate);
 
                     // False means the recon number just reserved was found closed, so its links
                     // and work rows have just been removed. The reservation is then taken again.
                     if (!CleanUpOldData(checkbookID, retRecord.ReconNumber))
                     {
-                        retRecord = dm.ReserveRecon(_checkbookID, cutoffDate);
+                        retRecord = dm.ReserveRecon(checkbookID, cutoffDate);
                     }
 
                     return retRecord;
