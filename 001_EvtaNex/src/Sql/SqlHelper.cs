@@ -609,7 +609,7 @@ namespace EvtaNex.Sql
             conn.Dispose();
         }
 
-        static public void SqlExecuteNonQuery(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30)
+        static public void SqlExecuteNonQuery(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30, params SqlParameter[] parameters)
         {
             if (conn.State == ConnectionState.Closed)
             {
@@ -620,6 +620,7 @@ namespace EvtaNex.Sql
 
             SqlCommand cmdUpd = new SqlCommand(query, conn);
             cmdUpd.CommandTimeout = timeout;
+            cmdUpd.Parameters.AddRange(parameters);
             cmdUpd.ExecuteNonQuery();
             cmdUpd.Dispose();
 

@@ -393,14 +393,14 @@ public class Posting : IDisposable
             // columns are left out because SQL Server rejects updates to them.
             foreach (var item in histtblcols.Where(r => !fldsKey.Select(j => j.ColumnName).Contains(r.ColumnName)))
             {
-                if (!item.IsIdentity)
+                if (!item.IsIdentity && worktblcols.Select(r => r.ColumnName).Contains(item.ColumnName))
                 {
                     updfldsdic.Add(item.ColumnName, histtblcols.Where(r => r.ColumnName == item.ColumnName).Select(r => r.ColumnName).SingleOrDefault());
                 }
             }
 
             // Add throws ArgumentException if Import_ID is already a non-key, non-identity history
-            // column.
+            // column that the work table also has.
             updfldsdic.Add("Import_ID", "Import_ID");
 
             string sel = String.Empty;
@@ -426,11 +426,11 @@ public class Posting : IDisposable
             {
                 if (i < updfldsdic.Count() - 1)
                 {
-                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b2.[{updfldsdic.Values.ElementAt(i)}], ");
+                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b1.[{updfldsdic.Values.ElementAt(i)}], ");
                 }
                 else
                 {
-                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b2.[{updfldsdic.Values.ElementAt(i)}]");
+                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b1.[{updfldsdic.Values.ElementAt(i)}]");
                 }
             }
 
@@ -536,7 +536,7 @@ public class Posting : IDisposable
 
             foreach (var item in histtblcols.Where(r => !fldsKey.Select(j => j.ColumnName).Contains(r.ColumnName)))
             {
-                if (!item.IsIdentity)
+                if (!item.IsIdentity && worktblcols.Select(r => r.ColumnName).Contains(item.ColumnName))
                 {
                     updfldsdic.Add(item.ColumnName, histtblcols.Where(r => r.ColumnName == item.ColumnName).Select(r => r.ColumnName).SingleOrDefault());
                 }
@@ -560,11 +560,11 @@ public class Posting : IDisposable
             {
                 if (i < updfldsdic.Count() - 1)
                 {
-                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b2.[{updfldsdic.Values.ElementAt(i)}], ");
+                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b1.[{updfldsdic.Values.ElementAt(i)}], ");
                 }
                 else
                 {
-                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b2.[{updfldsdic.Values.ElementAt(i)}]");
+                    fieldsSb.Append($"[{updfldsdic.Keys.ElementAt(i)}] = b1.[{updfldsdic.Values.ElementAt(i)}]");
                 }
             }
 
@@ -578,9 +578,9 @@ public class Posting : IDisposable
 
             nulstr = string.Empty;
 
-            // This filter has no checkbook or ReconStat condition. Every import work row whose
+            // This filter has no ReconStat condition. Every import work row of this checkbook whose
             // Import_ID/SEQNUMBR pair is missing from history is copied.
-            whereStr = $" WHERE b2.[Import_ID] IS {nulstr.Trim()} NULL";
+            whereStr = $" WHERE b2.[Import_ID] IS {nulstr.Trim()} NULL AND b1.[CHEKBKID] = @CHEKBKID";
 
             updfldsdic.Clear();
             foreach (var item in histtblcols.Select(r => r))
@@ -629,7 +629,7 @@ public class Posting : IDisposable
 
             Logger.WriteLine($"Insert Statement: {movetotrxhistquerystr}");
 
-            SqlHelper.SqlExecuteNonQuery(sqlConn, sqlConn.State, _connection.Database, movetotrxhistquerystr, _connection.TimeOut);
+            SqlHelper.SqlExecuteNonQuery(sqlConn, sqlConn.State, _connection.Database, movetotrxhistquerystr, _connection.TimeOut, new SqlParameter("@CHEKBKID", _activeReconRecord.CHEKBKID.Trim()));
         }
         catch (Exception ex)
         {
