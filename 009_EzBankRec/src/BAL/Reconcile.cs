@@ -170,6 +170,7 @@ namespace EzBankRec.BAL
 					// to PostTrxRecRecords.
 					using (var scope = SqlHelper.BuildTransactionScope(_connection, TimeSpan.FromMinutes(timeout)))
 					{
+						sqlConn.EnlistTransaction(Transaction.Current);
 						gpTotals.GetTotals(_connection, sqlConn, _reconInfo, new PaymentTypes(), new ReceiptTypes());
 
 						// 1) update gl reconciliation master
