@@ -90,7 +90,7 @@ namespace EzBankRec.DAL
             try
             {
                 decimal result = -1;
-                var query="SELECT RECONUM FROM "+
+                var query="SELECT DISTINCT RECONUM FROM "+
                     connClass.Database+"."+
                     connClass.Schema+"."+
                     typeof(TWO_BankTrxRec_WORK ).Name+
@@ -137,6 +137,7 @@ namespace EzBankRec.DAL
                     var trx = SqlHelper.BuildTransactionScope(connClass);
                     using (trx)
                     {
+                        sqlConn.EnlistTransaction(System.Transactions.Transaction.Current);
                         // The reconciliation number is read first because the matching and work
                         // queries are keyed by it.
                         var reconNumber = GetCurrentReconNumber(connClass, sqlConn, checkbookID);
