@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using EzBankRec.Common.Descriptor;
 using EzBankRec.Common.Exceptions;
@@ -160,8 +161,8 @@ namespace EzBankRec.MatchingException
                 var sqlfrom = $"{t1} WITH (NOLOCK), {t2} WITH (NOLOCK), {t3} WITH (NOLOCK)";
 
                 var syntaxstatement = new System.Text.StringBuilder();
-                syntaxstatement.Append($" WHERE {t1}.[CHEKBKID] = {t2}.[CHEKBKID] AND {t1}.[TRXDATE] <= '{cutOffDate.Date}'");
-                syntaxstatement.Append($" AND {t2}.[TRXDATE] <= '{statementDate.Date}'");
+                syntaxstatement.Append($" WHERE {t1}.[CHEKBKID] = {t2}.[CHEKBKID] AND {t1}.[TRXDATE] <= '{cutOffDate.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture)}'");
+                syntaxstatement.Append($" AND {t2}.[TRXDATE] <= '{statementDate.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture)}'");
                 syntaxstatement.Append($" AND {t2}.[CMRECNUM] = {t3}.[CMRECNUM]");
                 syntaxstatement.Append($" AND {t2}.[CHEKBKID] = {t3}.[CHEKBKID]");
 
