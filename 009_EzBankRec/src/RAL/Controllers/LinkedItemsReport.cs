@@ -175,7 +175,7 @@ namespace EzBankRec.RAL.Controllers
                                     dr = dt.NewRow();
                                     dr[FieldnamesLinkMaster.Seqnumber.ToString()] = sequenceNumber;
                                     dr[FieldnamesLinkMaster.BankLinkID.ToString()] = 0;
-                                    dr[FieldnamesLinkMaster.GPLinkID.ToString()] = gp2.SEQNUMBR;
+                                    dr[FieldnamesLinkMaster.GPLinkID.ToString()] = gp2.CMRECNUM;
                                     dr[FieldnamesLinkMaster.SortKey.ToString()] = key;
                                     dr[FieldnamesLinkMaster.LinkID.ToString()] = gp2.LinkID;
                                     dr[FieldnamesLinkMaster.CheckbookID.ToString()] = _reconInfo.CheckBookID.Trim();
