@@ -178,7 +178,7 @@ namespace EzBankRec.BAL
 
 
                     // The count picks the query: 0 gives null, 1 uses GetFirst, more uses Get.
-                    // SingleOrDefault still throws if the chosen query yields more than one row.
+                    // The first row is used if the chosen query yields more than one row.
                     switch (EbrViewStringsMaster.Count(_connClass, conn, _checkbookID, id))
                     {
                         case 0:
@@ -200,7 +200,7 @@ namespace EzBankRec.BAL
                                     HasCommanderResult = r.PreProcessed.ToBool(),
                                     Preprocessed = r.PreProcessed.ToBool(),
                                     Value = r.SourceString
-                                }).SingleOrDefault();
+                                }).FirstOrDefault();
                     }
                 }
             }
@@ -253,7 +253,7 @@ namespace EzBankRec.BAL
                                     Preprocessed = r.PreProcessed.ToBool(),
                                     Value = r.SourceString
                                 })
-                                .SingleOrDefault();
+                                .FirstOrDefault();
                     }
                 }
             }
@@ -534,7 +534,7 @@ namespace EzBankRec.BAL
                             SourceString = value.Trim(),
                             CheckBookID = _checkbookID.Trim(),
                             SourceStringID = sourceId,
-                            StringType = (byte)SourceStringTypes.Note
+                            StringType = (byte)stringType
                         });
 
                         // Reads back by the generated ID on the same connection, so the cached
