@@ -67,9 +67,9 @@ namespace EzBankRec.BAL
                     var result = CommandProcessor(cmd, sourceString.Value, sqlConn, connClass);
                     Logger.WriteLine("looking for command processor for this string value: " + sourceString.Value + " - result - " + result + " ");
 
-                    // The cache record is written only when the current value differs from the
+                    // The cache record is written only when the command result differs from the
                     // incoming copy.
-                    if (sourceString.Value.CompareTo(incommingSourceString.Value) != 0)
+                    if (result.CompareTo(incommingSourceString.Value) != 0)
                     {
                         WriteCacheRecord(sourceString, sqlConn, connClass, incommingSourceString, cmd);
                     }
