@@ -170,6 +170,9 @@ namespace EzBankRec.PAL
                     if (RulesManager.ValidateTrxType())
                     {
                         var value = ((DescriptionType) ddlDescriptionTypes.SelectedItem).Value;
+                        var ctrl = sender as ComboBox;
+                        ctrl.SelectedIndex = ctrl.Items.IndexOf(OldValue);
+                        e.Cancel = true;
                         throw new Exception(string.Format(Messages.ExceptionTrxTypeViolationParmt, value));
                     }
                 }
@@ -259,9 +262,9 @@ namespace EzBankRec.PAL
                     new LookupButtonEventArgs
                         {KeyEventArgs = e, LookupButton = pbLookupAccount, LookupCriteria = ((EvtaNex.CustomControls.GPAccountNumber) sender).Text.Trim()});
 
-                // Pasted text is checked against letters, space and the listed punctuation, with a
-                // length of at most 30.
-                Shared.Common.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true, 30);
+                // Pasted text is checked against letters, digits, space and the listed punctuation,
+                // with a length of at most 30.
+                Shared.Common.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z0-9._!@#$&()*,<> \-]+$"), true, 30);
                 Shared.Common.HandleSelectAll(sender, e);
             }
             catch (Exception ex)
