@@ -559,11 +559,13 @@ namespace EzBankRec.PAL
                 if (ruleID != default(Guid))
                 {
                     var rule = RulesManager.GetRuleCommand(ruleID);
-                    var originalString = StringsManager.Get(rule.OriginalStringID, Descriptor.SourceStringTypes.New,
-                        rule.DescriptionTypeCode, rule.TransactionType, true);
 
                     if (rule != null)
+                    {
+                        var originalString = StringsManager.Get(rule.OriginalStringID, Descriptor.SourceStringTypes.New,
+                            rule.DescriptionTypeCode, rule.TransactionType, true);
                         RulesManager.DisplayExisting(rule, originalString, false);
+                    }
                     else
                         RulesManager.StartNewRule(_currentSourceGridRow);
                 }
