@@ -164,6 +164,10 @@ namespace EzBankRec.PAL
                                         postProcessorString.HasCommanderResult = true;
                                         hasCommanderResult = true;
                                     }
+                                    else
+                                    {
+                                        postProcessorString = (SourceString) originalSourceString.Clone();
+                                    }
                                 }
                             }catch(Exception genericException)
                             {
@@ -181,12 +185,11 @@ namespace EzBankRec.PAL
                                     checkBookID: checkBookID,
                                     useCache: true);
                             // FirstOrDefault can return null when the preprocessors yield nothing,
-                            // and the HasCommanderResult check below dereferences it without a
-                            // null test.
+                            // in which case the original string is cloned below.
                             postProcessorString = temp.FirstOrDefault();
 
                             //Set the commander flag for use later.
-                            if (!postProcessorString.HasCommanderResult)
+                            if (postProcessorString == null || !postProcessorString.HasCommanderResult)
                             {
                                 postProcessorString = (SourceString)originalSourceString.Clone();
                             }
