@@ -75,7 +75,7 @@ namespace EzBankRec.PAL
                     if (isSuspended)
                     {
                         searchString = (newString.SourceString) ;
-                        searchString = origStringMaster?.SourceString;
+                        searchString = origStringMaster?.SourceString?.Trim();
                     }
                     // Both sides are trimmed, so a match ignores leading and trailing spaces but
                     // is otherwise an exact, case-sensitive string comparison.
