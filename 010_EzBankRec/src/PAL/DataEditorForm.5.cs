@@ -135,14 +135,15 @@ namespace EzBankRec.PAL
                     }
                 }
 
-                // Quit fires only on success; on an exception the handlers are detached in finally
-                // without Quit being raised.
+                // Quit fires here on success; on an exception it is raised in catch, before the
+                // handlers are detached in finally.
                 NewProgressQuit?.Invoke(this, new EventArgs());
                 return dataSource;
             }
             catch (Exception exception)
             {
                 Logger.WriteLineException(exception, nameof(PopulateCurrentRulesDataSource));
+                NewProgressQuit?.Invoke(this, new EventArgs());
                 throw;
             }
             finally
@@ -479,6 +480,10 @@ namespace EzBankRec.PAL
             }
         }
 
+        private static readonly Bitmap _appliedRulesReadyImage = new Bitmap(Resources.ok_icon_16x16);
+        private static readonly Bitmap _appliedRulesMismatchImage = new Bitmap(Resources.Toolbar_Cancel);
+        private static readonly Bitmap _appliedRulesDefaultImage = new Bitmap(Resources.VCR_First);
+
         private void dgvAppliedRules_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             Logger.WriteLine(Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name,
@@ -504,16 +509,16 @@ namespace EzBankRec.PAL
                     {
                         case GridViewFlagTypes.Ready:
                             ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                                new Bitmap(Resources.ok_icon_16x16);
+                                _appliedRulesReadyImage;
                             break;
                         case GridViewFlagTypes.Mismatch:
                             ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                                new Bitmap(Resources.Toolbar_Cancel);
+                                _appliedRulesMismatchImage;
                             break;
                         // Any flag other than Ready or Mismatch gets the same default icon.
                         default:
                             ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                                new Bitmap(Resources.VCR_First);
+                                _appliedRulesDefaultImage;
                             break;
                     }
 
