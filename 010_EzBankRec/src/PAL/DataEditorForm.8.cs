@@ -66,14 +66,15 @@ namespace EzBankRec.PAL
                         transaction => previewDataSource.Add(CreatePreviewGridViewRecord(transaction)));
                 }
 
-                // Quit is raised only on success. On failure the handlers are still removed, but
-                // the progress dialog is not told to close by this method.
+                // Quit is raised on success here, and on failure in the catch block, before the
+                // handlers are removed, so the progress dialog is told to close either way.
                 NewProgressQuit?.Invoke(this, new EventArgs());
                 return previewDataSource;
             }
             catch (Exception ex)
             {
                 Logger.WriteLineException(ex, "PopulatePreviewDataDataSource");
+                NewProgressQuit?.Invoke(this, new EventArgs());
                 throw;
             }
             finally
