@@ -534,8 +534,9 @@ namespace EzBankRec.PAL
                 {
                     // On save, a row matches by the ID or the Value of either string. Matching on
                     // Value also catches rows whose strings were loaded without an ID. Every match
-                    // gets the new and old strings, and it is selected only when the new string
-                    // has a commander result.
+                    // gets the new string, rows that matched on the original string also get the
+                    // old string, and a row is selected only when the new string has a commander
+                    // result.
                     var items = from r in _bankDataDataSouce
                                 where (r.OriginalString.ID == oldSourceString.ID ||
                                        r.OriginalString.Value == oldSourceString.Value ||
@@ -546,7 +547,11 @@ namespace EzBankRec.PAL
                     {
                         item.Selected = newSourceString.HasCommanderResult;
                         item.NewString = newSourceString;
-                        item.OriginalString = oldSourceString;
+                        if (item.OriginalString.ID == oldSourceString.ID ||
+                            item.OriginalString.Value == oldSourceString.Value)
+                        {
+                            item.OriginalString = oldSourceString;
+                        }
                         ret = true;
                     }
                 }
