@@ -416,6 +416,7 @@ namespace EzBankRec.PAL
                     if (row.Index != -1)
                     {
                         dataGridView1.FirstDisplayedScrollingRowIndex = row.Index;
+                        dataGridView1.CurrentCell = row.Cells[dataGridView1.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                         dataGridView1.Rows[row.Index].Selected = true;
                     }
                 }
@@ -518,7 +519,7 @@ namespace EzBankRec.PAL
             catch (Exception excp)
             {
                 Logger.WriteLineException(excp);
-                throw;
+                MessageBox.Show(excp.Message, Messages.CaptionError, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
