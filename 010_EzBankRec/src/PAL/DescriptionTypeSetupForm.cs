@@ -180,7 +180,7 @@ namespace EzBankRec.PAL
         }
 
         // An account is demanded only when the selected update type is Account.
-        if (this.ddlUpdateType.SelectedIndex != -1 && ((DescriptionType)this.ddlUpdateType.SelectedItem).UpdateType == UpdateTypes.Account && this._currentAccountNumber == null)
+        if (this.ddlUpdateType.SelectedIndex != -1 && ((DescriptionType)this.ddlUpdateType.SelectedItem).UpdateType == UpdateTypes.Account && string.IsNullOrWhiteSpace(this.gpAccountNumber2.Value))
         {
           this.errorProvider1.SetError(this.pbLookupAccount, Messages.RequiredFields);
           hasError = true;
