@@ -73,9 +73,9 @@ using EvtaNex.Common.Descriptor;
 
           dragData.Data=mDragText;
           dragData.StartPos=mStartPos;
-          // Length comes from the live SelectionLength, not from mDragText, so it can differ from
-          // Data.Length if the click has already changed the selection.
-          dragData.Length=this.SelectionLength;
+          // Length comes from mDragText, the selection saved before this click collapsed it,
+          // so it always matches Data.Length.
+          dragData.Length=mDragText.Length;
 
           this.DoDragDrop(dragData,DragDropEffects.Copy);
              
