@@ -497,7 +497,7 @@ namespace EzBankRec.PAL
                     ChildFormWindowHandle[(int)EzBankRecWindowHandleTypes.MasterPasswordVerification] = _passwordVerificationForm.Handle;
                     _passwordVerificationForm.ShowDialog();
 
-                    if (!_passwordVerificationForm.PasswordVerified && _passwordVerificationForm.Password.Length != 0)
+                    if (!_passwordVerificationForm.PasswordVerified || _passwordVerificationForm.Password.Length == 0)
                     {
                         _masterPassword = new SecureString();
                         _masterPasswordVerified = false;
@@ -579,6 +579,7 @@ namespace EzBankRec.PAL
                         // Clearing the cached master password on failure is what makes
                         // txtMasterPassword_Validated reject the typed text afterwards.
                         _masterPassword = new SecureString();
+                        _masterPasswordVerified = false;
                         return false;
                     }
 
