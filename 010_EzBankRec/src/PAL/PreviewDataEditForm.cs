@@ -780,7 +780,7 @@ namespace EzBankRec.PAL
             Logger.WriteLine(string.Format("{0}, {1}, {2}", Messages.LogStartMethod, System.Reflection.MethodBase.GetCurrentMethod().Name, System.Reflection.MethodBase.GetCurrentMethod().DeclaringType));
             try
             {
-                this._dataBundle[0] = txtSeqNumber.Value;
+                this._dataBundle[0] = (int)txtSeqNumber.Value;
             }
             catch (Exception ex)
             {
