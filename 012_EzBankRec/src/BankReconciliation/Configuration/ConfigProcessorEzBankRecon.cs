@@ -145,9 +145,9 @@ namespace EzBankRec.BankReconciliation.Configuration
             Dictionary<string, CheckBookSettings> retVal = new Dictionary<string, CheckBookSettings>();
             if (xdoc.Root.Element("CheckBookSettings") != null)
             {
-                // Each child node is treated as an element. The ID attribute and a
+                // Each child element is read. The ID attribute and a
                 // GenericAutoMatch child must be present, or this throws.
-                foreach (XElement element in xdoc.Root.Element("CheckBookSettings").Nodes())
+                foreach (XElement element in xdoc.Root.Element("CheckBookSettings").Elements())
                 {
                     // Keys are upper-cased and trimmed, so " abc" and "ABC" are the same
                     // checkbook, and Add throws on that duplicate. Callers must normalise the same
@@ -175,7 +175,7 @@ namespace EzBankRec.BankReconciliation.Configuration
 
             if (xdoc.Root.Element(Messages.TagsColumnSettings) != null && xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsGPColumns) != null)
             {
-                foreach (var element in xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsGPColumns).Nodes())
+                foreach (var element in xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsGPColumns).Elements())
                 {
                     // The element text is the column number and the Size attribute is its length,
                     // for example <Column Size="30">5</Column> maps column 5 to length 30. A
@@ -186,7 +186,7 @@ namespace EzBankRec.BankReconciliation.Configuration
 
             if (xdoc.Root.Element(Messages.TagsColumnSettings) != null && xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsBankColumns) != null)
             {
-                foreach (var element in xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsBankColumns).Nodes())
+                foreach (var element in xdoc.Root.Element(Messages.TagsColumnSettings).Element(Messages.TagsBankColumns).Elements())
                 {
                     retVal.BankColumnSizes.Add(((XElement)element).Value.ToShort(), ((XElement)element).Attribute(Messages.TagsSize).Value.ToShort());
                 }
