@@ -429,9 +429,9 @@ namespace EzBankRec.DataModel.Controllers
                     else
                     {
                         data.TWO_BankTrxImports_WORKs.InsertOnSubmit(record);
-                        rst = record.DEX_ROW_ID;
                     }
                     data.SubmitChanges();
+                    if (rst == 0) rst = record.DEX_ROW_ID;
                     return rst;
                 }
                 catch (Exception)
