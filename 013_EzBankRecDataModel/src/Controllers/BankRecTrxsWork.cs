@@ -551,9 +551,10 @@ namespace EzBankRec.DataModel.Controllers
                     }
                     else
                     {
-                        // For an insert, DEX_ROW_ID is read from record before SubmitChanges runs.
-                        // The returned value is whatever record held at that point.
+                        // For an insert, changes are submitted first so that DEX_ROW_ID holds the
+                        // identity assigned by the database when it is read from record.
                         db.TWO_BankTrxRec_WORKs.InsertOnSubmit(record);
+                        db.SubmitChanges();
                         dr = record.DEX_ROW_ID;
                     }
                     db.SubmitChanges();
