@@ -46,7 +46,7 @@ namespace EzBankRec.DataModel.Controllers
                     sql += @" AND t1." + Messages.SqlFieldClrdAmt + " != 0";
                     if (excludeVoids)
                     {
-                        string.Concat(sql, string.Format(" AND t1.{0} = {1}  ", Messages.SqlFieldVoided, EvtaNex.Shared.Common.ToInt(excludeVoids)));
+                        sql += string.Format(" AND t1.{0} = {1}  ", Messages.SqlFieldVoided, EvtaNex.Shared.Common.ToInt(!excludeVoids));
                     }
                     // ExecuteQuery sends {0} as a parameter holding the trimmed checkbook id.
                     // COUNT(*) always returns one row, so the sum is just that count. For example,
@@ -191,7 +191,7 @@ namespace EzBankRec.DataModel.Controllers
 
                 db.CommandTimeout = (connClass.TimeOut == default) ? 300 : connClass.TimeOut;
 
-                foreach (var item in from r in db.CM20200s where r.VOIDED == 0 select r)
+                foreach (var item in from r in db.CM20200s where r.VOIDED == 0 && r.CHEKBKID.ToUpper().Trim() == checkBookID.ToUpper().Trim() select r)
                 {
                     yield return item;
                 }
