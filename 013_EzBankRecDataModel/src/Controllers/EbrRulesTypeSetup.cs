@@ -216,12 +216,13 @@ namespace EzBankRec.DataModel.Controllers
 				db.Connection.ChangeDatabase(connClass.Database);
 				db.CommandTimeout = (connClass.TimeOut == 0 ? 300 : connClass.TimeOut);
 
-				// The candidate needs both a code at or after the last code and a description
-				// strictly after the last description. It is then ordered by code and description,
+				// The candidate needs either a code after the last code, or the same code and a
+				// description strictly after the last description. It is then ordered by code and description,
 				// and the first is taken. FirstOrDefault returns null when nothing qualifies, and
 				// the VCR Get turns that null into EndOfFileException.
-				return db.SelreRioRulesTypeSetups.Where(r => r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) >= 0
-															&& r.Description.ToUpper().Trim().CompareTo(lastRecord.ControlDesc.ToUpper().Trim()) > 0)
+				return db.SelreRioRulesTypeSetups.Where(r => r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) > 0
+															|| (r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) == 0
+															&& r.Description.ToUpper().Trim().CompareTo(lastRecord.ControlDesc.ToUpper().Trim()) > 0))
 															.OrderBy(r => r.DescrTypeCode)
 															.ThenBy(r => r.Description).FirstOrDefault();
 
@@ -238,8 +239,9 @@ namespace EzBankRec.DataModel.Controllers
 
 				// This mirrors Next with the comparisons reversed and descending order, so it
 				// picks the nearest row before the last code and description, or null.
-				return db.SelreRioRulesTypeSetups.Where(r => r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) <= 0
-															&& r.Description.ToUpper().Trim().CompareTo(lastRecord.ControlDesc.ToUpper().Trim()) < 0)
+				return db.SelreRioRulesTypeSetups.Where(r => r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) < 0
+															|| (r.DescrTypeCode.ToUpper().Trim().CompareTo(lastRecord.ControlCode.ToUpper().Trim()) == 0
+															&& r.Description.ToUpper().Trim().CompareTo(lastRecord.ControlDesc.ToUpper().Trim()) < 0))
 															.OrderByDescending(r => r.DescrTypeCode)
 															.ThenByDescending(r => r.Description).FirstOrDefault();
 
