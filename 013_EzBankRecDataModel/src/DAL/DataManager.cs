@@ -77,7 +77,7 @@ namespace EzBankRec.DataModel.DAL
             try {
                 if (sqlConn == null) { throw new ArgumentNullException(nameof(sqlConn)); }
 
-                _sqlConnection = SqlHelper.CreateSqlConnection(this.ConnClass, useSecureConnectionStr, useSecureConnectionStr);
+                _sqlConnection = SqlHelper.CreateSqlConnection(this.ConnClass, useMultiResultSet, useSecureConnectionStr);
             }
             catch (Exception ex) {
                 Logger.WriteLineException(ex);
@@ -730,9 +730,9 @@ namespace EzBankRec.DataModel.DAL
         /// SlipDeposit, ReceiptCorrection, CheckReversal, PaymentCreditCard) and the deposits model
         /// is active, the deposits model decides. Otherwise the payments model decides, including
         /// for deposit types when the deposits model is inactive. A Negative or Positive operator
-        /// matches amounts below or above zero; those pass through HandleBalance and are retyped to
-        /// ModifyTransaction.Type. Under any other operator, only negative amounts go through
-        /// HandleBalance, and the type stays unchanged. Zero never matches.
+        /// matches amounts below or above zero; those get that model's amount action and are retyped
+        /// to ModifyTransaction.Type. Under any other operator, only negative amounts get it, and
+        /// the type stays unchanged. Zero never matches.
         /// </summary>
         public virtual FormatDestinationRecord HandleNegativeTrxAmounts(ImportMappings imp, FormatDestinationRecord dr) {
             Logger.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
@@ -768,21 +768,21 @@ namespace EzBankRec.DataModel.DAL
                     switch (imp.TypicalBalancePaymentsModel.ExpectedOperator) {
                         case ExpectedOperatorTypes.Negative:
                             if (tranAmount < 0) {
-                                tranAmount = HandleBalance(imp, tranAmount);
+                                tranAmount = ApplyAmountAction(imp.TypicalBalancePaymentsModel.ModifyTransaction.Amount, tranAmount);
                                 dr.TrxType = imp.TypicalBalancePaymentsModel.ModifyTransaction.Type.ToString();
                             }
 
                             break;
                         case ExpectedOperatorTypes.Positive:
                             if (tranAmount > 0) {
-                                tranAmount = HandleBalance(imp, tranAmount);
+                                tranAmount = ApplyAmountAction(imp.TypicalBalancePaymentsModel.ModifyTransaction.Amount, tranAmount);
                                 dr.TrxType = imp.TypicalBalancePaymentsModel.ModifyTransaction.Type.ToString();
                             }
 
                             break;
                         default:
                             if (tranAmount < 0) {
-                                tranAmount = HandleBalance(imp, tranAmount);
+                                tranAmount = ApplyAmountAction(imp.TypicalBalancePaymentsModel.ModifyTransaction.Amount, tranAmount);
                             }
 
                             break;
@@ -811,6 +811,18 @@ namespace EzBankRec.DataModel.DAL
         /// </summary>
         public virtual decimal HandleBalance(ImportMappings imp, decimal trxAmount) {
             switch (imp.TypicalBalanceDepositsModel.ModifyTransaction.Amount) {
+                case TypicalBalanceAmountActionTypes.Negative:
+                    break;
+                case TypicalBalanceAmountActionTypes.Positive:
+                    trxAmount = trxAmount * decimal.MinusOne;
+                    break;
+            }
+
+            return trxAmount;
+        }
+
+        private decimal ApplyAmountAction(TypicalBalanceAmountActionTypes action, decimal trxAmount) {
+            switch (action) {
                 case TypicalBalanceAmountActionTypes.Negative:
                     break;
                 case TypicalBalanceAmountActionTypes.Positive:
@@ -1077,6 +1089,9 @@ namespace EzBankRec.DataModel.DAL
         protected virtual void Dispose(bool disposing) {
             if (disposed)
                 return;
+            if (disposing) {
+                _sqlConnection?.Dispose();
+            }
             disposed = true;
         }
 
