@@ -283,7 +283,7 @@ namespace EzBankRec.Abstracts
 						ep = -1;
 
 						// A StartPosition attribute on the element makes the value a Substring
-						// starting there, with the second argument taken from EndPosition.
+						// starting there and ending before EndPosition when that is given.
 						if (xEle.HasAttributes && xEle.Attribute(StartPosition) != null)
 						{
 							sp = Common.ToShort(xEle.Attribute(StartPosition).Value);
@@ -292,7 +292,7 @@ namespace EzBankRec.Abstracts
 								ep = Common.ToShort(xEle.Attribute(EndPosition).Value);
 							}
 						}
-						builderResult.Append(sp != -1 ? valueString.Substring(sp, ep) : valueString.Trim());
+						builderResult.Append(sp != -1 ? (ep != -1 ? valueString.Substring(sp, ep - sp) : valueString.Substring(sp)) : valueString.Trim());
 					}
 				}
 			}
