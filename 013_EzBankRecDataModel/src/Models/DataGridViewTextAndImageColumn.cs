@@ -41,9 +41,8 @@ namespace EzBankRec.DataModel.Models
 				if (this.Image != value)
 				{
 					this.imageValue = value;
-					// A null value fails here with NullReferenceException, so the image cannot be
-					// cleared through this setter.
-					this.imageSize = value.Size;
+					// A null value clears the image and leaves an empty size.
+					this.imageSize = value != null ? value.Size : Size.Empty;
 					if (this.InheritedStyle != null)
 					{
 						Padding inheritedPadding = this.InheritedStyle.Padding;
