@@ -113,9 +113,17 @@ namespace EzBankRec.DataModel.Models
 
 		public override int GetHashCode()
 		{
-			// The hash comes from object identity, so two instances that are Equal usually hash
-			// differently and hash-based collections treat them as distinct.
-			return base.GetHashCode();
+			// The hash combines the same fields used by Equals, so Equal instances hash alike.
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 23 + (Key?.GetHashCode() ?? 0);
+				hash = hash * 23 + (Value?.GetHashCode() ?? 0);
+				hash = hash * 23 + UpdateType.GetHashCode();
+				hash = hash * 23 + (AccountNumberMask?.GetHashCode() ?? 0);
+				hash = hash * 23 + TransactionType.GetHashCode();
+				return hash;
+			}
 		}
 		#endregion Overrides
 
