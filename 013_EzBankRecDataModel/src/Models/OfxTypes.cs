@@ -75,7 +75,7 @@ namespace EzBankRec.DataModel.Models
                 {
                     // A type that does not depend on direction is returned straight away, and the
                     // amount is ignored.
-                    if (type.AbsoluteType != CMTrxTypes.Undefined)
+                    if (type.AbsoluteType != CMTrxTypes.Undefined && (int)type.AbsoluteType != 999)
                     {
                         return Shared.Common.GetEnumDescription(type.AbsoluteType);
                     }
