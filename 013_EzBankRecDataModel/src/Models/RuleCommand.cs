@@ -154,6 +154,6 @@ namespace EzBankRec.DataModel.Models
         /// Overrides the default GetHash code implementation.
         /// </summary>
         /// <returns>A hasg code to help with sorting.</returns>
-        public override int GetHashCode() { return base.GetHashCode(); }
+        public override int GetHashCode() { return this.ID.GetHashCode(); }
     }
 }
