@@ -132,11 +132,11 @@ namespace EzBankRec.DataModel.Models
                 delimiterLength = result.Length <= maxLength.GetValueOrDefault(0) - delimitedChars.Length ? 0 : delimitedChars.Length;
 
             if (maxLength.HasValue)
-                result = result.Substring(0, Math.Min(result.Length, maxLength.Value) - delimiterLength);
+                result = result.Substring(0, Math.Max(0, Math.Min(result.Length, maxLength.Value) - delimiterLength));
 
             // The primary column never gets the delimiter. Other columns get it as a prefix, which
-            // separates them from the text before them.
-            if (!String.IsNullOrEmpty(delimitedChars) && !primaryField)
+            // separates them from the text before them, when it fits in maxLength.
+            if (!String.IsNullOrEmpty(delimitedChars) && !primaryField && (!maxLength.HasValue || maxLength.Value >= delimitedChars.Length))
                 result = delimitedChars + result;
 
             return result;
