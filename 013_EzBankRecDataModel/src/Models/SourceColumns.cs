@@ -63,13 +63,14 @@ namespace EzBankRec.DataModel.Models
             String destResult = primaryColumn.ToString(data[primaryColumn.ColumnNumber], this.DelimiterChars, maxLength, true);
 
             // The budget left for the other columns is maxLength minus the primary text. For
-            // maxLength 30 and a 12-character primary, each other column gets 18.
+            // maxLength 30 and a 12-character primary, the other columns share 18 between them.
             Int32? maxLengthForRest = maxLength == null ? (int?)null : maxLength - destResult.Length;
             // Columns are appended in list order.
             foreach (var item in this.Columns)
             {
                 String columnData = item.ToString(data[item.ColumnNumber], this.DelimiterChars, maxLengthForRest, false);
                 destResult += columnData;
+                maxLengthForRest -= columnData.Length;
             }
 
             return destResult;
