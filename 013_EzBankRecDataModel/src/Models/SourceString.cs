@@ -87,6 +87,18 @@ namespace EzBankRec.DataModel.Models
         }
 
         /// <summary>
+        /// Hash code built from the same ID and Value that decide equality.
+        /// </summary>
+        /// <returns>A hash code for this source string object.</returns>
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                return (ID.GetHashCode() * 397) ^ (Value != null ? Value.GetHashCode() : 0);
+            }
+        }
+
+        /// <summary>
         /// Clones the source string object to another object
         /// </summary>
         /// <returns>An object that is a clone of this source string object</returns>
