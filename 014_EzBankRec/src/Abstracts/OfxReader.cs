@@ -175,7 +175,7 @@ public abstract class OfxReader : IDisposable
             var lineNumber = 0;
 
             // gets us past the SGML header information...
-            while (line != "<OFX>" && sr.EndOfStream == false)
+            while (line.Trim().ToUpper() != "<OFX>" && sr.EndOfStream == false)
             {
                 line = sr.ReadLine();
                 ProgressEvent?.Invoke(MethodBase.GetCurrentMethod().Name, new()
@@ -642,14 +642,15 @@ public abstract class OfxReader : IDisposable
                     while (bReader.Position <= bReader.Length)
                     {
                         readCount = bReader.Read(buffer, 0, blockSize);
-                        var bContents = buffer.ToStringExt();
+                        var bContents = buffer.Take(readCount).ToArray().ToStringExt();
                         // Replacements run in list order on each block, so a later pair sees the
                         // output of earlier ones.
                         searchPatterns.ForEach(r =>
                         {
                             bContents = bContents.Replace(r.Item1, r.Item2);
                         });
-                        bWriter.Write(bContents.ToBinary(), 0, readCount);
+                        var converted = bContents.ToBinary();
+                        bWriter.Write(converted, 0, converted.Length);
                         if (bReader.Position == bReader.Length) break;
                     }
                 }
