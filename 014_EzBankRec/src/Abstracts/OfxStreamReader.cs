@@ -412,12 +412,12 @@ namespace EzBankRec.Abstracts
         protected IEnumerable<string> ReadLines()
         {
             // Rewinds to 0, yields at most the first line of the buffer, and then restores the
-            // saved position. Nothing moves until the sequence is enumerated. Disposing sr also
-            // closes _sloppyOfxDataStream.
+            // saved position. Nothing moves until the sequence is enumerated. Disposing sr leaves
+            // _sloppyOfxDataStream open.
             if (_sloppyOfxDataStream == null)
                 throw new ArgumentNullException("_sloppyOfxDataStream");
             long postion = BeginRead(_sloppyOfxDataStream.Position * -1);
-            using (var sr = new StreamReader(_sloppyOfxDataStream))
+            using (var sr = new StreamReader(_sloppyOfxDataStream, Encoding.UTF8, true, 1024, true))
             {
                 yield return sr.ReadLine();
             }
