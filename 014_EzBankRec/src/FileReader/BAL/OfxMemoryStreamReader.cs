@@ -197,27 +197,26 @@ namespace EzBankRec.FileReader.BAL
                         yield return CleanOutput(sb).ToString();
                         sb.Clear();
                     }
-                    else
+                }
+                else
+                {
+
+                    // Make sure we're not at the end of the file or a formatting element
+                    // Some banks will pack files with CR and LF so we need to keep reading until
+                    // we hit something valid.
+                    // Keep clearing the buffer until we find a line that has something inside
+                    bool processed = false;
+                    while (Peek == 13 || Peek == 10)
                     {
+                        Read();
+                        processed = true;
+                    }
 
-                        // Make sure we're not at the end of the file or a formatting element
-                        // Some banks will pack files with CR and LF so we need to keep reading until
-                        // we hit something valid.
-                        // Keep clearing the buffer until we find a line that has something inside
-                        bool processed = false;
-                        while (Peek == 13 || Peek == 10)
-                        {
-                            Read();
-                            processed = true;
-                        }
-
-                        if (Peek == -1 || processed)
-                            break;
-
+                    // Loose text is gathered until a line break or the end of the stream.
+                    if (Peek != -1 && !processed)
+                    {
                         sb.Append((char)Read());
-
-                        yield return sb.ToString();
-                        sb.Clear();
+                        continue;
                     }
                 }
 
