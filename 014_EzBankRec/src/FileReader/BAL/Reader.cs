@@ -293,8 +293,8 @@ namespace EzBankRec.FileReader.BAL
                                 return retVal;
                             }
                             var currentRecord = sr.ReadLines((char)criteria.Delimiter, '"').ToArray();
-                            // The first row read decides the result. A name mismatch gives false
-                            // and a name match gives true.
+                            // The first row read is checked against the column names, and a name
+                            // mismatch gives false. Later rows must pass the type checks.
                             if (!firstRow)
                             {
                                 firstRow = true;
@@ -303,7 +303,7 @@ namespace EzBankRec.FileReader.BAL
                                     return false;
                                 }
                                 retVal = true;
-                                return retVal;
+                                continue;
                             }
                             else
                             {
