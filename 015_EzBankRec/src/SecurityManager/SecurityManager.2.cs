@@ -51,10 +51,12 @@ namespace EzBankRec.SecurityManager
 
         /// <summary>
         /// Both required flags start false and change only through SetPassword. The constructor
-        /// does not read them from the config, so WritePasswords writes false for any type
-        /// SetPassword was not called for.
+        /// does not read them from the config, so WritePasswords writes only the types
+        /// SetPassword was called for.
         /// </summary>
         private bool _previewPasswordRequired;
+
+        private bool _previewPasswordSet;
 
         private SecureString _histRulesDeletePassword;
         /// <summary>
@@ -74,6 +76,8 @@ namespace EzBankRec.SecurityManager
         private BankReconciliationConfigData _configData;
 
         private bool _histRulesPasswordRequired;
+
+        private bool _histRulesPasswordSet;
         #endregion
 
         #region Constructors
@@ -176,10 +180,12 @@ namespace EzBankRec.SecurityManager
                     case PasswordTypes.PreviewDataDelete:
                         _previewDeletePassword = password;
                         _previewPasswordRequired = required;
+                        _previewPasswordSet = true;
                         break;
                     case PasswordTypes.HistoricalRulesDelete:
                         _histRulesDeletePassword = password;
                         _histRulesPasswordRequired = required;
+                        _histRulesPasswordSet = true;
                         break;
                 }
             }
@@ -220,10 +226,16 @@ namespace EzBankRec.SecurityManager
                     }
 
                     configProcessor.WriteMasterPassword(_masterPassword);
-                    configProcessor.WritePreviewDataDeletePassword(_previewDeletePassword,
-                        _previewPasswordRequired);
-                    configProcessor.WriteHistoryRulesDeletePassword(_histRulesDeletePassword,
-                        _histRulesPasswordRequired);
+                    if (_previewPasswordSet)
+                    {
+                        configProcessor.WritePreviewDataDeletePassword(_previewDeletePassword,
+                            _previewPasswordRequired);
+                    }
+                    if (_histRulesPasswordSet)
+                    {
+                        configProcessor.WriteHistoryRulesDeletePassword(_histRulesDeletePassword,
+                            _histRulesPasswordRequired);
+                    }
                 }
             }
             catch (Exception exception)
