@@ -26,8 +26,8 @@ public class SecurityManager : IDisposable
     private SecureString _histRulesDeletePassword = null;
 
     /// <summary>
-    /// Unlike the edit flag, these two flags are not read from the configuration. They start false
-    /// and only SetPassword changes them, and WritePasswords saves whatever they hold.
+    /// Like the edit flag, these two flags are read from the configuration. SetPassword changes
+    /// them, and WritePasswords saves whatever they hold.
     /// </summary>
     private bool _previewPasswordRequired;
     private bool _previewPasswordEditRequired = false;
@@ -68,9 +68,11 @@ public class SecurityManager : IDisposable
         // stand at construction.
         _masterPassword = _configData.ProcessSettings.SecuritySettings.MasterPassword;
         _previewDeletePassword = _configData.ProcessSettings.SecuritySettings.PreviewDataDeletePassword;
+        _previewPasswordRequired = _configData.ProcessSettings.SecuritySettings.PreviewPasswordRequired;
         _previewPasswordEdit = _configData.ProcessSettings.SecuritySettings.PreviewEditPassword;
         _previewPasswordEditRequired = configData.ProcessSettings.SecuritySettings.PreviewEditPasswordRequired;
         _histRulesDeletePassword = _configData.ProcessSettings.SecuritySettings.HistoricalRulesDeletePassword;
+        _histRulesPasswordRequired = _configData.ProcessSettings.SecuritySettings.HistoricalPasswordRequired;
     }
 
     #endregion Constructor(s)
