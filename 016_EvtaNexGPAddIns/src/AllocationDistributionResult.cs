@@ -18,6 +18,18 @@ namespace EvtaNex.GPAddIns
         public override bool Equals ( object obj ) =>
             Equals( obj as AllocationDistributionResult );
 
+        public override int GetHashCode ( )
+        {
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + ACTINDX.GetHashCode( );
+                hash = hash * 31 + PRCNTAGE.GetHashCode( );
+                hash = hash * 31 + DSTINDX.GetHashCode( );
+                return hash;
+            }
+        }
+
         public bool Equals( AllocationDistributionResult other ) =>
             other is object &&
             ACTINDX == other.ACTINDX  &&
