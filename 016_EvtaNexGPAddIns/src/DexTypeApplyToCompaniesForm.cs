@@ -89,10 +89,10 @@ namespace EvtaNex.GPAddIns
                 // InitComponent has to run after InitializeComponent because it configures the
                 // list views that the designer code creates.
                 InitComponent();
-                // This attaches an instance handler to a static, application-wide lookup form. The
-                // subscription keeps this form reachable and keeps firing after the form closes,
-                // because nothing shown here detaches it.
+                // This attaches instance handlers to a static, application-wide lookup form. The
+                // subscriptions are detached in Dispose so the closed form is not kept reachable.
                 Microsoft.Dexterity.Applications.SmartList.Forms.AccountLookup.AccountLookup.SelectButton.ClickBeforeOriginal += AccountSelectButton_ClickBeforeOriginal;
+                Microsoft.Dexterity.Applications.SmartList.Forms.AccountLookup.AccountLookup.CloseAfterOriginal += AccountLookup_CloseAfterOriginal;
             }
             catch (Exception ex)
             {
@@ -411,6 +411,11 @@ namespace EvtaNex.GPAddIns
             }
         }
 
+        private void AccountLookup_CloseAfterOriginal(object sender, EventArgs e)
+        {
+            flipButton = false;
+        }
+
         public virtual void PbLookupAllocationAccount_KeyDown(object sender, KeyEventArgs e)
         {
             Logger.WriteLine($"{Common.Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
@@ -581,6 +586,11 @@ namespace EvtaNex.GPAddIns
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                Microsoft.Dexterity.Applications.SmartList.Forms.AccountLookup.AccountLookup.SelectButton.ClickBeforeOriginal -= AccountSelectButton_ClickBeforeOriginal;
+                Microsoft.Dexterity.Applications.SmartList.Forms.AccountLookup.AccountLookup.CloseAfterOriginal -= AccountLookup_CloseAfterOriginal;
             }
             base.Dispose(disposing);
         }

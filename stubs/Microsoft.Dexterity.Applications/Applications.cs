@@ -52,6 +52,7 @@ namespace Microsoft.Dexterity.Applications
             public AccountScrollWindow AccountScroll { get; } = new AccountScrollWindow();
             public DexField LocalAccountType1 { get; } = new DexField();
             public DexField SortBy { get; } = new DexField();
+            public event System.EventHandler CloseAfterOriginal;
         }
 
         public sealed class AccountScrollWindow
