@@ -1031,7 +1031,7 @@ namespace EvtaNex.GPAddIns
             try
             {
                 TextBox description = sender as TextBox;
-                OldValue = description.Text;
+                Field_OnEnter(description.Text);
             }
             catch (Exception ex)
             {
