@@ -578,14 +578,14 @@ namespace EvtaNex.GPAddIns
             {
                 var dtmrc = RecordBuffer as IRecordBuffer;
 
-                object tableObject = Common.GetInstance(_tableType.GetType());
+                object tableObject = Common.GetInstance(_tableType);
 
                 Type recordBufferType = dtmrc.GetType();
-                PropertyInfo[] recordBufferProperties = recordBufferType.GetProperties(BindingFlags.Public);
+                PropertyInfo[] recordBufferProperties = recordBufferType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
                 // for each property, copy it to the table record using reflection.
                 foreach (PropertyInfo p in recordBufferProperties)
-                    p.SetValue(tableObject, Convert.ChangeType(p.GetValue(dtmrc), p.PropertyType));
+                    tableObject.GetType().GetProperty(p.Name)?.SetValue(tableObject, Convert.ChangeType(p.GetValue(dtmrc), p.PropertyType));
 
                 return tableObject;
             }
@@ -714,11 +714,11 @@ namespace EvtaNex.GPAddIns
                 T tableObject = (T)Common.GetInstance(typeof(T));
 
                 Type recordBufferType = dtmrc.GetType();
-                PropertyInfo[] recordBufferProperties = recordBufferType.GetProperties(BindingFlags.Public);
+                PropertyInfo[] recordBufferProperties = recordBufferType.GetProperties(BindingFlags.Public | BindingFlags.Instance);
 
                 // for each property, copy it to the table record using reflection.
                 foreach (PropertyInfo p in recordBufferProperties)
-                    p.SetValue(tableObject, Convert.ChangeType(p.GetValue(dtmrc), p.PropertyType));
+                    tableObject.GetType().GetProperty(p.Name)?.SetValue(tableObject, Convert.ChangeType(p.GetValue(dtmrc), p.PropertyType));
                 return tableObject;
             }
             catch (Exception e)
@@ -1230,7 +1230,7 @@ namespace EvtaNex.GPAddIns
             try
             {
                 var objTxtDescription = (TextBox)sender;
-                OldValue = objTxtDescription.Text;
+                Field_OnEnter(objTxtDescription.Text);
             }
             catch (Exception ex)
             {
@@ -1285,7 +1285,7 @@ namespace EvtaNex.GPAddIns
                 errorProvider1.Clear();
                 ClearErrorProviderObjects();
 
-                if (string.IsNullOrEmpty(ControlFieldText) && !Required())
+                if (!Required() || string.IsNullOrEmpty(ControlFieldText))
                     rtn = true;
 
                 return !rtn;
