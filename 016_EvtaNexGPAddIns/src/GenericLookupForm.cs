@@ -785,9 +785,10 @@ namespace EvtaNex.GPAddIns
         /// </summary>
         internal virtual void PbSearch_Click(object sender, EventArgs e)
         {
-            // An empty operand means nothing to search for; the grid stays where it is. The
-            // operand is set from the text box only when the search type changes or the
-            // description box is validated.
+            // An empty operand means nothing to search for; the grid stays where it is. For a
+            // control code search the operand is read from the control code box here.
+            if (_searchType == SearchFieldNameTypes.ControlCode) _searchOperand = txtControlCode.Text;
+
             if (string.IsNullOrEmpty(_searchOperand)) return;
 
             // Avoids an index out of range exception
@@ -835,16 +836,24 @@ namespace EvtaNex.GPAddIns
         /// </summary>
         internal virtual void PbSelect_Click(object sender, EventArgs e)
         {
-            // we must select a real record
-            if (dataGridView1.CurrentRow.Index == -1) throw new Exception("You must make a valid selection first.");
-
-            SelectRecord();
-
-            // Close after the record event, so the opener has already received the selection when
-            // the form closes.
-            if (this != null)
+            try
             {
-                Close();
+                // we must select a real record
+                if (dataGridView1.CurrentRow == null || dataGridView1.CurrentRow.Index == -1) throw new Exception("You must make a valid selection first.");
+
+                SelectRecord();
+
+                // Close after the record event, so the opener has already received the selection when
+                // the form closes.
+                if (this != null)
+                {
+                    Close();
+                }
+            }
+            catch (Exception exc)
+            {
+                Logger.WriteLineException(exc);
+                EvtaNex.Shared.Common.StandardErrorMessage(exc,false);
             }
         }
 
