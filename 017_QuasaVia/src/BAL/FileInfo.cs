@@ -28,7 +28,7 @@ namespace QuasaVia.BAL
                 ofd.CheckPathExists = true;
                 ofd.AddExtension = true;
                 ofd.DefaultExt = theSuffix;
-                ofd.Filter = "Text Files (*" + theSuffix + ")|*." + theSuffix + "|All Files (*.*)|*.*";
+                ofd.Filter = "Text Files (*" + theSuffix + ")|*" + theSuffix + "|All Files (*.*)|*.*";
                 ofd.Multiselect = false;
                 ofd.Title = "Please indicate the output file.";
 
