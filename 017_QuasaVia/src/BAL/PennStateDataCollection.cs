@@ -289,9 +289,9 @@ namespace QuasaVia.BAL
 
                     UPR40100 upr40100 = db.UPR40100s.Where(e => e.FUTASUTA == this.SutaState).SingleOrDefault();
 
-                    if (upr40100.Stat_Tax_ID.Trim() != null || upr40100.Stat_Tax_ID.Trim() != String.Empty)
+                    if (upr40100.ESTIDNBR.Trim() != null || upr40100.ESTIDNBR.Trim() != String.Empty)
                     {
-                        EmployerAccount = Regex.Replace(upr40100.Stat_Tax_ID.Trim(), "[^\\d]", "");
+                        EmployerAccount = Regex.Replace(upr40100.ESTIDNBR.Trim(), "[^\\d]", "");
                     }
                     else
                     {
