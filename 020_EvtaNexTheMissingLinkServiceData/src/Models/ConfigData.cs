@@ -44,13 +44,13 @@ namespace EvtaNex.TheMissingLink.Service.DataModel.Models
         }  // .ctor
 
         /// <summary>
-        /// Loads the schema from a fixed file path on every call and adds it to the set; if the
+        /// Loads the schema from the Data folder of the application's base directory on every call and adds it to the set; if the
         /// file is missing, deserialization throws and serialization of this type fails.
         /// </summary>
         public static XmlQualifiedName DravonixEconnectConfigSchema(XmlSchemaSet xs)
         {
             var serializer = new XmlSerializer(typeof(XmlSchema));
-            var schemaFilePath = @"F:\vsProjects\TXDEV07\TML2021Prj\EvtaNex.EconnectConfig.xsd";
+            var schemaFilePath = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "EvtaNex.EconnectConfig.xsd");
             var xmlSchema = (XmlSchema)serializer.Deserialize(new XmlTextReader(schemaFilePath), null);
             xs.XmlResolver = new XmlUrlResolver();
             xs.Add(xmlSchema);
