@@ -58,12 +58,12 @@ namespace EvtaNex.TheMissingLink.Service.DataModel.Models
 
                 foreach (IProcessingBundle item in processingBundles)
                 {
-                    // msg accumulates across iterations, so the second entry's message also
-                    // contains the first bundle's source text, and so on.
-                    msg += $"{Environment.NewLine}{Environment.NewLine}Source Document:{Environment.NewLine}{item.ToErrorString()}";
+                    // Each entry's message holds the base message and only its own bundle's
+                    // source text.
+                    string itemMsg = msg + $"{Environment.NewLine}{Environment.NewLine}Source Document:{Environment.NewLine}{item.ToErrorString()}";
                     // item.ToErrorString() above already runs before this null fallback, so a null
                     // item throws there first.
-                    ErrorFile err = new ErrorFile(filename, msg, item ?? new ProcessingBundle(), failDate);
+                    ErrorFile err = new ErrorFile(filename, itemMsg, item ?? new ProcessingBundle(), failDate);
                     this.ErrorFiles.Add(err);
                 }
             }
