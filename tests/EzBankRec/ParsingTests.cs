@@ -67,6 +67,15 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void FormatDetection_NameAndTypeMatchChecksTheRowsAfterTheHeader()
+        {
+            // The header names alone make no match: the rows read after them must convert too.
+            Action<FormatterCriteria> rule = c => { c.IgnoreHeaderRow = true; c.ColumnNames = new Dictionary<short, string> { [1] = "Date", [2] = "Amount" }; c.ColumnTypes = new Dictionary<short, Type> { [1] = typeof(DateTime), [2] = typeof(decimal) }; };
+            Assert.Equal(new[] { "both" }, Matches(Temp("good.csv", "Date,Amount\r\n01/05/2024,10.00\r\n"), Format("both", ImportPatternTypes.Column_Name_And_Type_Match, rule)));
+            Assert.Empty(Matches(Temp("bad.csv", "Date,Amount\r\nsoon,ten\r\n"), Format("both", ImportPatternTypes.Column_Name_And_Type_Match, rule)));
+        }
+
+        [Fact]
         public void Ofx_ClosesTheSgmlTagsAndMapsEachTransaction()
         {
             var settings = GpRows.Config().FileFormats.Single(f => f.Name == "Sample OFX").ImportMappings.OfxSettings;
