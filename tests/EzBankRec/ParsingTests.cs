@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 
 using EzBankRec.Common.Descriptor;
+using EzBankRec.DataModel.DAL;
 using EzBankRec.DataModel.Models;
 using EzBankRec.FileReader.BAL;
 using Xunit;
@@ -73,6 +74,18 @@ namespace Tests.EzBankRec
             Action<FormatterCriteria> rule = c => { c.IgnoreHeaderRow = true; c.ColumnNames = new Dictionary<short, string> { [1] = "Date", [2] = "Amount" }; c.ColumnTypes = new Dictionary<short, Type> { [1] = typeof(DateTime), [2] = typeof(decimal) }; };
             Assert.Equal(new[] { "both" }, Matches(Temp("good.csv", "Date,Amount\r\n01/05/2024,10.00\r\n"), Format("both", ImportPatternTypes.Column_Name_And_Type_Match, rule)));
             Assert.Empty(Matches(Temp("bad.csv", "Date,Amount\r\nsoon,ten\r\n"), Format("both", ImportPatternTypes.Column_Name_And_Type_Match, rule)));
+        }
+
+        [Fact]
+        public void TypicalBalance_PaymentsFollowThePaymentsModel()
+        {
+            // Only the payments model flips the sign; the deposits model is left at its default.
+            var imp = new ImportMappings { TypicalBalancePaymentsModel = new TypicalBalanceType(new ModifyTransaction(TypicalBalanceCMTrxTypeActionTypes.DoNothing, TypicalBalanceAmountActionTypes.Positive)) };
+            using (var dm = new DataManager())
+            {
+                var record = dm.HandleNegativeTrxAmounts(imp, new FormatDestinationRecord { TrxType = "CHK", DepositAmount = "0", PaymentAmount = "-9.99" });
+                Assert.Equal(("0", "9.99"), (record.DepositAmount, record.PaymentAmount));
+            }
         }
 
         [Fact]
