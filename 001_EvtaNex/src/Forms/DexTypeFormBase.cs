@@ -267,11 +267,12 @@ namespace EvtaNex.Forms
             get { return _changed; }
             set
             {
+                var wasChanged = _changed;
                 _changed = value;
 
-                // Only setting true raises OldValueChanged. Clearing the flag is silent, so
+                // Only a change from false to true raises OldValueChanged. Clearing the flag is silent, so
                 // ClearChanges and ClearForm never notify listeners.
-                if (value)
+                if (value && !wasChanged)
                 {
                     if (OldValueChanged != null)
                     {
