@@ -1,7 +1,10 @@
 using System.Data.SqlClient;
 using System.Linq;
+using System.Xml.Linq;
 using EvtaNex;
 using EvtaNex.Authentication;
+using EvtaNex.ConfigProcessing.Abstracts;
+using EvtaNex.ConfigProcessing.Models;
 using EvtaNex.Sql;
 using Tests.Common;
 using Xunit;
@@ -30,6 +33,28 @@ namespace Tests.Base
             var names = new SqlConnection(conn.ConnStr).SqlExecuteQuery("DYNAMICS", "SELECT CMPNYNAM FROM SY01500 WHERE CMPANYID = 77").ToList();
 
             Assert.Equal(new[] { "Base Company" }, names.Select(n => n.Trim()));
+        }
+
+        private class ConfigReader : ConfigProcessorImportUtility
+        {
+            public override object Read(object[] args = null) => null;
+        }
+
+        private class ConfigData : ConfigDataEconnect
+        {
+        }
+
+        [Fact]
+        public void ConfigReaderReadsEachCompanyAndImport()
+        {
+            var xml = XElement.Parse("<Config><Processing><Companies><Company DbID=\"two\" Active=\"true\"/><Company DbID=\"three\" Active=\"false\"/></Companies>"
+                + "<ImportTypes><Import Name=\"gl\" Active=\"true\"/><Import Name=\"ap\" Active=\"false\"/></ImportTypes></Processing></Config>");
+            var data = new ConfigData();
+
+            new ConfigReader().ReadProcessingData(data, xml, null);
+
+            Assert.Equal(new[] { "TWO:True", "THREE:False" }, ((ProcessingInstructions)data.Instructions).Companies.Select(c => c.DbID + ":" + c.Active));
+            Assert.Equal(new[] { "GL:True", "AP:False" }, data.Instructions.ImportInstructions.Select(i => i.Name + ":" + i.Active));
         }
     }
 }
