@@ -548,6 +548,8 @@ namespace EvtaNex.TheMissingLink.Abstracts
 				yield return k;
 			}
 
+			if (!yieldAdditionalData) yield break;
+
 			// return added data, if any.  The overrides can be used to add additional data.
 			foreach (var i in _additionalData)
 			{
