@@ -113,6 +113,17 @@ namespace Tests.Econnect
         }
 
         [Fact]
+        public void Customers_SentOneByOne_AreAllSent()
+        {
+            using var c = new Customers();
+            c.EconnectProcessor(Conn(), new[] { "C1", "C2" }.Select(id => new RMCustomersWithApplieds
+            {
+                RMCustomerMasterType = new RMCustomerMasterType { taUpdateCreateCustomerRcd = new taUpdateCreateCustomerRcd { CUSTNMBR = id, CUSTNAME = "Name " + id } }
+            }).ToList(), batchMode: false);
+            Assert.Equal(new[] { "C1", "C2" }, Values("CUSTNMBR"));
+        }
+
+        [Fact]
         public void Vendor_IsSent()
         {
             using var v = new Vendors();
