@@ -144,6 +144,22 @@ namespace Tests.Econnect
         }
 
         [Fact]
+        public void Employee_InternetAddressesAreSentWithIt()
+        {
+            using var e = new Employees();
+            e.EconnectProcessor(Conn(), new UPREmployeeCustomMasterType
+            {
+                UPRCreateEmployeeType = new UPRCreateEmployeeType
+                {
+                    taCreateEmployee = new taCreateEmployee { EMPLOYID = "E2" },
+                    taCreateInternetAddresses_Items = new[] { new taCreateInternetAddresses_ItemsTaCreateInternetAddresses { Master_ID = "E2", Master_Type = "EMP" } }
+                },
+                Data = "extra"
+            });
+            Assert.Equal(new[] { "E2" }, Values("Master_ID"));
+        }
+
+        [Fact]
         public void RmTransaction_WithoutNumber_GetsNextRmNumber()
         {
             using var rm = new RmTrx();
