@@ -57,6 +57,15 @@ namespace Tests.ErrHandler
         }
 
         [Fact]
+        public void Append_IntoAFolderNotYetMade_CreatesItAndLogs()
+        {
+            var log = Path.Combine(Path.GetDirectoryName(NewLog()), "sub", "xmlErrorLog.xml");
+            new Handler().GPAppendError(Error(log, 1, 1, "first"));
+
+            Assert.Equal("first", XDocument.Load(log).Root.Element("RecordType").Element("Error").Element("ErrMsg").Value);
+        }
+
+        [Fact]
         public void ShowErrorReport_OpensTheViewerWithTheLogData()
         {
             var log = NewLog();
