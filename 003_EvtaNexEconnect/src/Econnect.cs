@@ -114,7 +114,7 @@ namespace EvtaNex.Econnect
                     {
                         // The debug directory is created first so the append below cannot fail on
                         // a missing folder.
-                        if (!Directory.Exists(Path.GetDirectoryName(debugFile))) Directory.CreateDirectory(Path.GetDirectoryName(debugFile));
+                        if (!string.IsNullOrEmpty(Path.GetDirectoryName(debugFile)) && !Directory.Exists(Path.GetDirectoryName(debugFile))) Directory.CreateDirectory(Path.GetDirectoryName(debugFile));
                         // Each debug write goes to the name returned by GetNextFileName rather
                         // than straight to debugFile.
                         File.AppendAllText(EvtaNex.Shared.Common.GetNextFileName(debugFile), xmlDoc);
