@@ -153,11 +153,10 @@ namespace EvtaNex.TheMissingLink.Econnect
                     if (debug)
                     {
                         // Check if the directory exists, if not create it.
-                        if (!Directory.Exists(Path.GetDirectoryName(debugFile)))
+                        if (!string.IsNullOrEmpty(Path.GetDirectoryName(debugFile)) && !Directory.Exists(Path.GetDirectoryName(debugFile)))
                         {
-                            // Path.GetDirectoryName returns null for a root path, and
-                            // CreateDirectory then throws. Debug output is inside the try block,
-                            // so a file error aborts the send.
+                            // Debug output is inside the try block, so a file error aborts the
+                            // send.
                             Directory.CreateDirectory(Path.GetDirectoryName(debugFile));
                         }
                         // Log the request to the file. This is used for debugging only.
