@@ -586,21 +586,21 @@ namespace ECRViewer2018.BAL
 	                mail.Subject = sendMailOptions.Subject;
 	                if (sendMailOptions.RecipientList.Count() != 0)
 	                {
-	                    foreach (var address in sendMailOptions.RecipientList.Split(';'))
+	                    foreach (var address in sendMailOptions.RecipientList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 	                    {
 	                        mail.To.Add(address);
 	                    }
 	                }
 	                if (sendMailOptions.BlindCarbonCopyList.Count() != 0)
 	                {
-	                    foreach (var address in sendMailOptions.BlindCarbonCopyList.Split(';'))
+	                    foreach (var address in sendMailOptions.BlindCarbonCopyList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 	                    {
 	                        mail.Bcc.Add(address);
 	                    }
 	                }
 	                if (sendMailOptions.CarbonCopyList.Count() != 0)
 	                {
-	                    foreach (var address in sendMailOptions.CarbonCopyList.Split(';'))
+	                    foreach (var address in sendMailOptions.CarbonCopyList.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 	                    {
 	                        mail.CC.Add(address);
 	                    }
