@@ -106,5 +106,15 @@ namespace Tests.EzBankRec
             Assert.Equal((0m, 9.99m, new DateTime(2024, 1, 5, 12, 0, 0)), (check.DebitAmount, check.CreditAmount, check.TransactionDate));
             Assert.Equal((25m, 0m, "DEP", "DEP"), (deposit.DebitAmount, deposit.CreditAmount, deposit.Description, deposit.TransType));
         }
+
+        [Fact]
+        public void DelimitedRow_KeepsALineBreakInsideQuotesInItsField()
+        {
+            using (var reader = new StreamReaderExtended(new MemoryStream(System.Text.Encoding.ASCII.GetBytes("01/05/2024,\"RENT\nMAY\",10.00\r\n01/06/2024,DEP,25.00"))))
+            {
+                Assert.Equal(new[] { "01/05/2024", "\"RENT\nMAY\"", "10.00" }, EvtaNex.Shared.StreamReaderHelper.ReadLines(reader, ',', '"').ToArray());
+                Assert.Equal(new[] { "01/06/2024", "DEP", "25.00" }, EvtaNex.Shared.StreamReaderHelper.ReadLines(reader, ',', '"').ToArray());
+            }
+        }
     }
 }
