@@ -56,5 +56,15 @@ namespace Tests.Base
             Assert.Equal(new[] { "TWO:True", "THREE:False" }, ((ProcessingInstructions)data.Instructions).Companies.Select(c => c.DbID + ":" + c.Active));
             Assert.Equal(new[] { "GL:True", "AP:False" }, data.Instructions.ImportInstructions.Select(i => i.Name + ":" + i.Active));
         }
+
+        [Fact]
+        public void TableExistsLeavesAClosedConnectionClosed()
+        {
+            using (var sqlConn = new SqlConnection(SqlStandIn.ConnectionString("DYNAMICS")))
+            {
+                Assert.True(sqlConn.TableExists("SY01500"));
+                Assert.Equal(System.Data.ConnectionState.Closed, sqlConn.State);
+            }
+        }
     }
 }
