@@ -120,6 +120,23 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void KeyFieldsOrderedUnlikeTheLayoutKeepEachEntryTogether()
+        {
+            Run(TwoEntries, c =>
+            {
+                foreach (var layout in new[] { "GLHeader", "GLLines" })
+                {
+                    Field(c, layout, "JE").Element("KeyField").SetAttributeValue("Order", 2);
+                    Field(c, layout, "Date").Element("FieldName").AddAfterSelf(new XElement("KeyField", new XAttribute("Order", 1), true));
+                }
+            });
+
+            var entries = Documents().Single().Elements("GLTransactionType").ToArray();
+            Assert.Equal(new[] { "1", "2" }, entries.Select(e => (string)e.Element("taGLTransactionHeaderInsert").Element("JRNENTRY")));
+            Assert.Equal(new[] { 2, 2 }, entries.Select(e => e.Descendants("taGLTransactionLineInsert").Count()));
+        }
+
+        [Fact]
         public void ActivityLockKeepsRunsApart()
         {
             File.WriteAllText(_lockFile, "Processing started by another run");
