@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using EvtaNex.TheMissingLink.Extensions;
 using EvtaNex.TheMissingLink.Service;
 using EvtaNex.TheMissingLink.Service.Core;
 using Tests.Common;
@@ -134,6 +135,14 @@ namespace Tests.TheMissingLink
             var entries = Documents().Single().Elements("GLTransactionType").ToArray();
             Assert.Equal(new[] { "1", "2" }, entries.Select(e => (string)e.Element("taGLTransactionHeaderInsert").Element("JRNENTRY")));
             Assert.Equal(new[] { 2, 2 }, entries.Select(e => e.Descendants("taGLTransactionLineInsert").Count()));
+        }
+
+        [Fact]
+        public void QuotedConfigPathFollowedByASwitchStaysTwoServiceArguments()
+        {
+            var args = new[] { "/C\"C:\\Import Files\\TheMissingLink.Config.xml\"", "/DFalse" }.CommandPromptToEnumberable();
+
+            Assert.Equal(new[] { "/CC:\\Import Files\\TheMissingLink.Config.xml", "/DFalse" }, args);
         }
 
         [Fact]
