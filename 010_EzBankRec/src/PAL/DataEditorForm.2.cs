@@ -270,6 +270,8 @@ namespace EzBankRec.PAL
             }
         }
 
+        private static readonly Bitmap _bankDataCurrentImage = new Bitmap(Properties.Resources.Toolbar_New);
+
         private void dgvBankData_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             Logger.WriteLine(Descriptor.Messages.LogStartMethod, MethodBase.GetCurrentMethod().Name,
@@ -300,18 +302,18 @@ namespace EzBankRec.PAL
                     if (EvtaNex.Shared.Common.ToEnumValue<Descriptor.GridViewFlagTypes, Object>(e.Value) ==
                         Descriptor.GridViewFlagTypes.Current)
                         ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                            new Bitmap(Properties.Resources.Toolbar_New);
+                            _bankDataCurrentImage;
                     else if (EvtaNex.Shared.Common.ToEnumValue<Descriptor.GridViewFlagTypes, Object>(e.Value) ==
                              Descriptor.GridViewFlagTypes.HasCommanderResult)
                         ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                            new Bitmap(Properties.Resources.Toolbar_Cancel);
+                            _appliedRulesMismatchImage;
                     else if (EvtaNex.Shared.Common.ToEnumValue<Descriptor.GridViewFlagTypes, Object>(e.Value) ==
                              Descriptor.GridViewFlagTypes.Updated)
                         ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                            new Bitmap(Properties.Resources.ok_icon_16x16);
+                            _appliedRulesReadyImage;
                     else
                         ((DataGridViewTextAndImageCell) dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image =
-                            new Bitmap(Properties.Resources.VCR_First);
+                            _appliedRulesDefaultImage;
 
                     // FormattingApplied stops the grid from converting the enum to text itself
                     // after the image is set.
