@@ -386,15 +386,15 @@ namespace EzBankRec.PAL
                     // type maps to its own icon, with a fallback for any other value.
                     if (Shared.Common.ToEnumValue<Common.Descriptor.GridViewFlagTypes, object>(e.Value) == Common.Descriptor.GridViewFlagTypes.Rule)
                     {
-                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = new Bitmap(Properties.Resources.ok_icon_16x16);
+                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = _appliedRulesReadyImage;
                     }
                     else if (Shared.Common.ToEnumValue<Common.Descriptor.GridViewFlagTypes, object>(e.Value) == Common.Descriptor.GridViewFlagTypes.Suspend)
                     {
-                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = new Bitmap(Properties.Resources.Toolbar_Cancel);
+                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = _appliedRulesMismatchImage;
                     }
                     else
                     {
-                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = new Bitmap(Properties.Resources.VCR_First);
+                        ((DataModel.Models.DataGridViewTextAndImageCell)dgv.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image = _appliedRulesDefaultImage;
                     }
                     // The text is blanked so only the icon shows in a flag cell.
                     e.Value = string.Empty;
