@@ -310,17 +310,17 @@ namespace EzBankRec.PAL
 					if (((GridViewFlagTypes)e.Value.ToEnumValue<GridViewFlagTypes, object>()) == GridViewFlagTypes.TransactionAlreadyApplied)
 					{
 						((DataGridViewTextAndImageCell)senderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image
-							= new Bitmap(EzBankRec.Properties.Resources.ok_icon_16x16);
+							= _appliedRulesReadyImage;
 					}
 					else if (((GridViewFlagTypes)e.Value.ToEnumValue<GridViewFlagTypes, object>()) == GridViewFlagTypes.TransactionPreviouslyVoided)
 					{
 						((DataGridViewTextAndImageCell)senderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image
-							= new Bitmap(EzBankRec.Properties.Resources.Toolbar_Cancel);
+							= _appliedRulesMismatchImage;
 					}
 					else
 					{
 						((DataGridViewTextAndImageCell)senderGrid.Rows[e.RowIndex].Cells[e.ColumnIndex]).Image
-							= new Bitmap(EzBankRec.Properties.Resources.VCR_First);
+							= _appliedRulesDefaultImage;
 					}
 					e.Value = String.Empty;
 					e.FormattingApplied = true;
