@@ -827,6 +827,7 @@ namespace EvtaNex.GPAddIns
             {
                 dataGridView1.FirstDisplayedScrollingRowIndex = row.Index;
 
+                dataGridView1.CurrentCell = row.Cells[dataGridView1.Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index];
                 dataGridView1.Rows[row.Index].Selected = true;
             }
         }
