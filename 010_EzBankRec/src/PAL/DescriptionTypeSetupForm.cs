@@ -1096,7 +1096,7 @@ namespace EzBankRec.PAL
       {
         CustomControls.GPAccountNumber thisGPTextBox = sender as CustomControls.GPAccountNumber;
         this.HandleCtrlL(sender, new LookupButtonEventArgs { KeyEventArgs = e, LookupButton = this.pbLookupAccount, LookupCriteria = thisGPTextBox.Text.Trim() });
-        CommonHelper.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true, 30);
+        CommonHelper.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z0-9._!@#$&()*,<> \-]+$"), true, 30);
         CommonHelper.HandleSelectAll(sender, e);
       }
 
