@@ -118,6 +118,24 @@ namespace Tests.EzBankRec
             }
         }
 
+        [Fact]
+        public void DescriptionType_WithUpdateTypeAccountNeedsAnAccount()
+        {
+            var criteria = NewCriteria();
+            criteria.InitDescriptionTypeGridViewCells();
+            using (var form = new DescriptionTypeSetupForm(criteria, null, "###-####-##"))
+            {
+                F<TextBox>(form, "txtDescription").Text = "Account fees";
+                F<TextBox>(form, "txtContolField").Text = "ACCTFEE";
+                var updateType = F<ComboBox>(form, "ddlUpdateType");
+                updateType.SelectedItem = updateType.Items.Cast<DescriptionType>().Single(t => t.UpdateType == UpdateTypes.Account);
+                // No account entered: the save is refused.
+                bool saved = true;
+                Assert.NotEmpty(Answering(DialogResult.OK, () => saved = form.saveRecord()));
+                Assert.False(saved);
+            }
+        }
+
         /// <summary>The editor over a checkbook with sample.csv imported, shown and refreshed as the user sees it.</summary>
         static DataEditorForm ShownEditor(string checkbook)
         {
