@@ -136,6 +136,16 @@ namespace Tests.EzBankRec
             }
         }
 
+        [Fact]
+        public void Strings_AnOriginalStringOfAGivenTypeIsStoredAndKept()
+        {
+            using (var form = ShownEditor(Checkbook("STRINGS BANK")))
+            {
+                form.StringsManager.Set(new SourceString { Value = "WIRE FEE" }, true, SourceStringTypes.TransactionFilter);
+                Assert.Equal("WIRE FEE", form.StringsManager.Get(true)?.Value);
+            }
+        }
+
         /// <summary>The editor over a checkbook with sample.csv imported, shown and refreshed as the user sees it.</summary>
         static DataEditorForm ShownEditor(string checkbook)
         {
