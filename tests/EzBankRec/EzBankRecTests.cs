@@ -212,6 +212,34 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void LinkRecords_StoresTheReconciledStatusOfTheLinkedBankRows()
+        {
+            const string bank = "LINK BANK";
+            var connClass = GpRows.Connection(GpRows.Server);
+            ListViewItem Item(int seq, decimal deposit, decimal payment)
+            {
+                var item = new ListViewItem(string.Empty);
+                item.SubItems[0].Name = ColumnHeaderNames.CheckbookID.ToString();
+                foreach (var (name, text) in new[] { (ColumnHeaderNames.TrxType, ""), (ColumnHeaderNames.GPAmount, deposit.ToString()), (ColumnHeaderNames.ChkAmount, payment.ToString()), (ColumnHeaderNames.BKSeqNum, seq.ToString()), (ColumnHeaderNames.BTXLID, "0") })
+                    item.SubItems.Add(new ListViewItem.ListViewSubItem(item, text) { Name = name.ToString() });
+                return item;
+            }
+
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+            {
+                BankRecTrxImportsWork.Write(connClass, sqlConn, new TWO_BankTrxImports_WORK { Import_ID = "LINK", CHEKBKID = bank, SEQNUMBR = 1, DOCNUMBR = "", TRXTYPESTRING = "DEP", DSCRIPTN = "DEPOSIT", TRXDATE = DateTime.Today, DepAmt = 100m });
+                BankRecTrxImportsWork.Write(connClass, sqlConn, new TWO_BankTrxImports_WORK { Import_ID = "LINK", CHEKBKID = bank, SEQNUMBR = 2, DOCNUMBR = "", TRXTYPESTRING = "CHK", DSCRIPTN = "CHECK", TRXDATE = DateTime.Today, TRXAMNT = 100m });
+
+                // A deposit and a check of the same amount, linked on the bank list: the link nets to zero.
+                using (var linking = new Linking(connClass, sqlConn, bank, new Reconciliation { ReconNumber = 1, StatementDate = DateTime.Today }, "XXX-XXXX-XX"))
+                    linking.LinkRecords(new ListViewItem[0], new[] { Item(1, 100m, 0m), Item(2, 0m, 100m) }, false);
+            }
+
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+                Assert.All(BankRecTrxImportsWork.Get(connClass, sqlConn, bank), r => Assert.Equal((1, (short)1, 5m), (r.LinkID, r.ReconStat, r.RANKINGVALUE)));
+        }
+
+        [Fact]
         public void DescriptionTypeSetup_OpensAgainAfterItCloses()
         {
             using (var form = GpRows.Editor(GpRows.Checkbook))
