@@ -70,6 +70,17 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void Config_WithACommentAmongTheCheckbookAndColumnSettingsIsRead()
+        {
+            var settings = Read(ConfigFile("<Security><MasterPassword /></Security>"
+                + "<CheckBookSettings><!-- one per checkbook --><CheckBook ID=\"uptown trust\"><GenericAutoMatch>true</GenericAutoMatch></CheckBook></CheckBookSettings>"
+                + "<ColumnSettings><GPColumns><!-- column, size --><Column Size=\"30\">5</Column></GPColumns><BankColumns><Column Size=\"20\">2</Column><!-- last --></BankColumns></ColumnSettings>")).ProcessSettings;
+            Assert.True(settings.CheckbookSettings["UPTOWN TRUST"].UseGenericAutomatch);
+            Assert.Equal((short)30, settings.ColumnSettings.GPColumnSizes[5]);
+            Assert.Equal((short)20, settings.ColumnSettings.BankColumnSizes[2]);
+        }
+
+        [Fact]
         public void PasswordManagement_RefusesABlankMasterPassword()
         {
             using (var form = new PasswordManagement(Read(ConfigFile("<Security><MasterPassword /></Security>"))))
