@@ -88,14 +88,14 @@ namespace EzBankRec.RAL.Controllers
 
                                 foreach (var gpw in offsetsQuery)
                                 {
-                                    if (!_usedGPRecs.Contains((Decimal)gpw.SEQNUMBR))
+                                    if (!_usedGPRecs.Contains((Decimal)gpw.CMRECNUM))
                                     {
                                         sequence = sequence + 512;
                                         dr = dt.NewRow();
                                         dr[FieldnamesLinkMaster.Seqnumber.ToString()] = sequence;
                                         // Zero in the bank link marks a ledger-only row.
                                         dr[FieldnamesLinkMaster.BankLinkID.ToString()] = 0;
-                                        dr[FieldnamesLinkMaster.GPLinkID.ToString()] = gpw.SEQNUMBR;
+                                        dr[FieldnamesLinkMaster.GPLinkID.ToString()] = gpw.CMRECNUM;
                                         // Offsets reuse the match's sort key so they sort inside
                                         // its group.
                                         dr[FieldnamesLinkMaster.SortKey.ToString()] = sortKey;
@@ -103,7 +103,7 @@ namespace EzBankRec.RAL.Controllers
                                         dr[FieldnamesLinkMaster.CheckbookID.ToString()] = _reconInfo.CheckBookID.Trim();
                                         dt.Rows.Add(dr);
                                         dt.AcceptChanges();
-                                        _usedGPRecs.Add((Decimal)gpw.SEQNUMBR);
+                                        _usedGPRecs.Add((Decimal)gpw.CMRECNUM);
                                     }
                                 }
 
