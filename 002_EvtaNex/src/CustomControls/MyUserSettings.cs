@@ -9,7 +9,6 @@ namespace EvtaNex.CustomControls
     /// </summary>
     public class MyUserSettings : ApplicationSettingsBase
     {
-        string LastSystemDatabase_;
         string LastUserID_;
         string LastPassword_;
         string LastDatasourceName_;

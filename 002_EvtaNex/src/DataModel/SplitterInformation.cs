@@ -183,7 +183,6 @@ namespace EvtaNex.DataModel
             if (enable)
             {
                 marginAdjustment = adjustValue;
-                allowAdjustMargin = enable;
                 // The baseline is read after the old adjustment was removed above.
                 originalControlMargin = Control.Margin;
 

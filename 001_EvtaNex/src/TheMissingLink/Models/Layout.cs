@@ -103,7 +103,7 @@ namespace EvtaNex.TheMissingLink.Models
                 dstObj.EconnectDocumentType = EconnectDocumentType;
                 dstObj.EconnectParentNodeType = EconnectParentNodeType;
                 dstObj.EconnectNodeType     = EconnectNodeType;
-                ((Layout)dstObj).RequiredFile = RequiredFile;
+                dstObj.RequiredFile         = RequiredFile;
 
                 Shared.Common.ForEach(Fields, (r => dstObj.Fields.Add((IField)r.Clone())));
                 Shared.Common.ForEach(RelatedLayouts, (r => dstObj.RelatedLayouts.Add((IRelatedLayout)r.Clone())));

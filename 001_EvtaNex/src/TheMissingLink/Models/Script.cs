@@ -97,7 +97,7 @@ namespace EvtaNex.TheMissingLink.Models
 
                 // DomCode is cloned, so parameter or include changes on the clone stay separate
                 // from the original.
-                dstObj.DomCode = (IDomCode)((ICloneable)this.DomCode).Clone();
+                dstObj.DomCode = (IDomCode)this.DomCode.Clone();
                 dstObj.MappingField = this.MappingField;
 
                 // SourceCode is cloned, so edits to the copy's source text stay separate from the
