@@ -348,8 +348,6 @@ namespace EvtaNex.GPAddIns
                 {
                     List<string>fieldsToIgnore = new List<string>() { Messages.FieldDexRowID, Messages.FieldModifiedByUser, Messages.FieldModifiedDate };
 
-                    var type = _tableType.GetType();
-
                     var lastRecord = Get(Criteria.ConnClass, conn, ControlFieldText, ControlTypeText);
                     
                     if (!Data.Common.CompareData(CopyToTable(),lastRecord, fieldsToIgnore))

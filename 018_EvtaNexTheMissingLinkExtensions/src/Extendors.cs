@@ -38,9 +38,8 @@ namespace EvtaNex.TheMissingLink.Extensions
             // split or rejoined, and it is the same instance that was passed in.
             if (convertedString.IndexOf('"') == -1) return args;
             // A trailing quote is added when the joined text does not end in one and holds an odd
-            // number of quotes. This closes an
-            // opening quote left unclosed at the end, such as /f:"C:\My Dir, so the split below
-            // can pair the quotes.
+            // number of quotes. This closes an opening quote left unclosed at the end, such as
+            // /f:"C:\My Dir, so the split below can pair the quotes.
             if (convertedString[convertedString.Length - 1]!='"' && convertedString.Count(c => c == '"') % 2 != 0)
             {
                 trimChar = '"'.ToString();

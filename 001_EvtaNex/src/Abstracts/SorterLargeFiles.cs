@@ -169,8 +169,6 @@ namespace EvtaNex.Abstracts
          {
             counter++;
 
-            _ = counter % 5000;
-
             // Each pass writes the smallest head among the live queues by ordinal comparison. On a
             // tie the lower index wins because the test is strict.
             lowest_index = -1;
@@ -337,8 +335,6 @@ namespace EvtaNex.Abstracts
             while (sr.Peek() >= 0)
             {
                counter++;
-
-               _ = counter % 5000;
 
                sw.WriteLine(sr.ReadLine());
 

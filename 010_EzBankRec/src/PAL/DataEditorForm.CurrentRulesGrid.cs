@@ -74,7 +74,6 @@ namespace EzBankRec.PAL
                     // SourceString rather than the trimmed original string value.
                     if (isSuspended)
                     {
-                        searchString = (newString.SourceString) ;
                         searchString = origStringMaster?.SourceString?.Trim();
                     }
                     // Both sides are trimmed, so a match ignores leading and trailing spaces but
