@@ -265,13 +265,10 @@ namespace EvtaNex.CustomControls
                 }
                 else
                 {
-                    var chk = cbRememberMe;
-                    var conn = txtUserID;
-                    var pass = txtPassword;
                     // Each assignment below re-encrypts the password and raises PropertyChanged,
                     // so bound settings pick up the change. Unchecking Remember Me clears both
                     // stored values.
-                    if (chk.Checked) { LastUserID = conn.Text; LastPassword = pass.Text; }
+                    if (cbRememberMe.Checked) { LastUserID = txtUserID.Text; LastPassword = txtPassword.Text; }
                     else { LastUserID = string.Empty; LastPassword = string.Empty; }
 
                     // SelectedCompany stays null when no company matched. The exception that

@@ -304,11 +304,10 @@ namespace ECRViewer2018.BAL
                     DestinationType = 2;
                 }
                 var hasRecords = reportDocument.HasRecords;
-                var s = string.IsNullOrEmpty(Path.GetDirectoryName(FileName)) || Directory.Exists(Path.GetDirectoryName(FileName));
-                var b = hasRecords;
+                var folderExists = string.IsNullOrEmpty(Path.GetDirectoryName(FileName)) || Directory.Exists(Path.GetDirectoryName(FileName));
                 // The target folder is created only when the report has records, so a report with
                 // no data never creates directories.
-                if (!s & b)
+                if (!folderExists && hasRecords)
                 {
                     Directory.CreateDirectory(Path.GetDirectoryName(FileName));
                 }
