@@ -75,15 +75,15 @@ namespace EzBankRec.DataModel.Models
                 {
                     // A type that does not depend on direction is returned straight away, and the
                     // amount is ignored.
-                    if (type.AbsoluteType != CMTrxTypes.Undefined && (int)type.AbsoluteType != 999)
+                    if (type.AbsoluteType != CMTrxTypes.Undefined && type.AbsoluteType != CMTrxTypes.Eval)
                     {
                         return Shared.Common.GetEnumDescription(type.AbsoluteType);
                     }
-                    else if ((int)type.AbsoluteType == 999 && !amount.HasValue)
+                    else if (type.AbsoluteType == CMTrxTypes.Eval && !amount.HasValue)
                     {
                         throw new Exception("You tried to process an Ofx type of " + value + ", but that type requires an amount to be passed in.  amount was null.");
                     }
-                    else if ((int)type.AbsoluteType == 999 && amount.HasValue)
+                    else if (type.AbsoluteType == CMTrxTypes.Eval && amount.HasValue)
                     {
                         // Zero counts as negative here, so an amount of 0 gives
                         // NegativeAdjustments.
