@@ -273,7 +273,7 @@ namespace EvtaNex.CustomControls
 
                     // SelectedCompany stays null when no company matched. The exception that
                     // follows is caught below and shown as a message.
-                    Connection mysql = new Connection
+                    Connection connection = new Connection
                                            {
                                                Database = SelectedCompany.InterID.Trim(),
                                                User = txtUserID.Text,
@@ -282,12 +282,12 @@ namespace EvtaNex.CustomControls
                                                SysDatabase = txtSystemDatabase.Text.Trim()
                                            };
 
-                    mysql.Init("DravonixLogin.ButtonLogin_Click");
-                    Debug.WriteLine(string.Format("{0}", mysql));
+                    connection.Init("DravonixLogin.ButtonLogin_Click");
+                    Debug.WriteLine(string.Format("{0}", connection));
 
                     var data = new LoginEventArgs
                                    {
-                                       Connection = mysql,
+                                       Connection = connection,
                                        Connected = Connected
                                    };
 
