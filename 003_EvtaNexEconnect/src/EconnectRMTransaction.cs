@@ -226,8 +226,6 @@ namespace EvtaNex.Econnect
                                     econnClass.EconnectConnString);
 
                         eConnectType.RMTransactionType[i] = CreatRMTransactionType(rmTrxType);
-                        // Subscribers are told about each document as it is added to the request.
-                        DocumentInProcess?.Invoke(this, new EconnectDocumentArgs{DocumentProperties = new List<EconnectDocument>(){new EconnectDocument{DocumentID = rmTrxType.taRMTransaction.DOCNUMBR.Trim(),DocumentType = rmTrxType.taRMTransaction.RMDTYPAL}}});
                         i++;
                     }
                     // Everything is serialized and sent as one request after the loop, so nothing

@@ -172,6 +172,20 @@ namespace Tests.Econnect
         }
 
         [Fact]
+        public void RmTransactions_SentTogether_AreEachAnnouncedOnce()
+        {
+            var inProcess = new List<string>();
+            using var rm = new RmTrx();
+            rm.DocumentInProcess += (s, a) => inProcess.Add(a.DocumentProperties.Single().DocumentID);
+            rm.EconnectProcessor(Conn(), new[]
+            {
+                new RMTransactionType { taRMTransaction = new taRMTransaction { CUSTNMBR = "C1", RMDTYPAL = 1, DOCNUMBR = "INV1" } },
+                new RMTransactionType { taRMTransaction = new taRMTransaction { CUSTNMBR = "C1", RMDTYPAL = 1, DOCNUMBR = "INV2" } }
+            });
+            Assert.Equal(new[] { "INV1", "INV2" }, inProcess);
+        }
+
+        [Fact]
         public void RmApply_IsSent_AndReportedAsSuccess()
         {
             int successes = 0;
