@@ -277,13 +277,13 @@ namespace EvtaNex.Econnect
                     }
                 }
 
-                if (transactionType.taSopLineIvcInsertComponent_Items != null)
+                if (transactionType.taSopLineIvcInsert_Items != null)
                 {
-                    foreach (taSopLineIvcInsertComponent_ItemsTaSopLineIvcInsertComponent taSopLineIvcInsertComponent in transactionType.taSopLineIvcInsertComponent_Items)
+                    foreach (taSopLineIvcInsert_ItemsTaSopLineIvcInsert taSopLineIvcInsert in transactionType.taSopLineIvcInsert_Items)
                     {
-                        taSopLineIvcInsertComponent.SOPNUMBE = transactionType.taSopHdrIvcInsert.SOPNUMBE;
-                        taSopLineIvcInsertComponent.SOPTYPE = transactionType.taSopHdrIvcInsert.SOPTYPE;
-                        taSopLineIvcInsertComponent.CUSTNMBR = transactionType.taSopHdrIvcInsert.CUSTNMBR;
+                        taSopLineIvcInsert.SOPNUMBE = transactionType.taSopHdrIvcInsert.SOPNUMBE;
+                        taSopLineIvcInsert.SOPTYPE = transactionType.taSopHdrIvcInsert.SOPTYPE;
+                        taSopLineIvcInsert.CUSTNMBR = transactionType.taSopHdrIvcInsert.CUSTNMBR;
                     }
                 }
 

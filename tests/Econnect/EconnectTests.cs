@@ -225,6 +225,19 @@ namespace Tests.Econnect
         }
 
         [Fact]
+        public void Sop_ItemLinesTakeTheHeaderKeys()
+        {
+            using var sop = new Sop();
+            sop.EconnectProcessor(Conn(), new object[] { new SOPTransactionType
+            {
+                taSopHdrIvcInsert = new taSopHdrIvcInsert { SOPTYPE = 3, SOPNUMBE = "INV1", CUSTNMBR = "C100", DOCID = "STDINV" },
+                taSopLineIvcInsert_Items = new[] { new taSopLineIvcInsert_ItemsTaSopLineIvcInsert { ITEMNMBR = "ITEM1", QUANTITY = 1m } }
+            } });
+            var line = Sent().Single().Descendants("taSopLineIvcInsert").Single();
+            Assert.Equal(new[] { "INV1", "3", "C100" }, new[] { "SOPNUMBE", "SOPTYPE", "CUSTNMBR" }.Select(k => line.Element(k).Value));
+        }
+
+        [Fact]
         public void SopToPop_IsSent()
         {
             using var link = new SopToPopEconnect();
