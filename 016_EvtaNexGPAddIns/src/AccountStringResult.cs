@@ -9,6 +9,6 @@ namespace EvtaNex.GPAddIns
 {
 	public class AccountStringResult
 	{
-		public string ACTNMUST { get; set; }
+		public string ACTNUMST { get; set; }
 	}
 }
