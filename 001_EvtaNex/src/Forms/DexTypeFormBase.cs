@@ -482,7 +482,7 @@ namespace EvtaNex.Forms
         /// The base never reports pending changes for a switch request. TempControlNumber_Changed
         /// prompts only when an override returns true.
         /// </summary>
-        public bool changed(object[] args)
+        public virtual bool changed(object[] args)
         {
             return false;
         }
