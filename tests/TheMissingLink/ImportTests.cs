@@ -226,6 +226,19 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void SqlFormulaTakesAFieldValueWithAQuote()
+        {
+            Run("1,2024-01-05,Smith's rent,000-6100-00,100.00,0\r\n1,2024-01-05,Smith's rent,000-1100-00,0,100.00", c =>
+            {
+                c.Element("Connectivity").Descendants("Server").Single().Value = SqlStandIn.Server;
+                Field(c, "GLHeader", "Reference").Add(XElement.Parse(
+                    "<Calculations><Calculation><Formula Type=\"SQL\"><Text>SELECT UPPER('$Reference$')</Text></Formula><MappingField>Reference</MappingField></Calculation></Calculations>"));
+            });
+
+            Assert.Equal("SMITH'S RENT", (string)Documents().Single().Descendants("REFRENCE").Single());
+        }
+
+        [Fact]
         public void ScheduledStartWaitsForTheScheduledTime()
         {
             using (var controller = new ProcessorController(new EvtaNex.TheMissingLink.Service.DataModel.Models.ConfigData(), _eventLog, DateTime.Now.AddHours(1), 60000))

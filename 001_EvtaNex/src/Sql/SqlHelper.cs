@@ -671,7 +671,7 @@ namespace EvtaNex.Sql
         }
 
         /// <param name="timeout">Gets or sets the wait time before terminating the attempt to execute a command and generating an error.</param>
-        static public IEnumerable<object[]> SqlExecuteQuery(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30)
+        static public IEnumerable<object[]> SqlExecuteQuery(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30, params SqlParameter[] parameters)
         {
             // Open connection, if in Closed state
             if (conn.State == ConnectionState.Closed)
@@ -685,6 +685,7 @@ namespace EvtaNex.Sql
             // Creating query
             SqlCommand cmd = new SqlCommand(query, conn);
             cmd.CommandTimeout = timeout;
+            cmd.Parameters.AddRange(parameters);
             SqlDataReader dr = cmd.ExecuteReader();
 
             while (dr.Read())

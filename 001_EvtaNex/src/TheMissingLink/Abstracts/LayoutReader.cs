@@ -10,6 +10,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 	using System.ComponentModel;
 	using System.Data;
 	using System.Data.SqlClient;
+	using System.Globalization;
 	using System.Linq;
 	using System.IO;
 	using System.Reflection;
@@ -309,10 +310,11 @@ namespace EvtaNex.TheMissingLink.Abstracts
 
 				sqlConn.ChangeDatabase(sqlConn.Database);
 
-				// Replace PK markers with values.  PK: Primary Key from previous or another section.  
-				var stmt = UpdateFieldMarkers(record, field, calculation);
+				// Replace PK markers with parameters carrying the values.  PK: Primary Key from previous or another section.  
+				var parameters = new List<SqlParameter>();
+				var stmt = UpdateFieldMarkers(record, field, calculation, parameters);
 
-				var result = SqlHelper.SqlExecuteQuery(sqlConn, sqlExistingConnState, sqlConn.Database, stmt).ToArray();
+				var result = SqlHelper.SqlExecuteQuery(sqlConn, sqlExistingConnState, sqlConn.Database, stmt, 30, parameters.ToArray()).ToArray();
 
 				foreach (var f in record.Where(r => r.FieldName.ToUpper().Trim() == calculation.MappingField.ToUpper().Trim()))
 				{
@@ -752,16 +754,17 @@ namespace EvtaNex.TheMissingLink.Abstracts
 
 		[ExtendedDebug(true, false)]
 		// handle replacement of value place holders in a formula with the associated value in a record or field
-		private string UpdateFieldMarkers(SectionRecord record, IField field, ICalculation calculation)  // handleFieldMarker
+		// (with parameters carrying the values when a parameter list is given, as for SQL)
+		private string UpdateFieldMarkers(SectionRecord record, IField field, ICalculation calculation, IList<SqlParameter> parameters = null)  // handleFieldMarker
 		{
 			SeriLogLogging.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
 			var marker = '$';
 			var lastRecordMarker = $"{marker}LastRecord.";
 			string stmt = calculation.Formula.Value;
-			stmt = stmt.Replace($"{marker}value{marker}", field.Value?.ToString() ?? string.Empty);
+			stmt = ReplaceMarker(stmt, $"{marker}value{marker}", field.Value?.ToString() ?? string.Empty, parameters);
 			// if needed, update fields referred to in the stmt.
-			stmt = UpdateLastRecordFields(record, marker, lastRecordMarker, stmt);
-			stmt = UpdateOtherFields(record, marker, stmt);
+			stmt = UpdateLastRecordFields(record, marker, lastRecordMarker, stmt, parameters);
+			stmt = UpdateOtherFields(record, marker, stmt, parameters);
 			return stmt;
 		}
 
@@ -843,7 +846,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 
 		[ExtendedDebug(true, false)]
 		// handle replacement of value place holders in a formula with the associated value in a record or field
-		private string UpdateLastRecordFields(SectionRecord record, char marker, string lastRecordMarker, string stmt)  // handleFieldMarker
+		private string UpdateLastRecordFields(SectionRecord record, char marker, string lastRecordMarker, string stmt, IList<SqlParameter> parameters)  // handleFieldMarker
 		{
 			// update last record data.
 			var newStmt = stmt;
@@ -860,13 +863,13 @@ namespace EvtaNex.TheMissingLink.Abstracts
 						if (_lastRecordImage == null)
 						{
 							// just take the value out of the passed in record
-							newStmt = newStmt.Replace(item, x.Select(r => r.Value).SingleOrDefault().ToString());
+							newStmt = ReplaceMarker(newStmt, item, x.Select(r => r.Value).SingleOrDefault().ToString(), parameters);
 						}
 						else
 						{
 							// otherwise use the data from a previous record image.
 							var newdata = _lastRecordImage.Where(flds => flds.FieldName == fld).Select(f => f.Value).SingleOrDefault();
-							newStmt = newStmt.Replace(item, newdata.ToString());
+							newStmt = ReplaceMarker(newStmt, item, newdata.ToString(), parameters);
 						}
 					}
 				}
@@ -899,7 +902,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 		// update any other fields.
 		[ExtendedDebug(true, false)]
 		// handle replacement of value place holders in a formula with the associated value in a record or field
-		private string UpdateOtherFields(SectionRecord record, char marker, string stmt)
+		private string UpdateOtherFields(SectionRecord record, char marker, string stmt, IList<SqlParameter> parameters)
 		{
 			if (stmt.IndexOf(marker) != -1)
 			{
@@ -910,9 +913,32 @@ namespace EvtaNex.TheMissingLink.Abstracts
 								 .Select(r => r.Value).SingleOrDefault();
 					if (val != null)
 					{
-						stmt = stmt.Replace(item, val.ToString());
+						stmt = ReplaceMarker(stmt, item, val.ToString(), parameters);
 					}
 				}
+			}
+			return stmt;
+		}
+
+		[ExtendedDebug(true, false)]
+		// put a value in place of its marker: as text, or, when a parameter list is given, as parameters carrying it as the
+		// statement read it in its place: a number outside quotes when it is one, else text. A quoted marker ('$FIELD$')
+		// becomes the parameter as a whole; inside a longer literal the literal is joined around it.
+		private string ReplaceMarker(string stmt, string item, string value, IList<SqlParameter> parameters)
+		{
+			if (parameters == null)
+			{
+				return stmt.Replace(item, value);
+			}
+
+			for (var pos = stmt.IndexOf(item); pos >= 0; pos = stmt.IndexOf(item, pos))
+			{
+				var name = $"@p{parameters.Count}";
+				var inLiteral = stmt.Take(pos).Count(c => c == '\'') % 2 == 1;
+				var quoted = inLiteral && stmt[pos - 1] == '\'' && stmt.IndexOf('\'', pos + item.Length) == pos + item.Length;
+				parameters.Add(new SqlParameter(name, !inLiteral && decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out var number) ? (object)number : value));
+				stmt = quoted ? stmt.Remove(pos - 1, item.Length + 2).Insert(pos - 1, name)
+					: stmt.Remove(pos, item.Length).Insert(pos, inLiteral ? $"' + {name} + '" : name);
 			}
 			return stmt;
 		}
