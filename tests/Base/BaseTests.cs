@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Xml.Linq;
@@ -5,6 +7,7 @@ using EvtaNex;
 using EvtaNex.Authentication;
 using EvtaNex.ConfigProcessing.Abstracts;
 using EvtaNex.ConfigProcessing.Models;
+using EvtaNex.InterFaces;
 using EvtaNex.Sql;
 using Tests.Common;
 using Xunit;
@@ -55,6 +58,33 @@ namespace Tests.Base
 
             Assert.Equal(new[] { "TWO:True", "THREE:False" }, ((ProcessingInstructions)data.Instructions).Companies.Select(c => c.DbID + ":" + c.Active));
             Assert.Equal(new[] { "GL:True", "AP:False" }, data.Instructions.ImportInstructions.Select(i => i.Name + ":" + i.Active));
+        }
+
+        private class LayoutField : EvtaNex.Abstracts.Layout
+        {
+        }
+
+        private class LayoutFormula : EvtaNex.Abstracts.Formula
+        {
+        }
+
+        private class LayoutCalculation : EvtaNex.Abstracts.Calculation
+        {
+        }
+
+        [Fact]
+        public void SqlFormulaTakesANegativeAmountAsItsValue()
+        {
+            var net = new LayoutField { FieldName = "Net", Value = "0" };
+            net.Calculations.Add(new LayoutCalculation { MappingField = "Net", Formula = new LayoutFormula { FormulaType = EvtaNex.Common.Descriptor.FormulaTypes.Sql, Value = "SELECT $Balance$-$Amount$" } });
+            var record = new List<ILayout> { new LayoutField { FieldName = "Balance", Value = "100.00" }, new LayoutField { FieldName = "Amount", Value = "-20.00" }, net };
+
+            using (var sqlConn = new SqlConnection(SqlStandIn.ConnectionString("TWO")))
+            {
+                new EvtaNex.Abstracts.LayoutReader().UpdateCalculations(new List<IList<ILayout>> { record }, sqlConn);
+            }
+
+            Assert.Equal(120m, Convert.ToDecimal(net.Value));
         }
 
         [Fact]

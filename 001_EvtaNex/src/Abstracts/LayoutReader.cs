@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -505,11 +506,6 @@ namespace EvtaNex.Abstracts
 		#endregion Internal Methods
 
 		#region Private Methods
-		private static string EscapeSqlValue(string value)
-		{
-			return value?.Replace("'", "''");
-		}
-
 		private IEnumerable<string> GetOtherFields(string value, char encapsulateChar)
 		{
 			int startIndex = 0, endPos = 0;
@@ -584,12 +580,13 @@ namespace EvtaNex.Abstracts
 
 				sqlConn.ChangeDatabase(sqlConn.Database);
 				string requestStatement = calculation.Formula.Value;
-				requestStatement = requestStatement.Replace(string.Concat(delimiter, "value", delimiter), EscapeSqlValue(Common.IsNull(field.Value, string.Empty).ToString()));
-				requestStatement = UpdateLastRecordFields(record, delimiter, lastRecordMarker, requestStatement);
-				// This method just puts values into place when a {field} is encapsulated.  Other fields will be NUll and
+				List<SqlParameter> parameters = new List<SqlParameter>();
+				requestStatement = ReplaceMarker(requestStatement, string.Concat(delimiter, "value", delimiter), Common.IsNull(field.Value, string.Empty).ToString(), parameters);
+				requestStatement = UpdateLastRecordFields(record, delimiter, lastRecordMarker, requestStatement, parameters);
+				// This method just puts parameters carrying the values into place when a {field} is encapsulated.  Other fields will be NUll and
 				// not a field for the Calc value.
-				requestStatement = UpdateOtherFields(record, delimiter, requestStatement);
-				object[][] resultSet = SqlHelper.SqlExecuteQuery(sqlConn, connectionState, sqlConn.Database, requestStatement, 30).ToArray();
+				requestStatement = UpdateOtherFields(record, delimiter, requestStatement, parameters);
+				object[][] resultSet = SqlHelper.SqlExecuteQuery(sqlConn, connectionState, sqlConn.Database, requestStatement, 30, parameters.ToArray()).ToArray();
 
 				foreach (ILayout fld in record.Where(r => r.FieldName.ToUpper().Trim() == calculation.MappingField.ToUpper().Trim()))
 				{
@@ -648,7 +645,26 @@ namespace EvtaNex.Abstracts
 			}
 		}
 
-		private string UpdateLastRecordFields(IList<ILayout> record, char marker, string lastRecordMarker, string stmt)
+		/// <summary>
+		/// Puts parameters carrying the value in place of its marker, as the statement read the value in its place: a
+		/// number outside quotes when it is one, else text. A quoted marker ('$FIELD$') becomes the parameter as a
+		/// whole; inside a longer literal the literal is joined around it.
+		/// </summary>
+		private static string ReplaceMarker(string stmt, string marker, string value, IList<SqlParameter> parameters)
+		{
+			for (int pos = stmt.IndexOf(marker); pos >= 0; pos = stmt.IndexOf(marker, pos))
+			{
+				string name = $"@p{parameters.Count}";
+				bool inLiteral = stmt.Take(pos).Count(c => c == '\'') % 2 == 1;
+				bool quoted = inLiteral && stmt[pos - 1] == '\'' && stmt.IndexOf('\'', pos + marker.Length) == pos + marker.Length;
+				parameters.Add(new SqlParameter(name, !inLiteral && decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out decimal number) ? (object)number : value));
+				stmt = quoted ? stmt.Remove(pos - 1, marker.Length + 2).Insert(pos - 1, name)
+					: stmt.Remove(pos, marker.Length).Insert(pos, inLiteral ? $"' + {name} + '" : name);
+			}
+			return stmt;
+		}
+
+		private string UpdateLastRecordFields(IList<ILayout> record, char marker, string lastRecordMarker, string stmt, IList<SqlParameter> parameters)
 		{
 			// This function is to handle fields within a dataModel that is self referential for calculations.
 			//
@@ -672,12 +688,12 @@ namespace EvtaNex.Abstracts
 						{
 							// If there is no last record, which would be the first time through, the only value
 							// avaliable is the value of the current field, since this record is now the last read record.
-							payload = payload.Replace(otherField, EscapeSqlValue(matchingFields.Select(r => r.Value).SingleOrDefault().ToString()));
+							payload = ReplaceMarker(payload, otherField, matchingFields.Select(r => r.Value).SingleOrDefault().ToString(), parameters);
 						}
 						else
 						{
 							Object localValue = _lastRecordImage.Where(flds => flds.FieldName == lastRecordField).Select(f => f.Value).SingleOrDefault();
-							payload = payload.Replace(otherField, EscapeSqlValue(localValue.ToString()));
+							payload = ReplaceMarker(payload, otherField, localValue.ToString(), parameters);
 						}
 					}
 				}
@@ -710,7 +726,7 @@ namespace EvtaNex.Abstracts
 		/// <param name="marker"></param>
 		/// <param name="stmt"></param>
 		/// <returns></returns>
-		private string UpdateOtherFields(IList<ILayout> record, char marker, string stmt)
+		private string UpdateOtherFields(IList<ILayout> record, char marker, string stmt, IList<SqlParameter> parameters)
 		{
 			//EXAMPLE SELECT ALPHANAM FROM STG.P_TWRLL00100 WHERE RCRDTYPE = $RCRDTYPE$ AND TKTNMBER = $TKTNMBER$ AND SQLINSTALLDATE = $SQLINSTALLDATE$
 			if (stmt.IndexOf(marker) != -1)
@@ -725,7 +741,7 @@ namespace EvtaNex.Abstracts
 					// sql command.execute will not select any records
 					if (value != null)
 					{
-						stmt = stmt.Replace(otherField, EscapeSqlValue(value.ToString()));
+						stmt = ReplaceMarker(stmt, otherField, value.ToString(), parameters);
 					}
 				}
 			}
