@@ -335,9 +335,9 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
             try
             {
                 IList<object[,]> retVals = new List<object[,]>();
-                var list = new List<object>();
                 foreach (var bundle in bundles)
                 {
+                    var list = new List<object>();
                     list.Add(this.PopulateEconnectModel(bundle));
                     // This shape is read back by ProcessEconnectBundle: [0,0] holds the model list
                     // and [0,1] the bundle it came from.
