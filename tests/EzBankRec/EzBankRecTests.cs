@@ -155,6 +155,27 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void OfxImport_RelaysTheWritersProgress()
+        {
+            var ofx = FormatHelper.FormatHandler(GpRows.Config(), GpRows.Sample("sample.ofx"));
+            var records = OfxController.OfxReader(ofx, GpRows.Sample("sample.ofx"));
+            var heard = new System.Collections.Generic.List<string>();
+            EventHandler<ProgressEventArgs> listen = (s, e) => heard.Add(e.Message);
+            OfxController.ProgressEvent += listen;
+            try
+            {
+                Assert.Equal(2, OfxController.OFXDepWriter(GpRows.Connection(GpRows.Server), ofx, GpRows.Sample("sample.ofx"), "OFXPROGRESS BANK", records));
+            }
+            finally
+            {
+                OfxController.ProgressEvent -= listen;
+            }
+            // One report per transaction written.
+            Assert.Equal(2, heard.Count);
+            Assert.All(heard, m => Assert.StartsWith("Writing - ", m));
+        }
+
+        [Fact]
         public void Refresh_LoadsTheImportedRowsIntoTheBankGrid()
         {
             using (var form = GpRows.Editor("REFRESH BANK"))

@@ -46,9 +46,8 @@ namespace EzBankRec.FileReader.BAL
             }
             finally
             {
-                // Detaches the relay from this class's own event, not from the reader's event that
-                // the overload subscribed to.
-                ProgressEvent -= ProgressWatcher;
+                // Detaches the relay from the reader's event that the overload subscribed to.
+                EzBankRec.Abstracts.OfxReader.ProgressEvent -= ProgressWatcher;
             }
         }
 
@@ -65,8 +64,9 @@ namespace EzBankRec.FileReader.BAL
                 if (string.IsNullOrEmpty(filename))
                     throw new ArgumentNullException(nameof(filename));
                 using var cls = new OfxReader();
-                // Subscribes to a static event on each call and is never removed here, so repeated
-                // reads stack handlers and each progress update is relayed once per earlier call.
+                // Subscribes to a static event on each call and is not removed here; the FileFormat
+                // overload removes it, while direct calls stack handlers and each progress update
+                // is relayed once per earlier call.
                 EzBankRec.Abstracts.OfxReader.ProgressEvent += ProgressWatcher;
                 return cls.Read(ofxTypeMappings, filename, true);
             }
@@ -86,9 +86,9 @@ namespace EzBankRec.FileReader.BAL
             try
             {
                 using var cls = new OfxDepWriter();
-                // Adds the relay to its own event for the duration of the write; the finally block
-                // removes it again even on failure.
-                ProgressEvent += ProgressWatcher;
+                // Adds the relay to the writer's event for the duration of the write; the finally
+                // block removes it again even on failure.
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent += ProgressWatcher;
                 return cls.Write(connClass, filename, checkBook, ofxElement, fileFormat.ImportMappings);
             }
             catch (Exception ex)
@@ -98,7 +98,7 @@ namespace EzBankRec.FileReader.BAL
             }
             finally
             {
-                ProgressEvent -= ProgressWatcher;
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent -= ProgressWatcher;
                 Logger.WriteLine("Finally...");
             }
         }
@@ -114,7 +114,7 @@ namespace EzBankRec.FileReader.BAL
             try
             {
                 using var cls = new OfxEbrWriter(reconNumber);
-                ProgressEvent += ProgressWatcher;
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent += ProgressWatcher;
                 return cls.Write(connClass, filename, checkBook, ofxElement, fileFormat.ImportMappings);
             }
             catch (Exception ex)
@@ -124,7 +124,7 @@ namespace EzBankRec.FileReader.BAL
             }
             finally
             {
-                ProgressEvent -= ProgressWatcher;
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent -= ProgressWatcher;
                 Logger.WriteLine("Finally...");
             }
         }
@@ -140,7 +140,7 @@ namespace EzBankRec.FileReader.BAL
             try
             {
                 using var cls = new OfxEbrWriter(reconNumber);
-                ProgressEvent += ProgressWatcher;
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent += ProgressWatcher;
                 return cls.Write(connClass, filename, checkBook, ofxElement, importMappings);
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace EzBankRec.FileReader.BAL
             }
             finally
             {
-                ProgressEvent -= ProgressWatcher;
+                EzBankRec.Abstracts.OfxWriter.ProgressEvent -= ProgressWatcher;
                 Logger.WriteLine("Finally...");
             }
         }
