@@ -8,6 +8,7 @@ using EzBankRec.Common.Descriptor;
 using EzBankRec.DataModel.DAL;
 using EzBankRec.DataModel.Models;
 using EzBankRec.FileReader.BAL;
+using EzBankRec.FileReader.Configuration;
 using Xunit;
 
 namespace Tests.EzBankRec
@@ -105,6 +106,25 @@ namespace Tests.EzBankRec
             Assert.Equal(("UPTOWN TRUST", "1001", "A & BREF7", "CHK"), (check.CheckBookID, check.CheckNumber, check.Description, check.TransType));
             Assert.Equal((0m, 9.99m, new DateTime(2024, 1, 5, 12, 0, 0)), (check.DebitAmount, check.CreditAmount, check.TransactionDate));
             Assert.Equal((25m, 0m, "DEP", "DEP"), (deposit.DebitAmount, deposit.CreditAmount, deposit.Description, deposit.TransType));
+        }
+
+        [Fact]
+        public void Ofx_ATypeWithOnlyNegativesTypesAPaymentAsAPayment()
+        {
+            // The shipped format with DEBIT mapped by its negatives only (no Positives, no Absolutes).
+            string shipped = File.ReadAllText(GpRows.File("010_EzBankRec", "Data", Messages.ConfigEzBankFileFormatterFileName));
+            string config = Temp(Messages.ConfigEzBankFileFormatterFileName, shipped.Replace("<Absolutes>WDL</Absolutes>", "<Negatives>WDL</Negatives>"));
+            OfxSettings settings;
+            using (var cp = new ConfigProcessorFileFormatter(Messages.ConfigEzBankFileFormatterFileName, Messages.ConfigEzBankFileFormatterClient, Messages.ConfigEzBankFileFormatterVersion, true))
+            {
+                cp.Load(config);
+                settings = ((FileFormatterConfigData)cp.Read()).FileFormats.Single(f => f.Name == "Sample OFX").ImportMappings.OfxSettings;
+            }
+
+            // The file is read as the shipped format reads it; the record takes the changed mapping.
+            var fee = OfxController.OfxReader(GpRows.Config().FileFormats.Single(f => f.Name == "Sample OFX"), GpRows.Sample("sample.ofx")).Descendants("STMTTRN").ElementAt(1);
+            var record = new OfxRecord(fee, Guid.NewGuid(), "UPTOWN TRUST", "sample.ofx", settings, 1, false, ProcessStatusTypes.New);
+            Assert.Equal((42.50m, "WDL"), (record.CreditAmount, record.TransType));
         }
 
         [Fact]

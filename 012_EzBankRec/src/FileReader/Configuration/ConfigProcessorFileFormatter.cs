@@ -333,31 +333,35 @@ namespace EzBankRec.FileReader.Configuration
                                 {
                                     foreach (var xmlMapping in xmlFileFmt.Element(Messages.TagsImportSettings).Element(Messages.TagsTypeMappings).Elements(Messages.TagsType))
                                     {
+                                        // Negatives feed the payment side and Positives the
+                                        // deposit side; a missing child keeps its side's own type.
+                                        // Without Absolutes the type stays Undefined, so the
+                                        // amount's sign decides.
                                         var depositValue = CMTrxTypes.Deposit.ToString();
-                                        var paymentValue = CMTrxTypes.Deposit.ToString();
-                                        var absoluteValue = CMTrxTypes.Deposit.ToString();
+                                        var paymentValue = CMTrxTypes.Payment.ToString();
+                                        var absoluteValue = CMTrxTypes.Undefined.ToString();
                                         var sourceValue = xmlMapping.Attribute(Messages.TagsSourceType).Value;
 
                                         if (xmlMapping.Elements(Messages.TagsNegatives).Count() != 0)
                                         {
-                                            // An empty element falls back to the Deposit name
-                                            // before trimming and upper-casing, so stored values
-                                            // are always upper case. For example, " chk " becomes
+                                            // An empty element keeps the default name before
+                                            // trimming and upper-casing, so stored values are
+                                            // always upper case. For example, " chk " becomes
                                             // "CHK".
-                                            depositValue = xmlMapping.Element(Messages.TagsNegatives).Value.IsNullOEmpty(CMTrxTypes.Deposit.ToString()).Trim().ToUpper();
+                                            paymentValue = xmlMapping.Element(Messages.TagsNegatives).Value.IsNullOEmpty(paymentValue).Trim().ToUpper();
                                         }
 
                                         if (xmlMapping.Elements(Messages.TagsPositives).Count() != 0)
                                         {
-                                            paymentValue = xmlMapping.Element(Messages.TagsPositives).Value.IsNullOEmpty(CMTrxTypes.Deposit.ToString()).Trim().ToUpper();
+                                            depositValue = xmlMapping.Element(Messages.TagsPositives).Value.IsNullOEmpty(depositValue).Trim().ToUpper();
                                         }
 
                                         if (xmlMapping.Elements(Messages.TagsAbsolutes).Count() != 0)
                                         {
-                                            absoluteValue = xmlMapping.Element(Messages.TagsAbsolutes).Value.IsNullOEmpty(CMTrxTypes.Deposit.ToString()).Trim().ToUpper();
+                                            absoluteValue = xmlMapping.Element(Messages.TagsAbsolutes).Value.IsNullOEmpty(absoluteValue).Trim().ToUpper();
                                         }
 
-                                        ofxTypeMappings.Add(sourceValue, new OfxMappingType(sourceValue, depositValue, paymentValue, absoluteValue));
+                                        ofxTypeMappings.Add(sourceValue, new OfxMappingType(sourceValue, paymentValue, depositValue, absoluteValue));
                                     }
                                 }
 
