@@ -261,6 +261,42 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void DeleteRecon_RemovesItsRecordsLinksUnderAnotherReconNumber()
+        {
+            const string bank = "DELRECON BANK", other = "KEEPRECON BANK";
+            foreach (var id in new[] { bank, other })
+                SqlStandIn.Execute(GpRows.Company, "INSERT INTO CM00100 (CHEKBKID, DSCRIPTN, CURNCYID, ACTINDX) VALUES (@id, @id, 'Z-US$', 1)", "@id", id);
+            int recon, otherRecon;
+            using (var dm = new DataManager(GpRows.Connection(GpRows.Server)))
+            {
+                recon = dm.ReserveRecon(bank, DateTime.Today).ReconNumber;
+                otherRecon = dm.ReserveRecon(other, DateTime.Today).ReconNumber;
+            }
+            int earlierRecon = otherRecon + 1000;
+
+            var connClass = GpRows.Connection(GpRows.Server);
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+            {
+                // A GP row and a bank row of the checkbook, linked as link 1 under a recon number other than the one deleted.
+                BankRecTrxsWork.Write(connClass, sqlConn, new TWO_BankTrxRec_WORK { Import_ID = "DELRECON", RECONUM = earlierRecon, CMRECNUM = 501, SEQNUMBR = 1, CHEKBKID = bank, DOCNUMBR = "", TRXDATE = DateTime.Today, DSCRIPTN = "DEPOSIT", DepAmt = 100m, clearedate = DateTime.Today, LinkID = 1 });
+                BankRecTrxImportsWork.Write(connClass, sqlConn, new TWO_BankTrxImports_WORK { Import_ID = "DELRECON", CHEKBKID = bank, SEQNUMBR = 1, DOCNUMBR = "", TRXTYPESTRING = "DEP", DSCRIPTN = "DEPOSIT", TRXDATE = DateTime.Today, DepAmt = 100m, LinkID = 1 });
+                foreach (var r in new[] { recon, earlierRecon, otherRecon })
+                    BankRecTrxMatchingTemp.Write(connClass, sqlConn, new TWO_BankTrxMatching_TEMP { LinkID = 1, RECONUM = r, RCRDTYPE = 3, GPSequenceNumber = 501, BankSequenceNumber = 1 });
+            }
+
+            using (var delete = new DeleteRecon(GpRows.Connection(GpRows.Server), bank, recon))
+                delete.Delete();
+
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+            {
+                Assert.Empty(BankRecTrxMatchingTemp.Get(connClass, sqlConn, recon));
+                Assert.Empty(BankRecTrxMatchingTemp.Get(connClass, sqlConn, earlierRecon));
+                // The other checkbook's link 1 is its own and stays.
+                Assert.Single(BankRecTrxMatchingTemp.Get(connClass, sqlConn, otherRecon));
+            }
+        }
+
+        [Fact]
         public void DescriptionTypeSetup_OpensAgainAfterItCloses()
         {
             using (var form = GpRows.Editor(GpRows.Checkbook))

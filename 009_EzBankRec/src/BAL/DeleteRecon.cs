@@ -77,7 +77,7 @@ namespace EzBankRec.BAL
 
             try
             {
-                // Complete is reached only if all four steps return. An exception leaves the scope
+                // Complete is reached only if all steps return. An exception leaves the scope
                 // uncompleted, so disposing it rolls back every delete made so far. Keep new steps
                 // inside this block.
                 using (var tsOptions = SqlHelper.BuildTransactionScope(_connClass, TimeSpan.FromSeconds(_connClass.TimeOut)))
@@ -85,6 +85,8 @@ namespace EzBankRec.BAL
                     DeleteLinkRecords();
                     DeleteGPBankRecords();
                     DeleteBankImportRecords();
+                    // The removed records' links go too, under any recon number not another checkbook's.
+                    _applicableLinkIDs.ForEach(l => BankRecTrxMatchingTemp.DeleteLinkID(_connClass, _sqlConn, l, _checkbookID));
                     UpdateGPReconRecord();
 
                     tsOptions.Complete();

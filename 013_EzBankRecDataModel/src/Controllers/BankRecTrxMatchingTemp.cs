@@ -201,6 +201,44 @@ namespace EzBankRec.DataModel.Controllers
                 }
             }
         }
+
+        /// <summary>
+        /// Deletes a link's rows under any reconciliation number except those of another
+        /// checkbook's reconciliations: link IDs are numbered per reconciliation, so another
+        /// checkbook's links can carry the same ID.
+        /// </summary>
+        public static int DeleteLinkID(this IConnection connClass, System.Data.SqlClient.SqlConnection sqlConn, int linkID, string checkbookID)
+        {
+            using (var db = new CompanyDataClassesDataContext(sqlConn))
+            {
+                if (db.Connection.State != System.Data.ConnectionState.Open)
+                {
+                    db.Connection.Open();
+                }
+
+                db.Connection.ChangeDatabase(connClass.Database);
+                db.CommandTimeout = (connClass.TimeOut != 0) ? connClass.TimeOut : 300;
+
+                string sqlCommand = "DELETE" +
+                  $" FROM [{connClass.Database}]." + Shared.Common.GetAttributeValue(typeof(TWO_BankTrxMatching_TEMP), (TableAttribute ta) => ta.Name) + " " +
+                  $"WHERE [{Messages.SqlFieldNameLinkID}] = {{0}} AND [{Messages.SqlFieldNameReconNum}] NOT IN " +
+                  $"(SELECT [{Messages.SqlFieldNameReconNum}] FROM [{connClass.Database}]." + Shared.Common.GetAttributeValue(typeof(CM20500), (TableAttribute ta) => ta.Name) + " " +
+                  $"WHERE [{Messages.SqlFieldNameCheckBookID}] <> {{1}});";
+                try
+                {
+                    // linkID fills {0} and checkbookID fills {1}, as in the statement.
+                    int dr = db.ExecuteCommand(sqlCommand, linkID, checkbookID);
+                    db.SubmitChanges();
+                    return dr;
+
+                }
+                catch (Exception)
+                {
+
+                    throw;
+                }
+            }
+        }
         // Select row(s) by criterion
 
         public static IEnumerable<TWO_BankTrxMatching_TEMP> Get(this IConnection connClass, System.Data.SqlClient.SqlConnection sqlConn, TWO_BankTrxMatching_TEMP record)
