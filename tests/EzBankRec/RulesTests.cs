@@ -327,5 +327,20 @@ namespace Tests.EzBankRec
                 Assert.Equal(1, Count("SelreRioBankTransactions", "PREVIEW BANK"));
             }
         }
+
+        [Fact]
+        public void Preview_DeletesARuledRow()
+        {
+            using (var form = RuledEditor(Checkbook("PREVIEWRULE BANK")))
+            {
+                Refresh(form);
+                var preview = F<DataGridView>(form, "dgvPreviewData");
+                preview.ClearSelection();
+                preview.Rows.Cast<DataGridViewRow>().Single(r => ((PreviewDataGridViewRecord)r.DataBoundItem).RuleID != Guid.Empty).Selected = true;
+                Assert.Equal("", Answering(DialogResult.OK, () => Click(form, "MnuDelete_Click")));
+                Assert.Equal("ACH DEPOSIT ACME CORP", ((PreviewDataGridViewRecord)preview.Rows.Cast<DataGridViewRow>().Single().DataBoundItem).Description.Trim());
+                Assert.Equal(1, Count("SelreRioBankTransactions", "PREVIEWRULE BANK"));
+            }
+        }
     }
 }

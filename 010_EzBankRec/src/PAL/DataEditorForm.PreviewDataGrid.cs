@@ -546,8 +546,9 @@ namespace EzBankRec.PAL
 			dgvCurrentRules.SuspendLayout();
 			dgvAppliedRules.SuspendLayout();
 
+			// The matching rows are listed first: the loop removes them from the grid's source.
 			foreach (DataGridViewRow item in dgvCurrentRules.Rows.Cast<DataGridViewRow>()
-				.Where(r => (Guid)r.Cells[DgvCurrentRulesColumnNames.RuleID.ToString()].Value == ruleID))
+				.Where(r => (Guid)r.Cells[DgvCurrentRulesColumnNames.RuleID.ToString()].Value == ruleID).ToList())
 			{
 				//treat like its gone and applied but we've simulated it
 				doRefresh = true;
