@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -581,7 +580,7 @@ namespace EvtaNex.Abstracts
 				sqlConn.ChangeDatabase(sqlConn.Database);
 				string requestStatement = calculation.Formula.Value;
 				List<SqlParameter> parameters = new List<SqlParameter>();
-				requestStatement = ReplaceMarker(requestStatement, string.Concat(delimiter, "value", delimiter), Common.IsNull(field.Value, string.Empty).ToString(), parameters);
+				requestStatement = SqlHelper.ReplaceMarkerWithParameter(requestStatement, string.Concat(delimiter, "value", delimiter), Common.IsNull(field.Value, string.Empty).ToString(), parameters);
 				requestStatement = UpdateLastRecordFields(record, delimiter, lastRecordMarker, requestStatement, parameters);
 				// This method just puts parameters carrying the values into place when a {field} is encapsulated.  Other fields will be NUll and
 				// not a field for the Calc value.
@@ -645,25 +644,6 @@ namespace EvtaNex.Abstracts
 			}
 		}
 
-		/// <summary>
-		/// Puts parameters carrying the value in place of its marker, as the statement read the value in its place: a
-		/// number outside quotes when it is one, else text. A quoted marker ('$FIELD$') becomes the parameter as a
-		/// whole; inside a longer literal the literal is joined around it.
-		/// </summary>
-		private static string ReplaceMarker(string stmt, string marker, string value, IList<SqlParameter> parameters)
-		{
-			for (int pos = stmt.IndexOf(marker); pos >= 0; pos = stmt.IndexOf(marker, pos))
-			{
-				string name = $"@p{parameters.Count}";
-				bool inLiteral = stmt.Take(pos).Count(c => c == '\'') % 2 == 1;
-				bool quoted = inLiteral && stmt[pos - 1] == '\'' && stmt.IndexOf('\'', pos + marker.Length) == pos + marker.Length;
-				parameters.Add(new SqlParameter(name, !inLiteral && decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out decimal number) ? (object)number : value));
-				stmt = quoted ? stmt.Remove(pos - 1, marker.Length + 2).Insert(pos - 1, name)
-					: stmt.Remove(pos, marker.Length).Insert(pos, inLiteral ? $"' + {name} + '" : name);
-			}
-			return stmt;
-		}
-
 		private string UpdateLastRecordFields(IList<ILayout> record, char marker, string lastRecordMarker, string stmt, IList<SqlParameter> parameters)
 		{
 			// This function is to handle fields within a dataModel that is self referential for calculations.
@@ -688,12 +668,12 @@ namespace EvtaNex.Abstracts
 						{
 							// If there is no last record, which would be the first time through, the only value
 							// avaliable is the value of the current field, since this record is now the last read record.
-							payload = ReplaceMarker(payload, otherField, matchingFields.Select(r => r.Value).SingleOrDefault().ToString(), parameters);
+							payload = SqlHelper.ReplaceMarkerWithParameter(payload, otherField, matchingFields.Select(r => r.Value).SingleOrDefault().ToString(), parameters);
 						}
 						else
 						{
 							Object localValue = _lastRecordImage.Where(flds => flds.FieldName == lastRecordField).Select(f => f.Value).SingleOrDefault();
-							payload = ReplaceMarker(payload, otherField, localValue.ToString(), parameters);
+							payload = SqlHelper.ReplaceMarkerWithParameter(payload, otherField, localValue.ToString(), parameters);
 						}
 					}
 				}
@@ -741,7 +721,7 @@ namespace EvtaNex.Abstracts
 					// sql command.execute will not select any records
 					if (value != null)
 					{
-						stmt = ReplaceMarker(stmt, otherField, value.ToString(), parameters);
+						stmt = SqlHelper.ReplaceMarkerWithParameter(stmt, otherField, value.ToString(), parameters);
 					}
 				}
 			}

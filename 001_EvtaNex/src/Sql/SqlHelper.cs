@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq.Mapping;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -27,6 +28,25 @@ namespace EvtaNex.Sql
 {
     public static class SqlHelper
     {
+        /// <summary>
+        /// Puts parameters carrying the value in place of its marker, as the statement read the value in its place: a
+        /// number outside quotes when it is one, else text. A quoted marker ('$FIELD$') becomes the parameter as a
+        /// whole; inside a longer literal the literal is joined around it.
+        /// </summary>
+        static internal string ReplaceMarkerWithParameter(string stmt, string marker, string value, IList<SqlParameter> parameters)
+        {
+            for (int pos = stmt.IndexOf(marker); pos >= 0; pos = stmt.IndexOf(marker, pos))
+            {
+                string name = $"@p{parameters.Count}";
+                bool inLiteral = stmt.Take(pos).Count(c => c == '\'') % 2 == 1;
+                bool quoted = inLiteral && stmt[pos - 1] == '\'' && stmt.IndexOf('\'', pos + marker.Length) == pos + marker.Length;
+                parameters.Add(new SqlParameter(name, !inLiteral && decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out decimal number) ? (object)number : value));
+                stmt = quoted ? stmt.Remove(pos - 1, marker.Length + 2).Insert(pos - 1, name)
+                    : stmt.Remove(pos, marker.Length).Insert(pos, inLiteral ? $"' + {name} + '" : name);
+            }
+            return stmt;
+        }
+
         static public TransactionScope BuildTransactionScope(this IConnection connClass, TimeSpan? timeout = null)
         {
             TransactionOptions transactionOptions = new TransactionOptions()

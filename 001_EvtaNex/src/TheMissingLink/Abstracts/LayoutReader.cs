@@ -10,7 +10,6 @@ namespace EvtaNex.TheMissingLink.Abstracts
 	using System.ComponentModel;
 	using System.Data;
 	using System.Data.SqlClient;
-	using System.Globalization;
 	using System.Linq;
 	using System.IO;
 	using System.Reflection;
@@ -921,9 +920,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 		}
 
 		[ExtendedDebug(true, false)]
-		// put a value in place of its marker: as text, or, when a parameter list is given, as parameters carrying it as the
-		// statement read it in its place: a number outside quotes when it is one, else text. A quoted marker ('$FIELD$')
-		// becomes the parameter as a whole; inside a longer literal the literal is joined around it.
+		// put a value in place of its marker: as text, or, when a parameter list is given, as parameters carrying it
 		private string ReplaceMarker(string stmt, string item, string value, IList<SqlParameter> parameters)
 		{
 			if (parameters == null)
@@ -931,16 +928,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
 				return stmt.Replace(item, value);
 			}
 
-			for (var pos = stmt.IndexOf(item); pos >= 0; pos = stmt.IndexOf(item, pos))
-			{
-				var name = $"@p{parameters.Count}";
-				var inLiteral = stmt.Take(pos).Count(c => c == '\'') % 2 == 1;
-				var quoted = inLiteral && stmt[pos - 1] == '\'' && stmt.IndexOf('\'', pos + item.Length) == pos + item.Length;
-				parameters.Add(new SqlParameter(name, !inLiteral && decimal.TryParse(value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out var number) ? (object)number : value));
-				stmt = quoted ? stmt.Remove(pos - 1, item.Length + 2).Insert(pos - 1, name)
-					: stmt.Remove(pos, item.Length).Insert(pos, inLiteral ? $"' + {name} + '" : name);
-			}
-			return stmt;
+			return SqlHelper.ReplaceMarkerWithParameter(stmt, item, value, parameters);
 		}
 		#endregion
 		#region IDisposable Support
