@@ -138,6 +138,15 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void ProcessingSmtpConnectionInfoIsReadWithTheConfig()
+        {
+            Run(TwoEntries, c => c.Element("Processing").Add(new XElement("SmtpConnectionInfo", new XElement("Active", true))));
+
+            Assert.Equal("je.csv", Path.GetFileName(Files("Processed").Single()));
+            Assert.True(EvtaNex.TheMissingLink.Service.Core.BAL.Configuration.GetConfigData(Path.Combine(_root, "TheMissingLink.Config.xml")).Processing.Smtp.Active);
+        }
+
+        [Fact]
         public void QuotedConfigPathFollowedByASwitchStaysTwoServiceArguments()
         {
             var args = new[] { "/C\"C:\\Import Files\\TheMissingLink.Config.xml\"", "/DFalse" }.CommandPromptToEnumberable();

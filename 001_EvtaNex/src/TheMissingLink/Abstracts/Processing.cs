@@ -37,6 +37,7 @@ namespace EvtaNex.TheMissingLink.Abstracts
          ImportTypes = new List<IImportType>();
          DataConnectors = new List<IDataConnector>();
          CustomEconnectTypes = new List<ICustomEconnectType>();
+         Smtp = new Models.Smtp();
       }
 
       #endregion Public Constructors
