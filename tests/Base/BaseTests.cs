@@ -87,6 +87,22 @@ namespace Tests.Base
             Assert.Equal(120m, Convert.ToDecimal(net.Value));
         }
 
+        private class Sorter : EvtaNex.Abstracts.LayoutSorter
+        {
+            public Sorter(string keyfield, object value) : base(keyfield, value) { }
+        }
+
+        [Fact]
+        public void LayoutSorterComparesItsKeyFieldWithAnotherSortItem()
+        {
+            var rows = new List<IList<EvtaNex.InterFaces.ILayout>>();
+
+            IComparable<EvtaNex.InterFaces.ILayoutSortItem> sorter = new Sorter("B", rows);
+
+            Assert.True(sorter.CompareTo(new Sorter("A", rows).SortItem) > 0);
+            Assert.Equal(0, sorter.CompareTo(new Sorter("B", rows).SortItem));
+        }
+
         [Fact]
         public void TableExistsLeavesAClosedConnectionClosed()
         {

@@ -15,6 +15,13 @@ namespace EvtaNex.Abstracts
 
       #endregion Public Properties
 
+      private class LayoutSortItem : ILayoutSortItem
+      {
+         public string KeyField { get; set; }
+
+         public object Value { get; set; }
+      }
+
       #region Constructors
 
       public LayoutSorter()
@@ -28,6 +35,7 @@ namespace EvtaNex.Abstracts
 
          if (value == null) throw new ArgumentNullException(nameof(value));
 
+         this.SortItem = new LayoutSortItem();
          this.SortItem.KeyField = keyfield;
          this.SortItem.Value = value;
 
