@@ -121,6 +121,16 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void ErrorFileHoldsTheSourceBundleOfItsBundle()
+        {
+            var bundle = new EvtaNex.TheMissingLink.Models.ProcessingBundle { User = "clerk", Data = new EvtaNex.TheMissingLink.Models.ProcessingBundle { User = "source" } };
+
+            var error = new EvtaNex.TheMissingLink.Service.DataModel.Models.ErrorFile("je.csv", "Import failed", bundle, null);
+
+            Assert.Equal("source", (string)XElement.Parse(error.SourceData).Element("User"));
+        }
+
+        [Fact]
         public void KeyFieldsOrderedUnlikeTheLayoutKeepEachEntryTogether()
         {
             Run(TwoEntries, c =>

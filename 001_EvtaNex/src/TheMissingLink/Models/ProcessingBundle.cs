@@ -181,8 +181,7 @@ namespace EvtaNex.TheMissingLink.Models
                 // null, yields an empty string.
                 if (Data is IProcessingBundle)
                 {
-                    XmlSerializer dravonixSer = new XmlSerializer(typeof(IProcessingBundle));
-                    message = Xml.Common.ToXDocument(Xml.Serialization.Common.SerializeObject(null, Data as IProcessingBundle, dravonixSer)).Root.ToString();
+                    message = Serialization.Common.SerializeDravonixSerilizableObject(Data).Root.ToString();
                 }
                 return message;
                 
