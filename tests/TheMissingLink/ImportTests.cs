@@ -157,6 +157,19 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void MainFileWithARelatedFileIsWrittenAndReadBack()
+        {
+            var mainFile = new EvtaNex.TheMissingLink.Models.MainFile { LayoutName = "GLHeader", SearchPattern = "*.csv", Delimiter = EvtaNex.Common.Descriptor.DelimiterTypes.Pipe, HasHeader = true };
+            mainFile.RelatedFiles.Add(new EvtaNex.TheMissingLink.Models.RelatedFile { LayoutName = "GLLines", Delimiter = EvtaNex.Common.Descriptor.DelimiterTypes.Tab, HasHeader = true });
+            var read = new EvtaNex.TheMissingLink.Models.MainFile();
+
+            read.DeSerialize(mainFile.Serialize(), out _);
+
+            Assert.Equal("GLHeader *.csv Pipe True", $"{read.LayoutName} {read.SearchPattern} {read.Delimiter} {read.HasHeader}");
+            Assert.Equal(new[] { "GLLines Tab True" }, read.RelatedFiles.Select(r => $"{r.LayoutName} {r.Delimiter} {r.HasHeader}"));
+        }
+
+        [Fact]
         public void QuotedConfigPathFollowedByASwitchStaysTwoServiceArguments()
         {
             var args = new[] { "/C\"C:\\Import Files\\TheMissingLink.Config.xml\"", "/DFalse" }.CommandPromptToEnumberable();

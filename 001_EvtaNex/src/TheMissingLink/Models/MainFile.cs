@@ -190,8 +190,16 @@ namespace EvtaNex.TheMissingLink.Models
                     );
                 XElement xe =
                     new XElement(CommonDescriptor.Messages.TagsMainFile);
-                var attributes =
-                    (this as InterFaces.IXDravonixCustomSerializable).Serialize().Attributes();
+                var attributes = new[]
+                {
+                    new XAttribute(CommonDescriptor.Messages.TagsFileName, FileName ?? string.Empty),
+                    new XAttribute(CommonDescriptor.Messages.TagsSearchPatten, SearchPattern ?? string.Empty),
+                    new XAttribute(CommonDescriptor.Messages.TagsHasHeader, HasHeader.ToString()),
+                    new XAttribute(CommonDescriptor.Messages.TagsLayoutName, LayoutName ?? string.Empty),
+                    new XAttribute(CommonDescriptor.Messages.TagsDelimiter, ConvertDelimiterGet()),
+                    new XAttribute(CommonDescriptor.Messages.TagsRecordsAreUnique, AllowDuplicates.ToString()),
+                    new XAttribute(CommonDescriptor.Messages.TagsSortRecordsByKeyFieldsFirst, SortByKeyFieldsFirst.ToString())
+                };
 
                 XElement relatedFilesXml = new XElement(CommonDescriptor
                         .Messages.TagsRelatedFiles);

@@ -160,9 +160,16 @@ namespace EvtaNex.TheMissingLink.Models
                 // RelationType ends up nested inside UseParentFile rather than beside it.
                 XElement retVal = new XElement(Messages.TagsRelatedFile, new XElement(Messages.TagsUseParentFile, UseParentFile.ToString(),
                     new XElement(Messages.TagsRelationType, Shared.Common.GetEnumDescription(RelationType))));
-                // The attributes come from the IXDravonixCustomSerializable implementation of
-                // Serialize, which is a separate method from this public Serialize.
-                var retAtts = ((IXDravonixCustomSerializable)this).Serialize().Attributes();
+                var retAtts = new[]
+                {
+                    new XAttribute(Messages.TagsFileName, FileName ?? string.Empty),
+                    new XAttribute(Messages.TagsSearchPatten, SearchPattern ?? string.Empty),
+                    new XAttribute(Messages.TagsHasHeader, HasHeader.ToString()),
+                    new XAttribute(Messages.TagsLayoutName, LayoutName ?? string.Empty),
+                    new XAttribute(Messages.TagsDelimiter, ConvertDelimiterGet()),
+                    new XAttribute(Messages.TagsRecordsAreUnique, AllowDuplicates.ToString()),
+                    new XAttribute(Messages.TagsSortRecordsByKeyFieldsFirst, SortByKeyFieldsFirst.ToString())
+                };
                 retVal.Add(retAtts);
                 // xDoc was created without a root element, so retVal is returned directly.
                 return retVal;
