@@ -170,6 +170,18 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void RelatedFileReadFromTheParentFileIsWrittenAndReadBackSo()
+        {
+            var mainFile = new EvtaNex.TheMissingLink.Models.MainFile { LayoutName = "GLHeader" };
+            mainFile.RelatedFiles.Add(new EvtaNex.TheMissingLink.Models.RelatedFile { LayoutName = "GLLines", UseParentFile = true });
+            var read = new EvtaNex.TheMissingLink.Models.MainFile();
+
+            read.DeSerialize(mainFile.Serialize(), out _);
+
+            Assert.True(read.RelatedFiles.Single().UseParentFile);
+        }
+
+        [Fact]
         public void QuotedConfigPathFollowedByASwitchStaysTwoServiceArguments()
         {
             var args = new[] { "/C\"C:\\Import Files\\TheMissingLink.Config.xml\"", "/DFalse" }.CommandPromptToEnumberable();

@@ -156,10 +156,8 @@ namespace EvtaNex.TheMissingLink.Models
             try
             {
                 XDocument xDoc = new XDocument(new XDeclaration("1.0", "utf-8", "no"));
-                // UseParentFile's element is passed RelationType's element as content, so
-                // RelationType ends up nested inside UseParentFile rather than beside it.
-                XElement retVal = new XElement(Messages.TagsRelatedFile, new XElement(Messages.TagsUseParentFile, UseParentFile.ToString(),
-                    new XElement(Messages.TagsRelationType, Shared.Common.GetEnumDescription(RelationType))));
+                XElement retVal = new XElement(Messages.TagsRelatedFile, new XElement(Messages.TagsUseParentFile, UseParentFile.ToString()),
+                    new XElement(Messages.TagsRelationType, Shared.Common.GetEnumDescription(RelationType)));
                 var retAtts = new[]
                 {
                     new XAttribute(Messages.TagsFileName, FileName ?? string.Empty),
