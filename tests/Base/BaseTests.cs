@@ -87,6 +87,16 @@ namespace Tests.Base
             Assert.Equal(120m, Convert.ToDecimal(net.Value));
         }
 
+        [Fact]
+        public void XmlDeserializeSetsThePropertyAnElementNames()
+        {
+            var file = new EvtaNex.ConfigProcessing.Models.File();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(file, XElement.Parse("<AllowDuplicates>true</AllowDuplicates>"));
+
+            Assert.True(file.MakeRecordsUnique);
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

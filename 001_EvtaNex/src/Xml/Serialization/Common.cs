@@ -842,10 +842,9 @@ namespace EvtaNex.Xml.Serialization
             SeriLogLogging.WriteLine($"{Descriptor.Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                // Returns the first XDravonixSerialize attribute found on the object's runtime
-                // type. Note that for a PropertyInfo argument this is the reflection type, not the
-                // property.
-                foreach (XDravonixSerialize customAttribute in obj.GetType().GetCustomAttributes<XDravonixSerialize>())
+                // Returns the first XDravonixSerialize attribute found on the object itself when it
+                // is a member such as a PropertyInfo, otherwise on the object's runtime type.
+                foreach (XDravonixSerialize customAttribute in (obj as MemberInfo ?? obj.GetType()).GetCustomAttributes<XDravonixSerialize>())
                 {
                     attr = customAttribute;
                     return (true);
@@ -1036,9 +1035,7 @@ namespace EvtaNex.Xml.Serialization
                 {
                     return;
                 }
-                // As in IsDravonixSerializable, the attribute is read from the PropertyInfo's own
-                // runtime type, and collections are skipped here because DeserializeCollection
-                // fills them.
+                // Collections are skipped here because DeserializeCollection fills them.
                 if (propertyInfo.IsDravonixSerializable(true, out var attrPropX))
                 {
                     if (attrPropX.IsACollection == false)
