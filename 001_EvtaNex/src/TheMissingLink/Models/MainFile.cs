@@ -190,16 +190,7 @@ namespace EvtaNex.TheMissingLink.Models
                     );
                 XElement xe =
                     new XElement(CommonDescriptor.Messages.TagsMainFile);
-                var attributes = new[]
-                {
-                    new XAttribute(CommonDescriptor.Messages.TagsFileName, FileName ?? string.Empty),
-                    new XAttribute(CommonDescriptor.Messages.TagsSearchPatten, SearchPattern ?? string.Empty),
-                    new XAttribute(CommonDescriptor.Messages.TagsHasHeader, HasHeader.ToString()),
-                    new XAttribute(CommonDescriptor.Messages.TagsLayoutName, LayoutName ?? string.Empty),
-                    new XAttribute(CommonDescriptor.Messages.TagsDelimiter, ConvertDelimiterGet()),
-                    new XAttribute(CommonDescriptor.Messages.TagsRecordsAreUnique, AllowDuplicates.ToString()),
-                    new XAttribute(CommonDescriptor.Messages.TagsSortRecordsByKeyFieldsFirst, SortByKeyFieldsFirst.ToString())
-                };
+                var attributes = FileAttributes(this);
 
                 XElement relatedFilesXml = new XElement(CommonDescriptor
                         .Messages.TagsRelatedFiles);
@@ -218,6 +209,24 @@ namespace EvtaNex.TheMissingLink.Models
                 Logging.WriteLineException(ex, MethodBase.GetCurrentMethod().Name);
                 throw;
             }
+        }
+
+        /// <summary>
+        /// The file settings as the attributes that the config readers read back; related files
+        /// write theirs the same way.
+        /// </summary>
+        internal static XAttribute[] FileAttributes(TheMissingLink.IFile file)
+        {
+            return new[]
+            {
+                new XAttribute(CommonDescriptor.Messages.TagsFileName, file.FileName ?? string.Empty),
+                new XAttribute(CommonDescriptor.Messages.TagsSearchPatten, file.SearchPattern ?? string.Empty),
+                new XAttribute(CommonDescriptor.Messages.TagsHasHeader, file.HasHeader.ToString()),
+                new XAttribute(CommonDescriptor.Messages.TagsLayoutName, file.LayoutName ?? string.Empty),
+                new XAttribute(CommonDescriptor.Messages.TagsDelimiter, SharedCommon.GetEnumDescription(file.Delimiter)),
+                new XAttribute(CommonDescriptor.Messages.TagsRecordsAreUnique, file.AllowDuplicates.ToString()),
+                new XAttribute(CommonDescriptor.Messages.TagsSortRecordsByKeyFieldsFirst, file.SortByKeyFieldsFirst.ToString())
+            };
         }
 
         /// <summary>

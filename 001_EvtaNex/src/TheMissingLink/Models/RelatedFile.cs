@@ -158,16 +158,7 @@ namespace EvtaNex.TheMissingLink.Models
                 XDocument xDoc = new XDocument(new XDeclaration("1.0", "utf-8", "no"));
                 XElement retVal = new XElement(Messages.TagsRelatedFile, new XElement(Messages.TagsUseParentFile, UseParentFile.ToString()),
                     new XElement(Messages.TagsRelationType, Shared.Common.GetEnumDescription(RelationType)));
-                var retAtts = new[]
-                {
-                    new XAttribute(Messages.TagsFileName, FileName ?? string.Empty),
-                    new XAttribute(Messages.TagsSearchPatten, SearchPattern ?? string.Empty),
-                    new XAttribute(Messages.TagsHasHeader, HasHeader.ToString()),
-                    new XAttribute(Messages.TagsLayoutName, LayoutName ?? string.Empty),
-                    new XAttribute(Messages.TagsDelimiter, ConvertDelimiterGet()),
-                    new XAttribute(Messages.TagsRecordsAreUnique, AllowDuplicates.ToString()),
-                    new XAttribute(Messages.TagsSortRecordsByKeyFieldsFirst, SortByKeyFieldsFirst.ToString())
-                };
+                var retAtts = MainFile.FileAttributes(this);
                 retVal.Add(retAtts);
                 // xDoc was created without a root element, so retVal is returned directly.
                 return retVal;
