@@ -160,25 +160,13 @@ namespace Tests.TheMissingLink
         public void MainFileWithARelatedFileIsWrittenAndReadBack()
         {
             var mainFile = new EvtaNex.TheMissingLink.Models.MainFile { LayoutName = "GLHeader", SearchPattern = "*.csv", Delimiter = EvtaNex.Common.Descriptor.DelimiterTypes.Pipe, HasHeader = true };
-            mainFile.RelatedFiles.Add(new EvtaNex.TheMissingLink.Models.RelatedFile { LayoutName = "GLLines", Delimiter = EvtaNex.Common.Descriptor.DelimiterTypes.Tab, HasHeader = true });
+            mainFile.RelatedFiles.Add(new EvtaNex.TheMissingLink.Models.RelatedFile { LayoutName = "GLLines", Delimiter = EvtaNex.Common.Descriptor.DelimiterTypes.Tab, HasHeader = true, UseParentFile = true });
             var read = new EvtaNex.TheMissingLink.Models.MainFile();
 
             read.DeSerialize(mainFile.Serialize(), out _);
 
             Assert.Equal("GLHeader *.csv Pipe True", $"{read.LayoutName} {read.SearchPattern} {read.Delimiter} {read.HasHeader}");
-            Assert.Equal(new[] { "GLLines Tab True" }, read.RelatedFiles.Select(r => $"{r.LayoutName} {r.Delimiter} {r.HasHeader}"));
-        }
-
-        [Fact]
-        public void RelatedFileReadFromTheParentFileIsWrittenAndReadBackSo()
-        {
-            var mainFile = new EvtaNex.TheMissingLink.Models.MainFile { LayoutName = "GLHeader" };
-            mainFile.RelatedFiles.Add(new EvtaNex.TheMissingLink.Models.RelatedFile { LayoutName = "GLLines", UseParentFile = true });
-            var read = new EvtaNex.TheMissingLink.Models.MainFile();
-
-            read.DeSerialize(mainFile.Serialize(), out _);
-
-            Assert.True(read.RelatedFiles.Single().UseParentFile);
+            Assert.Equal(new[] { "GLLines Tab True True" }, read.RelatedFiles.Select(r => $"{r.LayoutName} {r.Delimiter} {r.HasHeader} {r.UseParentFile}"));
         }
 
         [Fact]
