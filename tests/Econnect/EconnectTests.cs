@@ -254,6 +254,18 @@ namespace Tests.Econnect
         }
 
         [Fact]
+        public void PmTransaction_AddressesWithoutVendorRecord_TakeTheHeaderVendor()
+        {
+            using var pm = new EconnectPMTransactions();
+            pm.EconnectProcessor(Conn(), new PMTransactionType
+            {
+                taPMTransactionInsert = new taPMTransactionInsert { VENDORID = "V1", DOCNUMBR = "BILL1", DOCTYPE = 1 },
+                taCreateVendorAddress_Items = new[] { new taCreateVendorAddress_ItemsTaCreateVendorAddress { ADRSCODE = "MAIN" } }
+            });
+            Assert.Equal(new[] { "V1", "V1" }, Values("VENDORID"));
+        }
+
+        [Fact]
         public void BankTransaction_IsSent()
         {
             using var bank = new Bank();

@@ -108,15 +108,15 @@ namespace EvtaNex.Econnect.Abstracts
 
                 if (tmpPmTransactionType.taUpdateCreateVendorRcd != null)
                 {
-                    // The vendor record is forced to the header's vendor, and the address items
-                    // below take their ID from it in turn.
+                    // The vendor record is forced to the header's vendor, as are the address items
+                    // below.
                     tmpPmTransactionType.taUpdateCreateVendorRcd.VENDORID = tmpPmTransactionType.taPMTransactionInsert.VENDORID;
                 }
                 if (tmpPmTransactionType.taCreateVendorAddress_Items != null)
                 {
                     foreach (var itms in tmpPmTransactionType.taCreateVendorAddress_Items)
                     {
-                        itms.VENDORID = tmpPmTransactionType.taUpdateCreateVendorRcd.VENDORID;
+                        itms.VENDORID = tmpPmTransactionType.taPMTransactionInsert.VENDORID;
                     }
                 }
 
