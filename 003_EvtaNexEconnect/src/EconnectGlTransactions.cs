@@ -36,7 +36,7 @@ namespace EvtaNex.Econnect
         private GetNextDocNumbers nextDocumentNumber = new GetNextDocNumbers();
         private static XmlSerializer serializer;
 
-        private static int journalEntryNumber;
+        private int journalEntryNumber;
 
         public List<TransactionEntry> Transactions { get; set; }
 
@@ -82,11 +82,11 @@ namespace EvtaNex.Econnect
                         Logger.WriteLine($"GL Record to process - {record.ToString()}");
                         e.Add(record);
                         // Each record takes a new journal number before its header and lines are
-                        // built, because CreateGLTransaction and CreateGLTransactionDists read the
-                        // shared static journalEntryNumber rather than the record.
+                        // built, because CreateGLTransaction and CreateGLTransactionDists read this
+                        // instance's journalEntryNumber rather than the record.
                         journalEntryNumber = Shared.Common.ToInt(nextDocumentNumber.GetNextGLJournalEntryNumber(IncrementDecrement.Increment, EconnectProcess.EconnectConnString));
                         // The number is copied onto the entry so the error events can report it
-                        // after the static field has moved on to the next record.
+                        // after the field has moved on to the next record.
                         e.Last().JournalEntryNumber = journalEntryNumber;
                         Logger.WriteLine($"GL Record New Je Number - {journalEntryNumber.ToString()}");
 

@@ -22,6 +22,17 @@ namespace Tests.Econnect
     public class EconnectTests : IDisposable
     {
         class Gl : EconnectGLTransactions { }
+
+        /// <summary>Waits in CreateGLTransaction until the other instance has drawn its number too.</summary>
+        class GlInStep : EconnectGLTransactions
+        {
+            public System.Threading.Barrier Step;
+            protected override taGLTransactionHeaderInsert CreateGLTransaction(TransactionEntry record)
+            {
+                Step.SignalAndWait(TimeSpan.FromSeconds(10));
+                return base.CreateGLTransaction(record);
+            }
+        }
         class Customers : EconnectCustomerMaster { }
         class Vendors : EconnectVendorMaster { }
         class Employees : EconnectEmployeeMaster { }
@@ -82,6 +93,21 @@ namespace Tests.Econnect
             Assert.Equal(new[] { "1", "2" }, Sent()[0].Descendants("taGLTransactionHeaderInsert").Select(h => h.Element("JRNENTRY").Value));
             Assert.Equal(new[] { "1", "2" }, created);
             Assert.Equal(new[] { "16384", "32768", "16384", "32768" }, Values("SQNCLINE"));
+        }
+
+        [Fact]
+        public void GlEntries_OnTwoInstancesAtOnce_KeepTheirOwnJournalNumbers()
+        {
+            var step = new System.Threading.Barrier(2);
+            var runs = new[] { "000-1100-00", "000-1200-00" }.Select(account => System.Threading.Tasks.Task.Run(() =>
+            {
+                using var gl = new GlInStep { Step = step };
+                gl.EconnectProcessor(Conn(), new[] { Entry(account) }, null);
+            })).ToArray();
+            System.Threading.Tasks.Task.WaitAll(runs);
+
+            Assert.Equal(new[] { "1", "2" }, Sent().Select(d => d.Descendants("taGLTransactionHeaderInsert").Single().Element("JRNENTRY").Value).OrderBy(n => n));
+            Assert.All(Sent(), d => Assert.All(d.Descendants("taGLTransactionLineInsert"), l => Assert.Equal(d.Descendants("taGLTransactionHeaderInsert").Single().Element("JRNENTRY").Value, l.Element("JRNENTRY").Value)));
         }
 
         [Fact]
