@@ -836,7 +836,14 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 }
                 else //no key ....
                 {
-                    return (eConnectType)this.PopulateEconnectModelNonGrouped(bundle, data);
+                    // As in the grouped path, the documents go into the array property of
+                    // EconnectType and into _currentEconnectDocumentType for non-batch submission.
+                    var documents = this.PopulateEconnectModelNonGrouped(bundle, data).ToArray();
+                    var ndTypeArray = Array.CreateInstance(typeof(eConnectType).GetProperty(DocumentClassName(bundle.ParentEconnectObject)).PropertyType.GetElementType(), documents.Length);
+                    Array.Copy(documents, ndTypeArray, documents.Length);
+                    _currentEconnectDocumentType = ndTypeArray;
+                    SetProperty(EconnectType, DocumentClassName(bundle.ParentEconnectObject), ndTypeArray, string.Format($@"{M.ExceptionEconnectDocType}", bundle.ParentEconnectObject.ToString()), ProcessingErrorTypes.Validation);
+                    return EconnectType;
                 }
             }
             catch (Exception e)
@@ -962,7 +969,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
 
             int index = 0;
 
-            foreach (IList<IField> subRec in data)
+            foreach (IList<IField> subRec in data.SelectMany(r => r))
             {
                 index++;
                 object eConnect = Activator.CreateInstance("Microsoft.Dynamics.GP.eConnect.Serialization", "Microsoft.Dynamics.GP.eConnect.Serialization" + "." + DocumentClassName(bundle.ParentEconnectObject)).Unwrap();
@@ -1243,7 +1250,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
             SeriLogLogging.WriteLine($"{Messages.LogStartMethod}, {MethodBase.GetCurrentMethod().Name}, {MethodBase.GetCurrentMethod().DeclaringType}");
             try
             {
-                // Submits every element of the array from the latest PopEconnectModelGroup call,
+                // Submits every element of the array from the latest PopulateEconnectModel call,
                 // with one eConnect call each. eConnectTypeObject is used only as the sender of
                 // DocumentCreated.
                 var ndTypeArray = _currentEconnectDocumentType as Array;
