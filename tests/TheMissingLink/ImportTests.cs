@@ -296,6 +296,24 @@ namespace Tests.TheMissingLink
             Assert.Equal(new[] { 2.5m, 4m }, lines.Select(l => (decimal)l.Element("UNITCOST")));
         }
 
+        [Theory]
+        [InlineData("true")]
+        [InlineData("false")]
+        public void CustomersWithoutKeyFieldsAreSentAsMasterRecords(string batchMode)
+        {
+            Run("C100,Acme\r\nC200,Bolt", c =>
+            {
+                Kind(c, "CustomerMaster", "taUpdateCreateCustomerRcd", "Customer:CUSTNMBR,Name:CUSTNAME", "taCreateCustomerAddress_Items", "Customer,Name");
+                c.Descendants("RelatedFiles").Remove();
+                c.Descendants("RelatedLayout").Remove();
+                c.Descendants("ImportType").Single().SetAttributeValue("BatchMode", batchMode);
+            }, header: "Customer,Name");
+
+            var sent = Directory.GetFiles(Path.Combine(_root, "eConnect"), "*_CreateEntity.xml").OrderBy(f => f).Select(f => XElement.Load(f));
+            Assert.Equal(new[] { "C100", "C200" }, sent.SelectMany(d => d.Elements("RMCustomerMasterType")).Select(d => (string)d.Element("taUpdateCreateCustomerRcd").Element("CUSTNMBR")));
+            Assert.Equal("je.csv", Path.GetFileName(Files("Processed").Single()));
+        }
+
         [Fact]
         public void CustomEconnectTypeIsMergedIntoTheDocument()
         {

@@ -298,7 +298,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                 {
                     // Each entry is the 1x2 array built by CopyFromDataToEconnectObject: [0,0] is
                     // a List<object> of models and [0,1] is the bundle.
-                    _currentProcessingBundle = (IProcessingBundle)obj[0, 1];
+                    _currentBundle = _currentProcessingBundle = (IProcessingBundle)obj[0, 1];
                     foreach (var eConnType in (List<object>)obj[0, 0])
                     {
                         switch (_currentProcessingBundle.BatchMode)
