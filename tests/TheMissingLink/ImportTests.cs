@@ -194,6 +194,19 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void LinesFileRelatedUnderTheLinesFileIsImported()
+        {
+            // The stand-in schema has one list per document kind, so the nested file is the lines file again.
+            Run(TwoEntries, c => c.Descendants("RelatedFile").Single().Add(new XElement("RelatedFiles", new XElement("RelatedFile",
+                new XAttribute("LayoutName", "GLLines"), new XAttribute("UseParentFile", "true"), new XAttribute("Delimiter", "Comma"), new XAttribute("HasHeader", "true")))));
+
+            var document = Documents().Single();
+            Assert.Equal(new[] { "1", "2" }, document.Descendants("taGLTransactionHeaderInsert").Select(h => (string)h.Element("JRNENTRY")));
+            Assert.Equal(new[] { "1", "1", "2", "2" }, document.Descendants("taGLTransactionLineInsert").Select(l => (string)l.Element("JRNENTRY")));
+            Assert.Equal("je.csv", Path.GetFileName(Files("Processed").Single()));
+        }
+
+        [Fact]
         public void SingleModeSendsEachEntryAlone()
         {
             Run(TwoEntries, c => c.Descendants("ImportType").Single().SetAttributeValue("BatchMode", "false"));

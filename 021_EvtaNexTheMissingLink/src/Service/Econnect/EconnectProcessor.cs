@@ -611,7 +611,7 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                         {
                             if (bundle.RelatedBundles?.Count() != 0)
                             {
-                                PopEconnectModel(rec, relatedBundle, group, relatedBundle.EconnectParentNode, serializationType).ToList();
+                                PopEconnectModel(rec, relatedBundle, group, nodeType, relatedBundle.EconnectNode).ToList();
                             }
                         }
 
