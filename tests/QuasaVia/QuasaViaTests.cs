@@ -78,6 +78,21 @@ namespace Tests.QuasaVia
             Assert.EndsWith(",0000000700000,0000000000490,0000000300000,0000000090000", lines[1]);
         }
 
+        [Fact]
+        public void ANegativeAmountKeepsItsSignBeforeTheZeroPadding()
+        {
+            var ds = new global::QuasaVia.DAL.OutputData();
+            ds.Tables["eRecord"].Rows.Add("E", "1234567", "123456789", "", "32025", "1", "1", "1", -150.25m, -0.11m, -150.25m, -45.08m);
+            ds.Tables["sRecord"].Rows.Add("S", "1234567", "123456789", "Lee", "Bob", "", -150.25m, -150.25m, 0, "", "");
+            string file = Path.Combine(Path.GetTempPath(), "qv-" + Guid.NewGuid().ToString("N"), "FILE.CSV");
+            var output = new OutputData { FileName = file, OutputDS = ds, Delimiter = "," };
+            output.OutputARecord(); output.OutputERecord(); output.OutputSRecords();
+            var lines = File.ReadAllLines(file);
+
+            Assert.EndsWith(",-000000015025,-000000000011,-000000015025,-000000004508", lines[0]);
+            Assert.Contains(",-00000015025,000000000000,", lines[1]);
+        }
+
         [Theory]
         [InlineData(1, "2025-01-01", "2025-03-31")]
         [InlineData(4, "2025-10-01", "2025-12-31")]

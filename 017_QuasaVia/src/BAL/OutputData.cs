@@ -206,10 +206,10 @@ namespace QuasaVia.BAL
                         oStream.Append(MiscRoutines.csvPrep(theRow[Descriptor.Messages.Employees3rdMonth].ToString().PadLeft(5, '0').Substring(0, 5), nOmitTrailingComma: false, nDelimiter: Delimiter));
                         // 1234.5 becomes "123450" and then "0000000123450"; values over 13 digits
                         // keep their leftmost digits, so the amount changes.
-                        oStream.Append(MiscRoutines.csvPrep(FormatDec(theRow[Descriptor.Messages.GrossWages].ToString()).PadLeft(13, '0').Substring(0, 13), nOmitTrailingComma: false, nDelimiter: Delimiter));
-                        oStream.Append(MiscRoutines.csvPrep(FormatDec(theRow[Descriptor.Messages.EmployeeWithholding].ToString()).PadLeft(13, '0').Substring(0, 13), nOmitTrailingComma: false, nDelimiter: Delimiter));
-                        oStream.Append(MiscRoutines.csvPrep(FormatDec(theRow[Descriptor.Messages.TaxableWages].ToString()).PadLeft(13, '0').Substring(0, 13), nOmitTrailingComma: false, nDelimiter: Delimiter));
-                        oStream.Append(MiscRoutines.csvPrep(FormatDec(theRow[Descriptor.Messages.EmployerContributions].ToString()).PadLeft(13, '0').Substring(0, 13), nOmitTrailingComma: true, nDelimiter: Delimiter));
+                        oStream.Append(MiscRoutines.csvPrep(FormatOutput(FormatDec(theRow[Descriptor.Messages.GrossWages].ToString()), 13, OutputData.PadDir.Left, '0'), nOmitTrailingComma: false, nDelimiter: Delimiter));
+                        oStream.Append(MiscRoutines.csvPrep(FormatOutput(FormatDec(theRow[Descriptor.Messages.EmployeeWithholding].ToString()), 13, OutputData.PadDir.Left, '0'), nOmitTrailingComma: false, nDelimiter: Delimiter));
+                        oStream.Append(MiscRoutines.csvPrep(FormatOutput(FormatDec(theRow[Descriptor.Messages.TaxableWages].ToString()), 13, OutputData.PadDir.Left, '0'), nOmitTrailingComma: false, nDelimiter: Delimiter));
+                        oStream.Append(MiscRoutines.csvPrep(FormatOutput(FormatDec(theRow[Descriptor.Messages.EmployerContributions].ToString()), 13, OutputData.PadDir.Left, '0'), nOmitTrailingComma: true, nDelimiter: Delimiter));
 
                         // Close out the row data
                         sw.WriteLine(oStream.ToString());
@@ -365,7 +365,12 @@ namespace QuasaVia.BAL
                 if (padDirection == PadDir.Left)
                 {
                     // With left padding, a value longer than the width keeps its leftmost
-                    // characters, dropping the low-order end of a number.
+                    // characters, dropping the low-order end of a number. A minus sign goes
+                    // before the zero padding, so -150.25 in 13 gives "-000000015025".
+                    if (padChar == '0' && stringValue.StartsWith("-"))
+                    {
+                        return "-" + FormatOutput(stringValue.Substring(1), maxLength, padDirection, (short)(padChars - 1), padChar);
+                    }
                     return stringValue.PadLeft(padChars, padChar).Substring(0, padChars);
                 }
                 else
