@@ -97,6 +97,43 @@ namespace Tests.Base
             Assert.True(file.MakeRecordsUnique);
         }
 
+        private class XmlItem
+        {
+            [EvtaNex.Attributes.XDravonixSerialize("Name")]
+            public string Name { get; set; }
+        }
+
+        private class XmlHolder
+        {
+            [EvtaNex.Attributes.XDravonixSerialize("Name")]
+            public string Name { get; set; }
+
+            [EvtaNex.Attributes.XDravonixSerialize("Count")]
+            public int? Count { get; set; }
+
+            [EvtaNex.Attributes.XDravonixSerialize("Password")]
+            public System.Security.SecureString Password { get; set; }
+
+            [EvtaNex.Attributes.XDravonixSerialize("Items")]
+            public List<XmlItem> Items { get; set; } = new List<XmlItem>();
+
+            [EvtaNex.Attributes.XDravonixSerialize("Numbers")]
+            public List<int> Numbers { get; set; } = new List<int>();
+
+            [EvtaNex.Attributes.XDravonixSerialize("Names")]
+            public List<string> Names { get; set; } = new List<string>();
+        }
+
+        [Fact]
+        public void XmlDeserializeSkipsAnUnmappedChildAndSetsANullOne()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder><Note>not kept</Note><Name>Acme</Name><Count>5</Count></XmlHolder>"));
+
+            Assert.Equal("Acme 5", $"{holder.Name} {holder.Count}");
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

@@ -353,6 +353,8 @@ namespace EvtaNex.Xml.Serialization
                                     objs.Add(Deserialize(obj, e, false, calledByCustom));
                                 });
                             }
+                            // The child itself has no property to set, so it is skipped.
+                            continue;
                         }
                         object currentValue = childPropertyInfo?.GetValue(obj, null);
 
@@ -367,11 +369,11 @@ namespace EvtaNex.Xml.Serialization
                         if (currentValue == null)
                         {
                             // Only System-typed properties get the element text through
-                            // Convert.ChangeType. currentValue is still null after that, so the
-                            // check below always throws for a null value.
+                            // Convert.ChangeType (a nullable one as its underlying type) and are
+                            // set below. Other types still null throw.
                             if (childPropertyInfo?.PropertyType.Namespace == "System")
                             {
-                                childPropertyInfo.SetValue(obj, Convert.ChangeType(childEle.Value, childPropertyInfo.PropertyType));
+                                currentValue = Convert.ChangeType(childEle.Value, Nullable.GetUnderlyingType(childPropertyInfo.PropertyType) ?? childPropertyInfo.PropertyType);
                             }
                             if (currentValue == null)
                             {
