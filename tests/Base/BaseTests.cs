@@ -134,6 +134,16 @@ namespace Tests.Base
             Assert.Equal("Acme 5", $"{holder.Name} {holder.Count}");
         }
 
+        [Fact]
+        public void XmlDeserializeTakesCDataText()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder><Name><![CDATA[Smith & Sons]]></Name></XmlHolder>"));
+
+            Assert.Equal("Smith & Sons", holder.Name);
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

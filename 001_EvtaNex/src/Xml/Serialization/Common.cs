@@ -394,7 +394,7 @@ namespace EvtaNex.Xml.Serialization
                 else if (localEle?.FirstNode?.NodeType == XmlNodeType.CDATA && !localEle.HasAttributes)
                 {
                     var pi = GetPropertyInfo(obj, localEle.Name.LocalName);
-                    pi.SetValue(obj, localEle.Value);
+                    pi?.SetValue(obj, localEle.Value);
                 }
             }
 
