@@ -144,6 +144,16 @@ namespace Tests.Base
             Assert.Equal("Smith & Sons", holder.Name);
         }
 
+        [Fact]
+        public void XmlDeserializeFillsAListProperty()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder><Items><Item><Name>a</Name></Item><Item><Name>b</Name></Item></Items></XmlHolder>"));
+
+            Assert.Equal(new[] { "a", "b" }, holder.Items.Select(i => i.Name));
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

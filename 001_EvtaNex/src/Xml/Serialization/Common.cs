@@ -476,10 +476,9 @@ namespace EvtaNex.Xml.Serialization
                     iArray.SetValue(objMyObject, arrayIndex);//start setting array values
                     arrayIndex++;
                 }
-                // The caller's reference is replaced by a lazy IEnumerable<object> over the filled
-                // array. The original collection instance is not filled, and the result is no
-                // longer an ICollection.
-                obj = iArray.Cast<object>();
+                // The caller's reference is replaced by a new collection of the same type built
+                // from the filled array. The original collection instance is not filled.
+                obj = Activator.CreateInstance(obj.GetType(), iArray);
             }
             catch (Exception colEx)
             {
