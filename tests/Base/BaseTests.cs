@@ -154,6 +154,17 @@ namespace Tests.Base
             Assert.Equal(new[] { "a", "b" }, holder.Items.Select(i => i.Name));
         }
 
+        [Fact]
+        public void XmlDeserializeFillsListsOfNumbersAndStrings()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder><Numbers><Number>1</Number><Number>2</Number></Numbers><Names><Name>a</Name><Name>b</Name></Names></XmlHolder>"));
+
+            Assert.Equal(new[] { 1, 2 }, holder.Numbers);
+            Assert.Equal(new[] { "a", "b" }, holder.Names);
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

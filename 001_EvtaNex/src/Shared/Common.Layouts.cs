@@ -163,8 +163,9 @@ namespace EvtaNex.Shared
                 // reference when its AssemblyQualifiedName is read.
                 return Activator.CreateInstance(Type.GetType(AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes()).Where(t => t.Name == type.Name.Substring(1, type.Name.Length - 1)).SingleOrDefault().AssemblyQualifiedName));
             }
-            // Any other type is created directly from the given type.
-            return Activator.CreateInstance(type);
+            // A string starts empty, as it has no parameterless constructor. Any other type is
+            // created directly from the given type.
+            return type == typeof(string) ? string.Empty : Activator.CreateInstance(type);
         }
 
         public static object GetInstance(this Type t)

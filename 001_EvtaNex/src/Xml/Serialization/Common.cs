@@ -308,7 +308,7 @@ namespace EvtaNex.Xml.Serialization
                     if (obj.GetType().Namespace == "System") //if its a basic system type [including string] and wasnt
                     {
                         //  did we just encounter an undecalared string?
-                        obj = localEle.Value;
+                        obj = ChangeType(localEle.Value, obj, obj.GetType());
                     }
                     else if (obj.GetType().FullName == "System.Security.SecureString")
                     {
@@ -472,7 +472,7 @@ namespace EvtaNex.Xml.Serialization
                 {
                     objMyObject = Shared.Common.CreateInstance(collProperty);
                     objMyObject.LoadPropertyDefaults();
-                    Deserialize(objMyObject, item, false, calledByCustom);
+                    objMyObject = Deserialize(objMyObject, item, false, calledByCustom);
                     iArray.SetValue(objMyObject, arrayIndex);//start setting array values
                     arrayIndex++;
                 }
