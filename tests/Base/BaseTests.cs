@@ -165,6 +165,16 @@ namespace Tests.Base
             Assert.Equal(new[] { "a", "b" }, holder.Names);
         }
 
+        [Fact]
+        public void XmlDeserializeSetsASecureStringFromAnAttribute()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder Password=\"pw\"><Name>Acme</Name></XmlHolder>"));
+
+            Assert.Equal("pw", holder.Password.ConvertToUnsecureString());
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

@@ -426,10 +426,9 @@ namespace EvtaNex.Xml.Serialization
                 {
                     if (propertyInfo != null)
                     {
-                        // Reached only when the direct check failed, so this Convert.ChangeType
-                        // normally throws for a mapped property, and the exception is logged and
-                        // rethrown.
-                        propertyInfo.SetValue(obj, Convert.ChangeType(((XAttribute)xmlAttr).Value, propertyInfo.PropertyType));
+                        // Reached only when the direct check failed, so ChangeType tries the
+                        // ConvertTo methods (the current value as their target) and SecureString.
+                        propertyInfo.SetValue(obj, ChangeType(((XAttribute)xmlAttr).Value, propertyInfo.GetValue(obj), propertyInfo.PropertyType));
                     }
                 }
                 return (obj);
