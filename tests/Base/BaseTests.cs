@@ -175,6 +175,16 @@ namespace Tests.Base
             Assert.Equal("pw", holder.Password.ConvertToUnsecureString());
         }
 
+        [Fact]
+        public void XmlDeserializeReadsTheAttributesOfAnEmptyElement()
+        {
+            var holder = new XmlHolder();
+
+            EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder Name=\"Acme\"/>"));
+
+            Assert.Equal("Acme", holder.Name);
+        }
+
         private class Sorter : EvtaNex.Abstracts.LayoutSorter
         {
             public Sorter(string keyfield, object value) : base(keyfield, value) { }

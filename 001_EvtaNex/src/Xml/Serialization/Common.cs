@@ -277,7 +277,7 @@ namespace EvtaNex.Xml.Serialization
                 if (localEle == null)
                     return (obj);
             }
-            if (localEle.IsEmpty)
+            if (localEle.IsEmpty && !localEle.HasAttributes)
             {
                 return (obj);
             }
