@@ -170,6 +170,23 @@ namespace Tests.TheMissingLink
         }
 
         [Fact]
+        public void ProcessorIsWrittenAndReadBack()
+        {
+            string RoundTrip(EvtaNex.TheMissingLink.Models.Processor processor)
+            {
+                var xml = new System.Text.StringBuilder();
+                using (var writer = System.Xml.XmlWriter.Create(xml, new System.Xml.XmlWriterSettings { ConformanceLevel = System.Xml.ConformanceLevel.Fragment }))
+                    processor.WriteXml(writer);
+                var read = new EvtaNex.TheMissingLink.Models.Processor();
+                read.ReadXml(System.Xml.XmlReader.Create(new StringReader(xml.ToString())));
+                return $"{read.TimerInterval} {read.ScheduledTime:yyyy-MM-dd HH:mm}";
+            }
+
+            Assert.Equal("15 2024-01-05 02:00", RoundTrip(new EvtaNex.TheMissingLink.Models.Processor { TimerInterval = 15, ScheduledTime = new DateTime(2024, 1, 5, 2, 0, 0) }));
+            Assert.Equal("15 ", RoundTrip(new EvtaNex.TheMissingLink.Models.Processor { TimerInterval = 15 }));
+        }
+
+        [Fact]
         public void QuotedConfigPathFollowedByASwitchStaysTwoServiceArguments()
         {
             var args = new[] { "/C\"C:\\Import Files\\TheMissingLink.Config.xml\"", "/DFalse" }.CommandPromptToEnumberable();

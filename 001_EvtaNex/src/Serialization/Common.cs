@@ -80,6 +80,13 @@ namespace EvtaNex.Serialization
 
             try
             {
+                // A nullable target is converted as its underlying type, and empty text gives null.
+                if (Nullable.GetUnderlyingType(t) != null && string.IsNullOrEmpty(srcObject?.ToString()))
+                {
+                    return null;
+                }
+                t = Nullable.GetUnderlyingType(t) ?? t;
+
                 if (srcObject.CanChangeType(t))
                 {
                     if (t == typeof(Boolean))

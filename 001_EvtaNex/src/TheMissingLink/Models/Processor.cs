@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
+using EvtaNex.Attributes;
 using EvtaNex.Common.Descriptor;
 using EvtaNex.Logging.SeriLog;
 using EvtaNex.Shared;
@@ -32,8 +33,10 @@ namespace EvtaNex.TheMissingLink.Models
         /// <summary>
         /// Null means no fixed time has been set.
         /// </summary>
+        [XDravonixSerialize(nameof(ScheduledTime))]
         public DateTime? ScheduledTime { get; set; }
 
+        [XDravonixSerialize(nameof(TimerInterval))]
         [Description(@"In Minutes")]
         public int TimerInterval { get; set; }
 
