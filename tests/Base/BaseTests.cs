@@ -210,5 +210,25 @@ namespace Tests.Base
                 Assert.Equal(System.Data.ConnectionState.Closed, sqlConn.State);
             }
         }
+
+        [Fact]
+        public void TableCreatorReplacesATableInsideItsTransaction()
+        {
+            var schema = new System.Data.DataTable("BaseCreatorInTransaction");
+            schema.Columns.Add("Code", typeof(string));
+
+            using (var sqlConn = new SqlConnection(SqlStandIn.ConnectionString("TWO")))
+            {
+                sqlConn.Open();
+                new SqlTableCreator(sqlConn).Create(schema);
+                using (var transaction = sqlConn.BeginTransaction())
+                {
+                    new SqlTableCreator(sqlConn, transaction).Create(schema);
+                    transaction.Commit();
+                }
+
+                Assert.True(sqlConn.TableExists("BaseCreatorInTransaction"));
+            }
+        }
     }
 }

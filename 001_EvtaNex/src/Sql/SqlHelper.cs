@@ -207,7 +207,7 @@ namespace EvtaNex.Sql
             return sqlConn.CountRecordsTable(tableName, schema);
         }
 
-        static public void TableDelete(this SqlConnection sqlConn, string tableName)
+        static public void TableDelete(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null)
         {
             // TableDelete
 
@@ -234,7 +234,7 @@ namespace EvtaNex.Sql
                 }
 
                 // read only the first record
-                var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30).Take<bool>(1);
+                var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30, transaction).Take<bool>(1);
 
                 results.SingleOrDefault();
             }
@@ -250,7 +250,7 @@ namespace EvtaNex.Sql
         /// The query returns 1 or 0 as one row. The rows are read in full before Take(1), so the
         /// iterator reaches its close step.
         /// </summary>
-        static public bool TableExists(this SqlConnection sqlConn, string tableName)
+        static public bool TableExists(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null)
         {
             string query = string.Empty;
             string literalName = tableName.Trim().Replace("'", "''");
@@ -265,7 +265,7 @@ namespace EvtaNex.Sql
             }
 
             // read only the first record
-            var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30).ToList().Take<bool>(1);
+            var results = sqlConn.SqlExecuteQuery<bool>(sqlConn.State, sqlConn.Database, query, 30, transaction).ToList().Take<bool>(1);
 
             return results.SingleOrDefault();
         }
@@ -736,7 +736,7 @@ namespace EvtaNex.Sql
         }
 
         /// <param name="timeout">Gets or sets the wait time before terminating the attempt to execute a command and generating an error.</param>
-        static public IEnumerable<T> SqlExecuteQuery<T>(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30) where T : new()
+        static public IEnumerable<T> SqlExecuteQuery<T>(this SqlConnection conn, ConnectionState connectionState, string database, string query, int timeout = 30, SqlTransaction transaction = null) where T : new()
         {
             // Open connection, if in Closed state
             if (conn.State == ConnectionState.Closed)
@@ -753,7 +753,7 @@ namespace EvtaNex.Sql
 
             try
             {
-                cmd = new SqlCommand(query, conn);
+                cmd = new SqlCommand(query, conn, transaction);
                 cmd.CommandTimeout = timeout;
                 dr = cmd.ExecuteReader();
             }

@@ -122,11 +122,11 @@ namespace EvtaNex.Sql
             // unsupported type throws without deleting anything.
             string sql = GetCreateSQL(_tableName, schema, primaryKeys, _tempTable);
 
-            // The existence check and the delete run on the connection alone and are not given the
-            // transaction.
-            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName)))
+            // The existence check and the delete run in the creator's transaction, as the create
+            // does.
+            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction)))
             {
-                SqlHelper.TableDelete(_connection, _tableName);
+                SqlHelper.TableDelete(_connection, _tableName, _transaction);
             }
             SqlCommand createCommand;
             // A transaction whose Connection is null has already been committed or rolled back, so
@@ -153,9 +153,9 @@ namespace EvtaNex.Sql
             _tableName = tableName.Trim();
             string sql = GetCreateSQL(_tableName, schema, primaryKeys, _tempTable);
 
-            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName)))
+            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction)))
             {
-                SqlHelper.TableDelete(_connection, _tableName);
+                SqlHelper.TableDelete(_connection, _tableName, _transaction);
             }
             SqlCommand createCommand;
             if (_transaction != null && _transaction.Connection != null)
@@ -178,9 +178,9 @@ namespace EvtaNex.Sql
             // _tableName; it is null if neither was set.
             string sql = GetCreateFromDataTableSQL(_tableName, table);
 
-            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName)))
+            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction)))
             {
-                SqlHelper.TableDelete(_connection, _tableName);
+                SqlHelper.TableDelete(_connection, _tableName, _transaction);
             }
             SqlCommand createCommand;
             if (_transaction != null && _transaction.Connection != null)
