@@ -230,5 +230,23 @@ namespace Tests.Base
                 Assert.True(sqlConn.TableExists("BaseCreatorInTransaction"));
             }
         }
+
+        [Fact]
+        public void TableCreatorReplacesATempdbTable()
+        {
+            var schema = new System.Data.DataTable();
+            schema.Columns.Add("Code", typeof(string));
+
+            using (var sqlConn = new SqlConnection(SqlStandIn.ConnectionString("TWO")))
+            {
+                sqlConn.Open();
+                new SqlTableCreator(sqlConn).Create("BaseCreatorTemp", schema, true);
+                new SqlCommand("INSERT INTO tempdb..[BaseCreatorTemp] (Code) VALUES ('OLD')", sqlConn).ExecuteNonQuery();
+
+                new SqlTableCreator(sqlConn).Create("BaseCreatorTemp", schema, true);
+
+                Assert.Equal(0, Convert.ToInt32(new SqlCommand("SELECT COUNT(*) FROM tempdb..[BaseCreatorTemp]", sqlConn).ExecuteScalar()));
+            }
+        }
     }
 }

@@ -207,7 +207,7 @@ namespace EvtaNex.Sql
             return sqlConn.CountRecordsTable(tableName, schema);
         }
 
-        static public void TableDelete(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null)
+        static public void TableDelete(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null, bool tempTable = false)
         {
             // TableDelete
 
@@ -220,11 +220,12 @@ namespace EvtaNex.Sql
                 // It also goes into a bracketed identifier for DROP, so ] is doubled there
                 // instead.
                 string literalName = tableName.Trim().Replace("'", "''");
-                string quotedName = "[" + tableName.Trim().Replace("]", "]]") + "]";
+                string quotedName = (tempTable ? "tempdb.." : string.Empty) + "[" + tableName.Trim().Replace("]", "]]") + "]";
 
-                // Names starting with # are local temporary tables. Their object ids live in
-                // tempdb, so the lookup is qualified with tempdb.dbo.
-                if (tableName.StartsWith("#"))
+                // Names starting with # are local temporary tables, and tempTable names a table
+                // made in tempdb. Their object ids live in tempdb, so the lookup is qualified with
+                // tempdb.dbo.
+                if (tempTable || tableName.StartsWith("#"))
                 {
                     query = $"IF OBJECT_ID('tempdb.dbo.{literalName}', 'U') IS NOT NULL DROP TABLE {quotedName}";
                 }
@@ -250,12 +251,12 @@ namespace EvtaNex.Sql
         /// The query returns 1 or 0 as one row. The rows are read in full before Take(1), so the
         /// iterator reaches its close step.
         /// </summary>
-        static public bool TableExists(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null)
+        static public bool TableExists(this SqlConnection sqlConn, string tableName, SqlTransaction transaction = null, bool tempTable = false)
         {
             string query = string.Empty;
             string literalName = tableName.Trim().Replace("'", "''");
 
-            if (tableName.StartsWith("#"))
+            if (tempTable || tableName.StartsWith("#"))
             {
                 query = $"IF OBJECT_ID('tempdb.dbo.{literalName}', 'U') IS NOT NULL select 1 ELSE SELECT 0";
             }

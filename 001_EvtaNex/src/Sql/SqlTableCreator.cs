@@ -124,9 +124,9 @@ namespace EvtaNex.Sql
 
             // The existence check and the delete run in the creator's transaction, as the create
             // does.
-            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction)))
+            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction, _tempTable)))
             {
-                SqlHelper.TableDelete(_connection, _tableName, _transaction);
+                SqlHelper.TableDelete(_connection, _tableName, _transaction, _tempTable);
             }
             SqlCommand createCommand;
             // A transaction whose Connection is null has already been committed or rolled back, so
@@ -153,9 +153,9 @@ namespace EvtaNex.Sql
             _tableName = tableName.Trim();
             string sql = GetCreateSQL(_tableName, schema, primaryKeys, _tempTable);
 
-            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction)))
+            if (deleteExisting && (SqlHelper.TableExists(_connection, _tableName, _transaction, _tempTable)))
             {
-                SqlHelper.TableDelete(_connection, _tableName, _transaction);
+                SqlHelper.TableDelete(_connection, _tableName, _transaction, _tempTable);
             }
             SqlCommand createCommand;
             if (_transaction != null && _transaction.Connection != null)
