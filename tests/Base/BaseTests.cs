@@ -26,6 +26,19 @@ namespace Tests.Base
         }
 
         [Fact]
+        public void StreamReaderPlusClosesItsStreamAtTheEndOfAUsingBlock()
+        {
+            var stream = new System.IO.MemoryStream(System.Text.Encoding.ASCII.GetBytes("A,B\r\n1,2"));
+
+            using (var reader = new EvtaNex.Abstracts.StreamReaderPlus(stream))
+            {
+                Assert.Equal('A', (char)reader.Read());
+            }
+
+            Assert.False(stream.CanRead);
+        }
+
+        [Fact]
         public void ConnectionReachesTheDatabaseThroughSqlHelper()
         {
             SqlStandIn.Execute("DYNAMICS", "INSERT INTO SY01500 (INTERID, CMPANYID, CMPNYNAM) VALUES (@id, @no, @name)",

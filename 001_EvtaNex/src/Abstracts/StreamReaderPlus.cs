@@ -133,6 +133,8 @@ namespace EvtaNex.Abstracts
                 _msMirror?.Close();
                 _msMirror?.Dispose();
             }
+            // The base reader closes the underlying stream, unless it was opened with leaveOpen.
+            base.Dispose(disposing);
             disposed = true;
         }
         ~StreamReaderPlus()
