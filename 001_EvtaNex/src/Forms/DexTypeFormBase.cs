@@ -1152,7 +1152,7 @@ namespace EvtaNex.Forms
             {
                 TextBox Control = sender as TextBox;
 
-                OldValue = Control.Text;
+                Field_OnEnter(Control.Text);
 
             }
             catch (Exception ex)
