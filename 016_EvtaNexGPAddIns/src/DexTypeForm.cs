@@ -1110,7 +1110,7 @@ namespace EvtaNex.GPAddIns
             try
             {
                 TextBox controlType = sender as TextBox;
-                OldValue = controlType.Text;
+                Field_OnEnter(controlType.Text);
             }
             catch (Exception ex)
             {

@@ -162,6 +162,22 @@ namespace Tests.GPAddIns
         }
 
         [Fact]
+        public void CodeWindow_TabbingThroughFieldsLeavesItUnchanged()
+        {
+            using (var form = new CodeWindow(Conn()))
+            {
+                form.Show();
+                TextBox Box(string name) => (TextBox)form.Controls.Find(name, true).Single();
+                Box("txtDescription").Text = "Cash";
+                Box("txtControlType").Text = "1";
+                form.Changed = false;
+                form.ActiveControl = Box("txtDescription");
+                form.ActiveControl = Box("txtControlType");
+                Assert.False(form.Changed);
+            }
+        }
+
+        [Fact]
         public void GPConnection_StopsAtTheRefusedLicenceCheck()
         {
             var ex = Assert.Throws<SecurityException>(() => GPConnHelper.BuildGPAddInSqlConnection(Conn()));
