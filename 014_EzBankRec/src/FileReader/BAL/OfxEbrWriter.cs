@@ -52,6 +52,8 @@ namespace EzBankRec.FileReader.BAL
 					// if there is any ask what to do...
 					using (TransactionScope scope = EvtaNex.Sql.SqlHelper.BuildTransactionScope(connClass))
 					{
+						// A failed delete leaves the scope uncompleted, so the deletes done so far roll back.
+						bool failed = false;
 						try
 						{
 							if (DataModel.Controllers.BankRecTrxImportsWork.Exists(connClass, sqlConn, checkBook))
@@ -77,7 +79,8 @@ namespace EzBankRec.FileReader.BAL
 
 							return processID;
 						}
-						finally { scope.Complete(); }
+						catch { failed = true; throw; }
+						finally { if (!failed) scope.Complete(); }
 					}
 				}
 			}
