@@ -342,5 +342,20 @@ namespace Tests.EzBankRec
                 Assert.Equal(1, Count("SelreRioBankTransactions", "PREVIEWRULE BANK"));
             }
         }
+
+        [Fact]
+        public void Preview_ARuledLinesRecordTakesTheRulesStrings()
+        {
+            using (var form = RuledEditor(Checkbook("PREVIEWSTR BANK")))
+            using (var sqlConn = SqlHelper.CreateSqlConnection(form.Criteria.ConnClass, true, false))
+            {
+                var applied = EbrRulesApplieds.Get(form.Criteria.ConnClass, sqlConn, "PREVIEWSTR BANK").Single();
+                var line = EbrBankTransactionsWork.Get(form.Criteria.ConnClass, sqlConn, "PREVIEWSTR BANK").Single(t => t.SEQNUMBR == applied.BankRowID);
+                var record = (PreviewDataGridViewRecord)typeof(DataEditorForm).GetMethod("CreatePreviewGridViewRecord", BindingFlags.NonPublic | BindingFlags.Instance, null,
+                    new[] { typeof(SqlConnection), typeof(SelreRioRulesApplied), typeof(SelreRioBankTransaction) }, null).Invoke(form, new object[] { sqlConn, applied, line });
+                // The rule swaps: its new text is the check number, the bank text the description.
+                Assert.Equal(("Office", "CHECK 1001 OFFICE SUPPLY"), (record.CheckNumber, record.Description));
+            }
+        }
     }
 }

@@ -231,10 +231,10 @@ namespace EzBankRec.PAL
 			EbrRulesMaster.Get(Criteria.ConnClass, sqlConn, appliedRule.RuleID, Criteria.CheckbookID)
 				.ForEach(r => { ruleMaster = r; });
 
-			EbrSourceStringsMaster.Get(Criteria.ConnClass, sqlConn, SourceStringTypes.OriginalString, ruleMaster.OriginalStringID)
+			EbrSourceStringsMaster.Get(Criteria.ConnClass, sqlConn, SourceStringTypes.Original, ruleMaster.OriginalStringID)
 				.ForEach(r => { origString = r; });
 
-			EbrSourceStringsMaster.Get(Criteria.ConnClass, sqlConn, SourceStringTypes.OriginalString, ruleMaster.NewStringID)
+			EbrSourceStringsMaster.Get(Criteria.ConnClass, sqlConn, SourceStringTypes.New, ruleMaster.NewStringID)
 				.ForEach(r => { newString = r; });
 
 			// dgvRecord is created only inside this loop, so the method returns null when no rule
