@@ -169,10 +169,11 @@ namespace EzBankRec.BAL
             {
                 var retVal = false;
                 // Every delete and rewrite below happens inside this scope. If any step throws
-                // before Complete, the whole cleanup is rolled back.
-                using (var scope = SqlHelper.BuildTransactionScope(_connClass))
+                // before Complete, the whole cleanup is rolled back. The DataManager's connection
+                // is closed after the scope ends: Mono refuses to close it inside a completed scope.
+                using (var dm = new DataManager(_connClass, _sqlConn))
                 {
-                    using (var dm = new DataManager(_connClass, _sqlConn))
+                    using (var scope = SqlHelper.BuildTransactionScope(_connClass))
                     {
                         try
                         {
