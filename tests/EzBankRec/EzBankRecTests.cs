@@ -297,6 +297,44 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void CleanUp_RemovesAClosedReconsLinkWithItsOwnWorkRows()
+        {
+            const string bank = "CLEANUP BANK", other = "CLEANKEEP BANK";
+            foreach (var id in new[] { bank, other })
+                SqlStandIn.Execute(GpRows.Company, "INSERT INTO CM00100 (CHEKBKID, DSCRIPTN, CURNCYID, ACTINDX) VALUES (@id, @id, 'Z-US$', 1)", "@id", id);
+            var connClass = GpRows.Connection(GpRows.Server);
+            int closed, recon, otherRecon;
+            using (var dm = new DataManager(connClass))
+            {
+                closed = dm.ReserveRecon(bank, DateTime.Today).ReconNumber;
+                SqlStandIn.Execute(GpRows.Company, "UPDATE CM20500 SET Recond = 1 WHERE RECONUM = @r", "@r", closed);
+                recon = dm.ReserveRecon(bank, DateTime.Today).ReconNumber;
+                otherRecon = dm.ReserveRecon(other, DateTime.Today).ReconNumber;
+            }
+
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+            {
+                // Link 7 of the closed recon: the GP row whose CM number equals the other checkbook's recon number, and bank row 2.
+                BankRecTrxsWork.Write(connClass, sqlConn, new TWO_BankTrxRec_WORK { Import_ID = "CLEANUP", RECONUM = recon, CMRECNUM = otherRecon, SEQNUMBR = 1, CHEKBKID = bank, DOCNUMBR = "", TRXDATE = DateTime.Today, DSCRIPTN = "DEPOSIT", DepAmt = 100m, clearedate = DateTime.Today, LinkID = 7 });
+                BankRecTrxImportsWork.Write(connClass, sqlConn, new TWO_BankTrxImports_WORK { Import_ID = "CLEANUP", CHEKBKID = bank, SEQNUMBR = 2, DOCNUMBR = "", TRXTYPESTRING = "DEP", DSCRIPTN = "DEPOSIT", TRXDATE = DateTime.Today, DepAmt = 100m, LinkID = 7 });
+                // Bank row 7 is in link 3, and the other checkbook has a GP row in its own recon.
+                BankRecTrxImportsWork.Write(connClass, sqlConn, new TWO_BankTrxImports_WORK { Import_ID = "CLEANUP", CHEKBKID = bank, SEQNUMBR = 7, DOCNUMBR = "", TRXTYPESTRING = "CHK", DSCRIPTN = "CHECK", TRXDATE = DateTime.Today, TRXAMNT = 50m, LinkID = 3 });
+                BankRecTrxsWork.Write(connClass, sqlConn, new TWO_BankTrxRec_WORK { Import_ID = "CLEANUP", RECONUM = otherRecon, CMRECNUM = otherRecon + 1000, SEQNUMBR = 1, CHEKBKID = other, DOCNUMBR = "", TRXDATE = DateTime.Today, DSCRIPTN = "OTHER", DepAmt = 10m, clearedate = DateTime.Today });
+                BankRecTrxMatchingTemp.Write(connClass, sqlConn, new TWO_BankTrxMatching_TEMP { LinkID = 7, RECONUM = closed, RCRDTYPE = 3, GPSequenceNumber = otherRecon, BankSequenceNumber = 2 });
+            }
+
+            using (var ebr = new MainEbrForm(connClass, bank))
+                Assert.True(ebr.CleanUpOldData(bank, recon));
+
+            using (var sqlConn = connClass.CreateSqlConnection(true))
+            {
+                Assert.Empty(BankRecTrxMatchingTemp.Get(connClass, sqlConn, closed));
+                // The link's own bank row is unlinked; bank row 7 keeps its link.
+                Assert.Equal(new[] { (2, 0), (7, 3) }, BankRecTrxImportsWork.Get(connClass, sqlConn, bank).Select(r => (r.SEQNUMBR, r.LinkID)).OrderBy(r => r));
+            }
+        }
+
+        [Fact]
         public void DescriptionTypeSetup_OpensAgainAfterItCloses()
         {
             using (var form = GpRows.Editor(GpRows.Checkbook))

@@ -159,9 +159,9 @@ namespace EzBankRec.DataModel.DAL
                 yield return record;
             }
         }
-        public IEnumerable<TWO_BankTrxImports_WORK> GetBankImportsWorkByLink(string checkbookID, decimal reconNumber, int linkID) {
+        public IEnumerable<TWO_BankTrxImports_WORK> GetBankImportsWorkByLink(string checkbookID, decimal sequenceNumber, int linkID) {
             this.CheckConnection();
-            foreach (var record in BankRecTrxImportsWork.Get(this.ConnClass, _sqlConnection, checkbookID, linkID)) {
+            foreach (var record in BankRecTrxImportsWork.Get(this.ConnClass, _sqlConnection, checkbookID, sequenceNumber, linkID)) {
                 yield return record;
             }
         }
