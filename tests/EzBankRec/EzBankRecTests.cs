@@ -329,6 +329,9 @@ namespace Tests.EzBankRec
             using (var sqlConn = connClass.CreateSqlConnection(true))
             {
                 Assert.Empty(BankRecTrxMatchingTemp.Get(connClass, sqlConn, closed));
+                // The link's GP row goes; the other checkbook's row, in a recon of the link's GP number, stays.
+                Assert.Empty(BankRecTrxsWork.Get(connClass, sqlConn, bank));
+                Assert.Single(BankRecTrxsWork.Get(connClass, sqlConn, other));
                 // The link's own bank row is unlinked; bank row 7 keeps its link.
                 Assert.Equal(new[] { (2, 0), (7, 3) }, BankRecTrxImportsWork.Get(connClass, sqlConn, bank).Select(r => (r.SEQNUMBR, r.LinkID)).OrderBy(r => r));
             }

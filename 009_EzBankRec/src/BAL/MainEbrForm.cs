@@ -226,9 +226,8 @@ namespace EzBankRec.BAL
 
                 closedRecons.ForEach(r => DeleteGPTrxsWorkRecord(dm,r));
                 // Null entries are the links that DeleteLinkRecord kept. The GP sequence number of
-                // each deleted link is passed to DeleteGPTrxsWork in the same way as a recon
-                // number.
-                linksRemoved.Where(r => r != null).ToList().ForEach(r => DeleteGPTrxsWorkRecord(dm,new Tuple<string, decimal>(_checkbookID,r.GPSequenceNumber) ));
+                // each deleted link is the CM record number of its GP work rows.
+                linksRemoved.Where(r => r != null).ToList().ForEach(r => dm.DeleteGPTrxsWork(_checkbookID, r.GPSequenceNumber));
 
                 return retRecord;
             }
