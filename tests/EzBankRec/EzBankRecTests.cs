@@ -323,6 +323,10 @@ namespace Tests.EzBankRec
                 BankRecTrxMatchingTemp.Write(connClass, sqlConn, new TWO_BankTrxMatching_TEMP { LinkID = 7, RECONUM = closed, RCRDTYPE = 3, GPSequenceNumber = otherRecon, BankSequenceNumber = 2 });
             }
 
+            // The checkbook's GP rows of link 7.
+            using (var dm = new DataManager(connClass))
+                Assert.Equal(new[] { (decimal)otherRecon }, dm.GetGPBankTrxsWork(bank, 7).Select(r => r.CMRECNUM));
+
             using (var ebr = new MainEbrForm(connClass, bank))
                 Assert.True(ebr.CleanUpOldData(bank, recon));
 

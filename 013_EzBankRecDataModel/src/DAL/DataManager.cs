@@ -595,7 +595,7 @@ namespace EzBankRec.DataModel.DAL
                 List<TWO_BankTrxRec_WORK> GPBankTrxs = new List<TWO_BankTrxRec_WORK>();
                 int recCount = 0;
 
-                BankRecTrxsWork.Get(this.ConnClass, _sqlConnection, checkbook, (decimal)linkID).ForEach(r => {
+                BankRecTrxsWork.Get(this.ConnClass, _sqlConnection, checkbook).Where(r => r.LinkID == linkID).ForEach(r => {
                     GPBankTrxs.Add(r);
                     recCount++;
                 });
