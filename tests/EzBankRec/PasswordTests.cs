@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security;
 using System.Windows.Forms;
 
@@ -85,6 +86,36 @@ namespace Tests.EzBankRec
         {
             using (var form = new PasswordManagement(Read(ConfigFile("<Security><MasterPassword /></Security>"))))
                 Assert.False(form.IsOpen);
+        }
+
+        [Fact]
+        public void PasswordManagement_UpdateKeepsTheStoredPasswordsNotEdited()
+        {
+            string file = ConfigFile("<Security><MasterPassword /></Security>");
+            using (var sm = new global::EzBankRec.SecurityManager.SecurityManager(Read(file)))
+            {
+                sm.SetMasterPassword(S("Master-1"));
+                sm.SetPassword(S("del"), PasswordTypes.PreviewDelete, true);
+                sm.SetPassword(S("edit"), PasswordTypes.PreviewModify, true);
+                sm.SetPassword(S("hist"), PasswordTypes.HistoricalRuleDelete, true);
+                sm.WritePasswords();
+            }
+
+            using (var form = new PasswordManagement(Read(file)))
+            {
+                var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                form.MasterPassword = S("Master-1");
+                // Only the preview delete password is changed, then Update.
+                var box = (TextBox)typeof(PasswordManagement).GetField("txtPreviewPassword", flags).GetValue(form);
+                box.Text = "del-2";
+                typeof(PasswordManagement).GetMethod("txtPreviewPassword_Validate", flags).Invoke(form, new object[] { box, EventArgs.Empty });
+                typeof(PasswordManagement).GetMethod("pbUpdate_Click", flags).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+
+            var back = Read(file).ProcessSettings.SecuritySettings;
+            Assert.Equal(("del-2", true), (back.PreviewDataDeletePassword.ConvertToUnsecureString(), back.PreviewPasswordRequired));
+            Assert.Equal(("edit", true), (back.PreviewEditPassword.ConvertToUnsecureString(), back.PreviewEditPasswordRequired));
+            Assert.Equal(("hist", true), (back.HistoricalRulesDeletePassword.ConvertToUnsecureString(), back.HistoricalPasswordRequired));
         }
 
         [Fact]

@@ -17,8 +17,8 @@ namespace EzBankRec.PAL
     {   
         #region Private Variables
         /// <summary>
-        /// All four passwords start empty. An empty _masterPassword means no master password has
-        /// been entered or verified yet.
+        /// All four passwords start empty; InitComponent loads the three guarded ones as stored.
+        /// An empty _masterPassword means no master password has been entered or verified yet.
         /// </summary>
         private SecureString _masterPassword = new SecureString();
         private SecureString _previewDeletePassword = new SecureString();
@@ -369,6 +369,14 @@ namespace EzBankRec.PAL
                 // The security manager must exist before CheckMasterPassword runs, both in the
                 // switch below and in every Enter handler.
                 _securityManager = new SecurityManager.SecurityManager(_configData);
+                // The guarded passwords and their required flags start as stored, so Update keeps
+                // the ones the user does not edit.
+                _previewDeletePassword = _securityManager.PreviewDeletePassword ?? _previewDeletePassword;
+                _previewEditPassword = _securityManager.PreviewEditPassword ?? _previewEditPassword;
+                _histRuleDeletePassword = _securityManager.HistRuleDeletePassword ?? _histRuleDeletePassword;
+                cbPreviewPwdRequired.Checked = _configData.ProcessSettings.SecuritySettings.PreviewPasswordRequired;
+                cbPreviewEditPwdRequired.Checked = _configData.ProcessSettings.SecuritySettings.PreviewEditPasswordRequired;
+                cbHistoricalPwdRequired.Checked = _configData.ProcessSettings.SecuritySettings.HistoricalPasswordRequired;
 
                 #region Password Controls
                 txtMasterPassword.Validated += new EventHandler(txtMasterPassword_Validated);
