@@ -73,6 +73,16 @@ namespace Tests.Base
             Assert.Equal(new[] { "GL:True", "AP:False" }, data.Instructions.ImportInstructions.Select(i => i.Name + ":" + i.Active));
         }
 
+        [Fact]
+        public void ConfigReaderHandsEachRelatedFileToTheMainFile()
+        {
+            var mainFile = new MainFile();
+
+            new ConfigReader().GetRelatedFiles(XElement.Parse("<RelatedFiles><RelatedFile LayoutName=\"GLLines\"/><RelatedFile LayoutName=\"Notes\"/></RelatedFiles>"), mainFile);
+
+            Assert.Equal(2, mainFile.RelatedFiles.Count);
+        }
+
         private class LayoutField : EvtaNex.Abstracts.Layout
         {
         }
@@ -145,6 +155,15 @@ namespace Tests.Base
             EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<XmlHolder><Note>not kept</Note><Name>Acme</Name><Count>5</Count></XmlHolder>"));
 
             Assert.Equal("Acme 5", $"{holder.Name} {holder.Count}");
+        }
+
+        [Fact]
+        public void XmlDeserializeSkippingTheFirstElementOfTextLeavesTheObject()
+        {
+            var holder = new XmlHolder { Name = "Acme" };
+
+            Assert.Same(holder, EvtaNex.Xml.Serialization.Common.Deserialize(holder, XElement.Parse("<Wrapper>note</Wrapper>"), true));
+            Assert.Equal("Acme", holder.Name);
         }
 
         [Fact]

@@ -268,6 +268,7 @@ namespace EvtaNex.ConfigProcessing.Abstracts
 			{
 				var relatedFile = new RelatedFile();
 				GetFileProperties(relatedFiles, _eleList, relatedFile);
+				file.RelatedFiles.Add(relatedFile);
 			}
 		}
 

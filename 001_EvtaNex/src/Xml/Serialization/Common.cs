@@ -270,10 +270,9 @@ namespace EvtaNex.Xml.Serialization
             SeriLogLogging.WriteLine("\t\t===>Ele Parent: " + parentEle);
             if (skipParentEle)
             {
-                // ele.FirstNode is cast with "as", so a first node that is text or CDATA yields
-                // null and the XElement copy constructor throws before the null check below is
-                // reached.
-                localEle = new XElement(ele.FirstNode as XElement);
+                // A first node that is text, CDATA or missing leaves nothing to read, and obj
+                // comes back as it is.
+                localEle = ele.FirstNode is XElement firstEle ? new XElement(firstEle) : null;
                 if (localEle == null)
                     return (obj);
             }
