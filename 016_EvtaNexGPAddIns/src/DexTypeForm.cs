@@ -959,7 +959,7 @@ namespace EvtaNex.GPAddIns
                     LookupCriteria = ((TextBox)sender).Text.Trim()
                 });
                 //Call Handler of Cut, Paste, and Copy operation
-                sender.HandleCopyPaste(e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true, 30);
+                sender.HandleCopyPaste(e, new Regex(@"^[0-9a-zA-Z_\- ]+$"), true, 30);
                 //Call Handler of select all operation
                 sender.HandleSelectAll(e);
             }

@@ -1210,8 +1210,8 @@ namespace EvtaNex.GPAddIns
             try
             {
                 // Paste and select-all are handled here. Pasted text is also limited to 30
-                // characters and checked against its own pattern.
-                Common.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true,30);
+                // characters and checked against the pattern of typed keys.
+                Common.HandleCopyPaste(sender, e, new Regex(@"^[0-9a-zA-Z_\- ]+$"), true,30);
                 Common.HandleSelectAll(sender, e);
             }
             catch (Exception ex)

@@ -119,6 +119,25 @@ namespace Tests.EzBankRec
         }
 
         [Fact]
+        public void DescriptionType_APastedCodeTakesDigitsAndNoSymbols()
+        {
+            var criteria = NewCriteria();
+            criteria.InitDescriptionTypeGridViewCells();
+            using (var form = new DescriptionTypeSetupForm(criteria, null, "###-####-##"))
+            {
+                var code = F<TextBox>(form, "txtContolField");
+                void Paste(string text)
+                {
+                    Clipboard.SetText(text);
+                    form.GetType().GetMethod("txtControlField_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { code, new KeyEventArgs(Keys.Control | Keys.V) });
+                }
+                Paste("fee2");
+                Paste("#.");
+                Assert.Equal("FEE2", code.Text);
+            }
+        }
+
+        [Fact]
         public void DescriptionType_WithUpdateTypeAccountNeedsAnAccount()
         {
             var criteria = NewCriteria();

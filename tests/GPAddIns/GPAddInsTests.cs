@@ -178,6 +178,22 @@ namespace Tests.GPAddIns
         }
 
         [Fact]
+        public void CodeWindow_PastingACodeTakesWhatTypingTakes()
+        {
+            using (var form = new CodeWindow(Conn()))
+            using (var box = new TextBox())
+            {
+                Clipboard.SetText("bank-02");
+                form.TxtControlField_KeyDown(form.ControlFieldTextBox, new KeyEventArgs(Keys.Control | Keys.V));
+                new DexTypeFormBase().TxtControlField_KeyDown(box, new KeyEventArgs(Keys.Control | Keys.V));
+                Clipboard.SetText("A.B");
+                form.TxtControlField_KeyDown(form.ControlFieldTextBox, new KeyEventArgs(Keys.Control | Keys.V));
+                new DexTypeFormBase().TxtControlField_KeyDown(box, new KeyEventArgs(Keys.Control | Keys.V));
+                Assert.Equal(new[] { "BANK-02", "BANK-02" }, new[] { form.ControlFieldTextBox.Text, box.Text });
+            }
+        }
+
+        [Fact]
         public void GPConnection_StopsAtTheRefusedLicenceCheck()
         {
             var ex = Assert.Throws<SecurityException>(() => GPConnHelper.BuildGPAddInSqlConnection(Conn()));

@@ -1301,7 +1301,7 @@ namespace EvtaNex.Abstracts
                     });
 
                 /*allow copy paste and select all.*/
-                Shared.Common.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true, 30);
+                Shared.Common.HandleCopyPaste(sender, e, new Regex(@"^[0-9a-zA-Z_\- ]+$"), true, 30);
                 Shared.Common.HandleSelectAll(sender, e);
             }
             catch (Exception exc)

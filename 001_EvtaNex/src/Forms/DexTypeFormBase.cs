@@ -1131,10 +1131,9 @@ namespace EvtaNex.Forms
                     LookupCriteria = ((TextBox)sender).Text.Trim()
                 });
 
-                // Pasted text is checked against a separate pattern with the same 30-character
-                // limit. It admits letters plus . _ ! @ # $ & ( ) * , < > space and hyphen; digits
-                // are not in it.
-                Shared.Common.HandleCopyPaste(sender, e, new Regex("^[a-zA-Z._!@#$&()*,<> \\-]+$"), true, 30);
+                // Pasted text is checked against the same pattern as typed keys, with the same
+                // 30-character limit.
+                Shared.Common.HandleCopyPaste(sender, e, new Regex("^[0-9a-zA-Z_\\- ]+$"), true, 30);
 
                 Shared.Common.HandleSelectAll(sender, e);
             }

@@ -860,7 +860,7 @@ namespace EzBankRec.PAL
         // Ctrl+L opens the code lookup with the trimmed text as the starting criteria.
         this.HandleCtrlL(sender, new LookupButtonEventArgs { KeyEventArgs = e, LookupButton = this.pbLookupContolField, LookupCriteria = ((TextBox)sender).Text.Trim() });
         // Pasted text must match this pattern and is limited to 30 characters.
-        CommonHelper.HandleCopyPaste(sender, e, new Regex(@"^[a-zA-Z._!@#$&()*,<> \-]+$"), true, 30);
+        CommonHelper.HandleCopyPaste(sender, e, new Regex(@"^[0-9a-zA-Z_\- ]+$"), true, 30);
         CommonHelper.HandleSelectAll(sender, e);
       }
 
