@@ -363,5 +363,22 @@ namespace Tests.TheMissingLink
             Assert.Equal(new[] { "INV100", "INV101" }, receipt.Elements("taApplyToInvoice").Select(a => (string)a.Element("APTODCNM")));
             Assert.Equal(new[] { "60.00", "40.00" }, receipt.Elements("taApplyToInvoice").Select(a => (string)a.Element("APPTOAMT")));
         }
+
+        [Fact]
+        public void CustomEconnectTypeWithNoFieldOfTheRelatedKeyIsMerged()
+        {
+            Run("PMT1,2024-03-01,AARON,100.00,PMT1,INV100,60.00", c =>
+            {
+                Kind(c, "RMOpenCashReceipt", "taRMCashReceiptInsert", "JE:DOCNUMBR,Date:DOCDATE,Customer:CUSTNMBR,Total:ORTRXAMT,Ref,Invoice,Amount",
+                    "taApplyToInvoice", "JE,Date,Customer,Total,Ref,Invoice,Amount");
+                Layout(c, "GLLines").Add(new XElement("CustomEconnectType", true));
+                c.Element("Processing").Add(XElement.Parse("<CustomEconnectTypes><CustomEconnectType><Name>taApplyToInvoice</Name><Fields>"
+                    + "<Field><Name>CUSTNMBR</Name><srcName>Customer</srcName></Field><Field><Name>APFRDCNM</Name><srcName>Ref</srcName></Field>"
+                    + "<Field><Name>APTODCNM</Name><srcName>Invoice</srcName></Field></Fields></CustomEconnectType></CustomEconnectTypes>"));
+            }, header: "JE,Date,Customer,Total,Ref,Invoice,Amount");
+
+            var receipt = Documents().Single().Elements("RMCashReceiptsType").Single();
+            Assert.Equal("INV100", (string)receipt.Element("taApplyToInvoice").Element("APTODCNM"));
+        }
     }
 }

@@ -1157,10 +1157,12 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                                 }
                             }
                             // Strips the trailing " AND ", so keys A and B give "A = {0} AND B =
-                            // {1}". If no key of this relation had a custom field, the string is
-                            // empty and Remove throws ArgumentOutOfRangeException.
-                            search = search.Remove(search.Length - " AND ".Length);
-                            searchChild = searchChild.Remove(searchChild.Length - " AND ".Length);
+                            // {1}". If no key of this relation had a custom field, there is nothing to strip.
+                            if (search.EndsWith(" AND "))
+                            {
+                                search = search.Remove(search.Length - " AND ".Length);
+                                searchChild = searchChild.Remove(searchChild.Length - " AND ".Length);
+                            }
                             foreach (var custDoc in (object[])customXmls[0])
                             {
                                 ((XDocument)custDoc).Descendants(customTypeName).ForEach(r => HardFindRelatedData(r, tempDoc, rKey));
