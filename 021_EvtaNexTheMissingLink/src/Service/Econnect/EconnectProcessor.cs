@@ -1157,7 +1157,8 @@ namespace EvtaNex.TheMissingLink.Service.Econnect
                                 }
                             }
                             // Strips the trailing " AND ", so keys A and B give "A = {0} AND B =
-                            // {1}". If no key of this relation had a custom field, there is nothing to strip.
+                            // {1}". If no key of this relation had a custom field, there is
+                            // nothing to strip.
                             if (search.EndsWith(" AND "))
                             {
                                 search = search.Remove(search.Length - " AND ".Length);
